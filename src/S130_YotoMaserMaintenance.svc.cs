@@ -4,7 +4,6 @@ using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
 using K_FN_SERVER_LIB.Constant.Procedure;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_COMMON_LIB.Exception;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Collections.Generic;
 using System.Data;

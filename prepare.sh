@@ -1,0 +1,34 @@
+#!/usr/bin/env bash
+# Prepares what the server and its tests need: Mono and MariaDB (Debian packages, installed when
+# missing), a private MariaDB on 127.0.0.1:$KFN_DB_PORT with its data under .run/, and the
+# databases made from db/. Sourced by test.sh and start.sh.
+set -e
+ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
+export KFN_DB_PORT=${KFN_DB_PORT:-3307} KFN_DB_USER=${KFN_DB_USER:-sa} KFN_DB_PASSWORD=${KFN_DB_PASSWORD:-kfn-sa}
+export KFN_DB_INSTANCE="127.0.0.1,$KFN_DB_PORT" MONO_IOMAP=all
+RUN="$ROOT/.run"
+if ! command -v mono >/dev/null || ! command -v mariadbd >/dev/null || ! command -v lha >/dev/null; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete mariadb-server mariadb-client lhasa >/dev/null
+fi
+SQL() { mariadb --protocol=socket --socket="$RUN/mysqld.sock" -uroot --default-character-set=utf8mb4 "$@"; }
+if ! SQL -e "SELECT 1" >/dev/null 2>&1; then
+    rm -rf "$RUN/mariadb" && mkdir -p "$RUN"
+    mariadb-install-db --no-defaults --user=root --datadir="$RUN/mariadb" >/dev/null
+    (mariadbd --no-defaults --user=root --datadir="$RUN/mariadb" --socket="$RUN/mysqld.sock" \
+        --pid-file="$RUN/mysqld.pid" --bind-address=127.0.0.1 --port="$KFN_DB_PORT" \
+        --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
+        --log-error="$RUN/mysqld.log" &) 
+    for _ in $(seq 60); do SQL -e "SELECT 1" >/dev/null 2>&1 && break; sleep 1; done
+fi
+for host in % localhost; do
+    SQL -e "CREATE USER IF NOT EXISTS '$KFN_DB_USER'@'$host' IDENTIFIED BY '$KFN_DB_PASSWORD';
+            GRANT ALL PRIVILEGES ON *.* TO '$KFN_DB_USER'@'$host' WITH GRANT OPTION;"
+done
+# kfn_load_db NAME FOLDER: (re)creates database NAME from the SQL files of db/FOLDER
+kfn_load_db() {
+    SQL -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\`;"
+    cat "$ROOT"/db/"$2"/*.sql | SQL "$1"
+}
+kfn_load_db "ＦＮ基本情報" kihon
+kfn_load_db "F100_新規物件" buken

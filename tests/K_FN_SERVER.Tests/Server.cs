@@ -1,0 +1,100 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml.Linq;
+using Xunit;
+
+namespace K_FN_SERVER.Tests
+{
+    /// <summary>
+    /// The real hosts of Program, opened once on a free loopback port against the MariaDB that
+    /// test.sh started; requests are POSTed as a client would.
+    /// </summary>
+    public static class Server
+    {
+        public static readonly string Instance = Environment.GetEnvironmentVariable("KFN_DB_INSTANCE") ?? "127.0.0.1,3307";
+        public static readonly string User = Environment.GetEnvironmentVariable("KFN_DB_USER") ?? "sa";
+        public static readonly string Password = Environment.GetEnvironmentVariable("KFN_DB_PASSWORD") ?? "kfn-sa";
+        public static readonly string Root = FindRoot();
+        private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromMinutes(5) };
+        private static readonly string baseAddress = Open();
+
+        private static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "prepare.sh"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        private static string Open()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var address = $"http://127.0.0.1:{port}/K_FN_SERVER/";
+            Program.Open(address);
+            return address;
+        }
+
+        /// <summary>The DBConnection member of a request, as JSON.</summary>
+        public static string Connection(bool referenceMode = false) =>
+            $"\"DBConnection\":{{\"InstanceName\":\"{Instance}\",\"UserName\":\"{User}\",\"Password\":\"{Password}\",\"IsReferenceModeServer\":{(referenceMode ? "true" : "false")}}}";
+
+        /// <summary>POSTs the JSON body to service/method; returns the ServiceStatus header and the XML reply.</summary>
+        public static Reply Post(string service, string method, string json)
+        {
+            var response = client.PostAsync($"{baseAddress}{service}.svc/{method}", new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            var text = response.Content.ReadAsStringAsync().Result;
+            Assert.True(response.IsSuccessStatusCode, $"{service}/{method}: {(int)response.StatusCode} {text}");
+            return new Reply
+            {
+                Status = response.Headers.TryGetValues("ServiceStatus", out var values) ? values.Single() : null,
+                Body = text.Length == 0 ? null : XElement.Parse(text),
+            };
+        }
+
+        /// <summary>Runs SQL (or the files piped in) with the mariadb client on the test database.</summary>
+        public static string Sql(string dataBase, string sql)
+        {
+            var port = Instance.Split(',').Last();
+            var info = new ProcessStartInfo("bash", $"-c \"mariadb -h127.0.0.1 -P{port} -u{User} -p{Password} -N --default-character-set=utf8mb4 {dataBase}\"")
+            {
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+                StandardOutputEncoding = Encoding.UTF8,
+            };
+            using (var process = Process.Start(info))
+            {
+                var input = new StreamWriter(process.StandardInput.BaseStream, new UTF8Encoding(false));
+                input.Write(sql);
+                input.Close();
+                var output = process.StandardOutput.ReadToEnd();
+                var error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, error);
+                return output.Trim();
+            }
+        }
+
+        /// <summary>Makes project database F100_name from the template SQL of db/buken.</summary>
+        public static void MakeProjectDatabase(string name)
+        {
+            Sql("", $"DROP DATABASE IF EXISTS `F100_{name}`; CREATE DATABASE `F100_{name}`;");
+            Sql($"F100_{name}", string.Concat(Directory.GetFiles(Path.Combine(Root, "db", "buken"), "*.sql").OrderBy(f => f).Select(File.ReadAllText)));
+        }
+    }
+
+    public class Reply
+    {
+        public string Status;
+        public XElement Body;
+
+        /// <summary>The values of the named elements anywhere in the reply.</summary>
+        public string[] Values(string name) => Body.Descendants().Where(e => e.Name.LocalName == name).Select(e => e.Value).ToArray();
+    }
+}

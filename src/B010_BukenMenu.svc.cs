@@ -1,7 +1,4 @@
-using SYMETEC_COMMON_LIB.DataObject.Error;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Message;
-using SYMETEC_SERVER_LIB.Message.MessageConversion;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,14 +1,9 @@
 using System.Data;
-using K_FN_COMMON_LIB.DataObject;
 using K_FN_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.Util;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_FN_SERVER_LIB.Constant.Procedure;
 using K_FN_COMMON_LIB.Constant;
-using K_FN_COMMON_LIB.Util;
-using K_FN_COMMON_LIB.DataObject.Base;
-using K_FN_SERVER_LIB.Constant.Sql;
 using K_FN_SERVER.Base;
 
 namespace K_FN_SERVER

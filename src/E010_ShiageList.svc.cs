@@ -8,14 +8,11 @@ namespace K_FN_SERVER {
     using K_FN_COMMON_LIB.Constant;
     using K_FN_COMMON_LIB.DataObject.UserDataType;
     using K_FN_COMMON_LIB.DataObject.WebService;
-    using K_FN_COMMON_LIB.Utility;
     using K_FN_SERVER.Base;
     using K_FN_SERVER_LIB.Constant.Procedure;
-    using SYMETEC_COMMON_LIB.Property.Report;
     using SYMETEC_COMMON_LIB.Utility;
     using SYMETEC_SERVER_LIB.Constant;
     using SYMETEC_SERVER_LIB.DataBase;
-    using SYMETEC_SERVER_LIB.Utility;
     using static K_FN_COMMON_LIB.Constant.ServiceStatusConstant;
 
     /// <summary>

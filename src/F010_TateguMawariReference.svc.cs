@@ -1,29 +1,11 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using SYMETEC_COMMON_LIB.Constant.Format;
-using SYMETEC_COMMON_LIB.Exception;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_FUDOSAN;
-using SYMETEC_SERVER.DataBase.Access;
-using SYMETEC_SERVER.DataBase.SqlQuery;
-using SYMETEC_SERVER.DataObject.UserDataType;
-using SYMETEC_SERVER.WebService;
-using SYMETEC_SERVER.WebService.Base;
-using K_FN_COMMON_LIB.Constant.Attribute;
-using K_FN_COMMON_LIB.Constant.DisplayFormat;
-using K_FN_COMMON_LIB.Constant.ErrorMessage;
-using K_FN_COMMON_LIB.Constant.ServiceStatusConstant;
-using K_FN_COMMON_LIB.DataObject.ErrorInfo;
+using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
-using K_FN_COMMON_LIB.Excel.API;
-using K_FN_COMMON_LIB.Utility;
 using K_FN_SERVER_LIB.Constant.Procedure;
-using K_FN_SERVER_LIB.DataObject.CsvFile;
-using K_FN_SERVER_LIB.DataObject.SqlParameter;
-using K_FN_SERVER_LIB.DataObject.TemporaryData;
-using K_FN_SERVER_LIB.File;
 using K_FN_SERVER.Base;
 
 #pragma warning disable 1591

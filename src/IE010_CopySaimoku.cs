@@ -1,7 +1,5 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using K_FN_COMMON_LIB.DataObject;
-using K_FN_COMMON_LIB.DataObject.Base;
 using K_FN_COMMON_LIB.DataObject.WebService;
 
 namespace K_FN_SERVER

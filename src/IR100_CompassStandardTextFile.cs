@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using K_FN_COMMON_LIB.DataObject.UserDataType;

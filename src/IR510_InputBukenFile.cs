@@ -1,5 +1,6 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
+using K_FN_COMMON_LIB.DataObject.WebService;
 
 namespace K_FN_SERVER
 {

@@ -1,8 +1,6 @@
-using System.Collections.Generic;
-using System.IO;
+using System.Collections.ObjectModel;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.ViewModel;
 using K_FN_COMMON_LIB.DataObject.WebService;
 

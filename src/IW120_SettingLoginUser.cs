@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using K_FN_COMMON_LIB.DataObject.UserDataType;

@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
 
 namespace K_FN_SERVER

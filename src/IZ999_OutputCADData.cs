@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
-using System.IO.Compression;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using K_FN_COMMON_LIB.DataObject.UserDataType;

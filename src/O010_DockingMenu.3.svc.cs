@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Data;
-using K_FN_COMMON_LIB.DataObject.EntityClass;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
-using SYMETEC_COMMON_LIB.Const;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_FN_SERVER_LIB.Constant.Procedure;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Consructor;
-using SYMETEC_COMMON_LIB.DataObject.StandardFunctions;
 
 namespace K_FN_SERVER
 {
@@ -23,7 +18,7 @@ namespace K_FN_SERVER
     /// destination project (BaseSaki). Each call reads everything from the source first and writes
     /// it in a single procedure call at the end.
     /// </summary>
-    public class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
+    public partial class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
     {
         /// <summary>
         /// Copies the finishing-specification list and its specification rows. Any failed step sets

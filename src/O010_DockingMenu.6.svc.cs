@@ -4,7 +4,6 @@ using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
 using K_FN_SERVER_LIB.Constant.Procedure;
-using SYMETEC_COMMON_LIB.PublicLogic;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using System.Collections.Generic;
@@ -19,7 +18,7 @@ using K_FN_COMMON_LIB.DataObject.WebService;
 
 namespace K_FN_SERVER
 {
-    public class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
+    public partial class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
     {
         /// <summary>
         /// 下期_自動算出入力-制御設定情報覧登録

@@ -1,7 +1,6 @@
 using System.Data;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Util;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
@@ -13,7 +12,7 @@ namespace K_FN_SERVER
     /// <summary>
     /// ＤＢアクセスサービス
     /// </summary>
-    public class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
+    public partial class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
     {
         /// <summary>
         /// 計算オプションおよび算出手法取得

@@ -15,7 +15,7 @@ namespace K_FN_SERVER
     /// moved to another database. Every method opens a new DataBaseAccess per procedure, with the
     /// same instance, user, password and project name.
     /// </summary>
-    public class O010_DockingMenu : K_FN_SERVER.Base.KFnServiceBase, IO010_DockingMenu
+    public partial class O010_DockingMenu : K_FN_SERVER.Base.KFnServiceBase, IO010_DockingMenu
     {
         /// <summary>
         /// 仕上リスト情報・仕上リスト規格情報取得

@@ -12,7 +12,7 @@ namespace K_FN_SERVER
     /// <summary>
     /// コントロール登録・取込ドッキングメニュー
     /// </summary>
-    public class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
+    public partial class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
     {
         /// <summary>
         /// ドッキング情報書き込みの共通オプション設定

@@ -10,7 +10,7 @@ using K_FN_SERVER_LIB.Constant.Procedure;
 
 namespace K_FN_SERVER
 {
-    public class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
+    public partial class O010_DockingMenu : KFnServiceBase, IO010_DockingMenu
     {
 
         /// <summary>

@@ -27,10 +27,10 @@ namespace K_FN_SERVER
         {
             var hosts = new List<WebServiceHost>();
             foreach (var service in typeof(Program).Assembly.GetTypes()
-                         .Where(t => t.IsClass && !t.IsAbstract && typeof(KFnServiceBase).IsAssignableFrom(t) && t != typeof(KFnServiceBase)))
+                         .Where(t => t.IsClass && !t.IsAbstract && typeof(KFnServiceBase).IsAssignableFrom(t) && contracts(t).Any()))
             {
                 var host = new WebServiceHost(service, new Uri($"{baseAddress}{service.Name}.svc"));
-                foreach (var contract in service.GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false)))
+                foreach (var contract in contracts(service))
                     host.AddServiceEndpoint(contract, new WebHttpBinding
                     {
                         MaxReceivedMessageSize = int.MaxValue,
@@ -42,5 +42,8 @@ namespace K_FN_SERVER
             }
             return hosts;
         }
+
+        private static IEnumerable<Type> contracts(Type service) =>
+            service.GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false));
     }
 }

@@ -3,10 +3,8 @@
 /// </summary>
 using System.ServiceModel.Activation;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Util;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Exceptions;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;

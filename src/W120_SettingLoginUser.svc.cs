@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.ServiceModel.Activation;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Util;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_FN_COMMON_LIB.Constant;

@@ -4,13 +4,11 @@
 using System.Data;
 using System.ServiceModel.Activation;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Util;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
-using K_FN_COMMON_LIB.Util.Common;
 using K_FN_SERVER.Base;
 using K_FN_SERVER_LIB.Constant.Procedure;
 using static K_FN_COMMON_LIB.Constant.ServiceStatusConstant;

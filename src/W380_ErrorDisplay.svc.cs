@@ -1,6 +1,5 @@
 using SYMETEC_SERVER_LIB.Constant;
 using K_FN_COMMON_LIB.Constant;
-using K_FN_COMMON_LIB.DataObject.Util;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.ServiceModel.Activation;

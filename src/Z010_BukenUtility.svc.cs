@@ -2,8 +2,6 @@ using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.ViewModel;
 using K_FN_COMMON_LIB.DataObject.WebService;
-using K_FN_COMMON_LIB.FnSsCode;
-using K_FN_COMMON_LIB.Utility;
 using K_FN_SERVER.Utility;
 using K_FN_SERVER.Base;
 using KY = SYMETEC_COMMON_LIB.Utility.DataObjectUtility;
@@ -21,10 +19,8 @@ using System.Diagnostics.Eventing.Reader;
 using K_FN_SERVER.Properties;
 using System.ComponentModel;
 using System.Reflection;
-using SYMETEC_COMMON_LIB.Extension;
 using K_FN_COMMON_LIB.DataObject.DObject;
 using SYMETEC_SERVER_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.KCollectionCommon;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_FN_SERVER

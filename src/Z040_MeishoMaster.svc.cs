@@ -1,11 +1,9 @@
 using System.Data;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using SYMETEC_SERVER_LIB;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using SYMETEC_COMMON_LIB.Utility;
-using K_FN_COMMON_LIB;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;

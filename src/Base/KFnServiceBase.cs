@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.ServiceModel.Web;
+using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_SERVER.Properties;
 using SYMETEC_SERVER_LIB.DataBase;
 
@@ -62,7 +65,10 @@ namespace K_FN_SERVER.Base
         }
     }
 
-    /// <summary>getDataBaseAccess with the other parameter names its callers use.</summary>
+    /// <summary>
+    /// The other forms in which the services call the database access: getDataBaseAccess and
+    /// SetParam with other parameter names, and the typed result readers.
+    /// </summary>
     public static class KFnServiceBaseExtension
     {
         public static DataBaseAccess getDataBaseAccess(this KFnServiceBase service, string methodName, string instanceName, string userName, string password,
@@ -70,5 +76,22 @@ namespace K_FN_SERVER.Base
         {
             return service.getDataBaseAccess(methodName, instanceName, userName, password, procBukenName);
         }
+
+        public static void SetParam(this DataBaseAccess dataBaseAccess, string paramName, SqlDbType paramType, object value)
+        {
+            dataBaseAccess.SetParam(paramName, paramType, value);
+        }
+
+        public static IEnumerable<UdtShiageListInf> ExecProcedureUdtShiageListInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtShiageListInf>();
+
+        public static IEnumerable<UdtShiageListKikakuInf> ExecProcedureUdtShiageListKikakuInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtShiageListKikakuInf>();
+
+        public static IEnumerable<UdtShiageListSaimokuInf> ExecProcedureUdtShiageListSaimokuInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtShiageListSaimokuInf>();
+
+        public static IEnumerable<UdtTateguHontaiInf> ExecProcedureUdtTateguHontaiInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtTateguHontaiInf>();
+
+        public static IEnumerable<UdtBuiShukeiTateInf> ExecProcedureUdtBuiShukeiTateInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtBuiShukeiTateInf>();
+
+        public static IEnumerable<UdtBuiShukeiYokoInf> ExecProcedureUdtBuiShukeiYokoInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtBuiShukeiYokoInf>();
     }
 }

@@ -3,7 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Reflection;
+using System.Xml.Serialization;
 
 namespace SYMETEC_COMMON_LIB.Utility
 {
@@ -37,6 +39,14 @@ namespace SYMETEC_COMMON_LIB.Utility
                 table.Rows.Add(row);
             }
             return table;
+        }
+
+        /// <summary>Writes the list as XML (XmlSerializer) to folder\fileName.xml.</summary>
+        public static void SaveXmlFile<T>(string folder, string fileName, IEnumerable<T> list)
+        {
+            var items = new List<T>(list ?? new T[0]);
+            using (var stream = File.Create(Path.Combine(folder, fileName + ".xml")))
+                new XmlSerializer(typeof(List<T>)).Serialize(stream, items);
         }
     }
 }

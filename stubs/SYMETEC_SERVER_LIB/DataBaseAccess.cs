@@ -17,6 +17,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
         public const int SQL_RETURN_VALUE_SEIJO = 0;
 
         private readonly MySqlConnection connection;
+        private readonly MySqlConnectionStringBuilder builder;
         private readonly string procedureName;
         private readonly List<KeyValuePair<string, object>> parameters = new List<KeyValuePair<string, object>>();
         private readonly List<KeyValuePair<string, DataTable>> tables = new List<KeyValuePair<string, DataTable>>();
@@ -29,7 +30,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
         {
             this.procedureName = procedureName;
             var server = (instanceName ?? "").Split(',');
-            var builder = new MySqlConnectionStringBuilder
+            builder = new MySqlConnectionStringBuilder
             {
                 Server = server[0].Trim(),
                 UserID = userName,
@@ -93,6 +94,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
 
         private void Run(Action<MySqlDataReader> read)
         {
+            if (SystemProcedure.Run(connection, builder, procedureName, parameters.ToDictionary(p => p.Key, p => p.Value))) return;
             var declared = new List<string>();
             using (var command = new MySqlCommand(
                 "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @name AND PARAMETER_MODE IS NOT NULL ORDER BY ORDINAL_POSITION", connection))
@@ -165,15 +167,6 @@ namespace SYMETEC_SERVER_LIB.DataBase
         public void Dispose()
         {
             connection.Dispose();
-        }
-    }
-
-    public static class DataBaseAccessExtension
-    {
-        /// <summary>SetParam with the other parameter names its callers use.</summary>
-        public static void SetParam(this DataBaseAccess dataBaseAccess, string paramName, SqlDbType paramType, object value)
-        {
-            dataBaseAccess.SetParam(paramName, paramType, value);
         }
     }
 }

@@ -178,6 +178,7 @@ namespace K_FN_SERVER_LIB.Constant.Procedure
         public static class ReadShiageHeyaShuKeyList { }
         public static class ReadShiageHeyaTeikeiAllList { }
         public static class ReadShiageHeyaTeikeiList { }
+        public static class ReadShiageHiroiKeyList { }
         public static class ReadShiageHikakuList { }
         public static class ReadShiageHiroiAllList { }
         public static class ReadShiageHyoPrintInf { }

@@ -1,0 +1,8 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_FN_COMMON_LIB.DataObject.UserDataType
+{
+    public class UdtMstShiageGrpShiageKanrenzukeInf : KUserDataTypeBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_FN_COMMON_LIB.DataObject.UserDataType
+{
+    public class UdtShiageHeyaKeyInf : KUserDataTypeBase
+    {
+        public int SHIAGE_HEYA_NO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
+    }
+}

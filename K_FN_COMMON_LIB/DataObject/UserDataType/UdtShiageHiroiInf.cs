@@ -1,0 +1,10 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_FN_COMMON_LIB.DataObject.UserDataType
+{
+    public class UdtShiageHiroiInf : KUserDataTypeBase
+    {
+        public string SHIAGE_CD { get; set; }
+        public string SHIAGE_CD_MOJIJUN { get; set; }
+    }
+}

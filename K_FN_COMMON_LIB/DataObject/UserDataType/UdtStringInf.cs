@@ -1,0 +1,9 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_FN_COMMON_LIB.DataObject.UserDataType
+{
+    public class UdtStringInf : KUserDataTypeBase
+    {
+        public string MOJI { get; set; }
+    }
+}

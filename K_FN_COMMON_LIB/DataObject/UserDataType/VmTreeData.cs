@@ -1,0 +1,10 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_FN_COMMON_LIB.DataObject.UserDataType
+{
+    public class VmTreeData : KUserDataTypeBase
+    {
+        public string FolderPath { get; set; }
+        public string Name { get; set; }
+    }
+}

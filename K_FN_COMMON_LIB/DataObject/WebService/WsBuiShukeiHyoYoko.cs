@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using K_FN_COMMON_LIB.DataObject.UserDataType;
+
+namespace K_FN_COMMON_LIB.DataObject.WebService
+{
+    public class WsBuiShukeiHyoYoko : WsQueryBukenBase
+    {
+        public IEnumerable<UdtBuiShukeiYokoPrintInf> HikakusakiDataInf { get; set; }
+        public UdtPrintInf PrintInf { get; set; }
+        public int ShiageListOutJun { get; set; }
+        public bool TypeBetsuFlg { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using K_FN_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+namespace K_FN_COMMON_LIB.DataObject.WebService
+{
+    public class WsMstKikakuNmInf : WsQueryKihon
+    {
+        public int KamokuCodeKbn { get; set; }
+        public IEnumerable<UdtMstKikakuNmInf> KikakuNmInf { get; set; }
+        public string MeishoMasterName { get; set; }
+        public int ShoriKbn { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using K_FN_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+namespace K_FN_COMMON_LIB.DataObject.WebService
+{
+    public class WsMstShukeiNmInf : WsQueryKihon
+    {
+        public string MeishoMasterName { get; set; }
+        public int ShoriKbn { get; set; }
+        public IEnumerable<UdtMstShukeiNmInf> ShukeiNmInf { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace K_FN_COMMON_LIB.DataObject.WebService
+{
+    public class WsPrintTypeBetsuFlgInf : WsQueryBukenBase
+    {
+        public bool TypeBetsuFlg { get; set; }
+    }
+}

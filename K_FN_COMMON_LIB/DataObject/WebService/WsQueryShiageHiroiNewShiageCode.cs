@@ -1,0 +1,6 @@
+namespace K_FN_COMMON_LIB.DataObject.WebService
+{
+    public class WsQueryShiageHiroiNewShiageCode
+    {
+    }
+}

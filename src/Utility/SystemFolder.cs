@@ -1,0 +1,20 @@
+using System.IO;
+using K_FN_COMMON_LIB.Constant;
+using K_FN_SERVER.Properties;
+
+namespace K_FN_SERVER.Utility
+{
+    /// <summary>
+    /// システムフォルダ: each folder type is the folder of its name under SYSTEM_FOLDER_ROOT;
+    /// a folder that does not exist there is not configured.
+    /// </summary>
+    public static class SystemFolder
+    {
+        /// <returns>the folder's full path, or null when it is not configured</returns>
+        public static string GetSystemFolder(FnCommonConstant.FOLDER_TYPE folderType, string instanceName)
+        {
+            var folder = Path.GetFullPath(Path.Combine(Settings.Default.SYSTEM_FOLDER_ROOT, folderType.ToString()));
+            return Directory.Exists(folder) ? folder : null;
+        }
+    }
+}

@@ -4,5 +4,13 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtBuiBetsuHeyaShukeiInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public string HEYA_NM { get; set; }
+        public string KAI_CD { get; set; }
+        public string SHIAGE_CD { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public int SHIAGE_LIST_NO { get; set; }
+        public decimal SURYO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -9,5 +9,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int? NAIGAI_KBN { get; set; }
         public int? SHIAGE_KBN { get; set; }
         public string SHIAGE_LIST_SHIAGE_CD { get; set; }
+        public string KAI_CD { get; set; }
+        public decimal SURYO { get; set; }
     }
 }

@@ -1,0 +1,6 @@
+-- 物件DB: 概要3 科目集計パターン (UdtGaiyo3KamokuInf の行)
+CREATE TABLE GAIYO3_KAMOKU (
+    KAMOKU_NM VARCHAR(255),
+    NAIGAI_KBN INT,
+    SHIAGE_KBN INT
+);

@@ -1,0 +1,6 @@
+-- 物件DB: 自動部位設定 (UdtMstAutoBuiInf の行)
+CREATE TABLE MST_AUTO_BUI (
+    AUTO_BUI_CD_KBN INT,
+    BUI_CD_KBN INT,
+    PRIMARY KEY (BUI_CD_KBN, AUTO_BUI_CD_KBN)
+);

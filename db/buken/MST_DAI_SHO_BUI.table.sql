@@ -1,0 +1,6 @@
+-- 物件DB: 大小部位定義 (UdtMstDaiShoBuiInf の行)
+CREATE TABLE MST_DAI_SHO_BUI (
+    DAI_BUI_CD_KBN INT,
+    SHO_BUI_CD_KBN INT,
+    PRIMARY KEY (SHO_BUI_CD_KBN)
+);

@@ -1,0 +1,6 @@
+-- 物件DB: マイナス部位設定 (UdtMstMinusBuiInf の行)
+CREATE TABLE MST_MINUS_BUI (
+    BUI_CD_KBN INT,
+    MINUS_BUI_CD_KBN INT,
+    PRIMARY KEY (BUI_CD_KBN, MINUS_BUI_CD_KBN)
+);

@@ -1,0 +1,6 @@
+-- 物件DB: SHOT部位コード設定 (UdtMstShotBuiInf の行)
+CREATE TABLE MST_SHOT_BUI (
+    BUI_CD_KBN INT,
+    SHOT_BUI_CD VARCHAR(255),
+    PRIMARY KEY (SHOT_BUI_CD)
+);

@@ -1,0 +1,5 @@
+-- 物件DB: 建具廻り (UdtTateguMawariInf の行)
+CREATE TABLE TATEGU_MAWARI (
+    SHIAGE_HEYA_NO INT,
+    TYPE_BETSU_FLG TINYINT(1)
+);

@@ -1,0 +1,6 @@
+-- 基本情報DB: ログイン・排他制御 (UdtSystemLoginInf の行)
+CREATE TABLE SYSTEM_LOGIN (
+    BUKEN_NM VARCHAR(255),
+    LOGIN_DT DATETIME,
+    USER_NM VARCHAR(255)
+);

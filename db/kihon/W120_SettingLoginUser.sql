@@ -1,0 +1,31 @@
+-- 基本情報DB: ログインユーザー設定 (W120_SettingLoginUser)
+DELIMITER //
+
+CREATE PROCEDURE ReadUserList()
+BEGIN
+    SELECT USER_NM, USER_NO FROM MST_USER ORDER BY USER_NO;
+END //
+
+-- 一時表 UdtMstUserInf のユーザーを SHORI_KBN 1: 追加 (同じ番号があれば 1)、2: 更新、3: 削除
+CREATE PROCEDURE WriteLoginUser(IN SHORI_KBN INT)
+BEGIN
+    IF SHORI_KBN = 1 THEN
+        IF EXISTS (SELECT 1 FROM MST_USER u JOIN UdtMstUserInf t ON t.USER_NO = u.USER_NO) THEN
+            SET @RETURN_VALUE = 1;
+        ELSE
+            INSERT INTO MST_USER (USER_NM, USER_NO) SELECT USER_NM, USER_NO FROM UdtMstUserInf;
+        END IF;
+    ELSEIF SHORI_KBN = 2 THEN
+        UPDATE MST_USER u JOIN UdtMstUserInf t ON t.USER_NO = u.USER_NO SET u.USER_NM = t.USER_NM;
+    ELSEIF SHORI_KBN = 3 THEN
+        DELETE u FROM MST_USER u JOIN UdtMstUserInf t ON t.USER_NO = u.USER_NO;
+    END IF;
+END //
+
+-- ログイン中・排他中のユーザー
+CREATE PROCEDURE ReadHaitaSeigyoInf()
+BEGIN
+    SELECT BUKEN_NM, LOGIN_DT, USER_NM FROM SYSTEM_LOGIN ORDER BY LOGIN_DT, USER_NM;
+END //
+
+DELIMITER ;

@@ -4,7 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageHeyaTeikeiInf : KUserDataTypeBase
     {
-        public int BUI_CD_KBN { get; set; }
+        public int? BUI_CD_KBN { get; set; }
+        public int NAIGAI_TYPE_KBN { get; set; }
         public string SHIAGE_CD { get; set; }
     }
 }

@@ -1,0 +1,5 @@
+-- 物件DB: 概要3タイプ (UdtGaiyo3TypeInf)
+CREATE TABLE GAIYO3_TYPE (
+    TYPE_CD INT,
+    TYPE_NM VARCHAR(255)
+);

@@ -1,0 +1,28 @@
+-- 物件DB: ドッキング (O010_DockingMenu) と他サービスが読む物件情報
+DELIMITER //
+
+-- 仕上部屋 全件
+CREATE PROCEDURE ReadShiageHeyaAllList()
+BEGIN
+    SELECT * FROM SHIAGE_HEYA;
+END //
+
+-- 概要1
+CREATE PROCEDURE ReadGaiyo1()
+BEGIN
+    SELECT * FROM GAIYO1;
+END //
+
+-- 概要3タイプ
+CREATE PROCEDURE ReadGaiyo3Type()
+BEGIN
+    SELECT * FROM GAIYO3_TYPE ORDER BY TYPE_CD;
+END //
+
+-- 建具本体
+CREATE PROCEDURE ReadTateguHontaiList()
+BEGIN
+    SELECT * FROM TATEGU_HONTAI ORDER BY TATEGU_KIGO_CD;
+END //
+
+DELIMITER ;

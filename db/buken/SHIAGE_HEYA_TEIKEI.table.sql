@@ -1,0 +1,6 @@
+-- 物件DB: 仕上部屋定型 (UdtShiageHeyaTeikeiInf)
+CREATE TABLE SHIAGE_HEYA_TEIKEI (
+    BUI_CD_KBN INT,
+    NAIGAI_TYPE_KBN INT,
+    SHIAGE_CD VARCHAR(255)
+);

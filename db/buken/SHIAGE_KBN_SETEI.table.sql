@@ -1,0 +1,5 @@
+-- 物件DB: 仕上区分設定 (UdtShiageKbnSeteiInf)
+CREATE TABLE SHIAGE_KBN_SETEI (
+    SHIAGE_KBN INT,
+    SHIAGE_KBN_NM VARCHAR(255)
+);

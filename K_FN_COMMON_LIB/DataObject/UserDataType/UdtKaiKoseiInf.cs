@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtKaiKoseiInf : KUserDataTypeBase
     {
+        public string KAI_CD { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtKamokuKagamiInf : KUserDataTypeBase
     {
+        public int KAMOKU_CD { get; set; }
     }
 }

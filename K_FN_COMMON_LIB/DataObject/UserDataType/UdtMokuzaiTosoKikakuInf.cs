@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMokuzaiTosoKikakuInf : KUserDataTypeBase
     {
+        public int TOSO_NO { get; set; }
+        public int NARABI_JUN { get; set; }
     }
 }

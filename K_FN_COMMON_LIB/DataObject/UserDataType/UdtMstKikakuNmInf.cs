@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMstKikakuNmInf : KUserDataTypeBase
     {
+        public int KIKAKU_CD { get; set; }
+        public string KIKAKU_NM { get; set; }
     }
 }

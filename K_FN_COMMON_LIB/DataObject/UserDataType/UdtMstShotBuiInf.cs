@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMstShotBuiInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtPrintJunSeteiInf : KUserDataTypeBase
     {
+        public int NARABI_JUN { get; set; }
     }
 }

@@ -1,0 +1,4 @@
+-- 物件DB: UdtBuiShiryoComInf
+CREATE TABLE BUI_SHIRYO_COM (
+    BUI_CD_KBN INT
+);

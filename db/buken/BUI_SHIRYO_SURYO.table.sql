@@ -1,0 +1,4 @@
+-- 物件DB: UdtBuiShiryoSuryoInf
+CREATE TABLE BUI_SHIRYO_SURYO (
+    BUI_CD_KBN INT
+);

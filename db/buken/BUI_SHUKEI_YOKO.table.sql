@@ -1,0 +1,4 @@
+-- 物件DB: UdtBuiShukeiYokoInf
+CREATE TABLE BUI_SHUKEI_YOKO (
+    YOKOJIKU_NO INT
+);

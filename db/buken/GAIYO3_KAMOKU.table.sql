@@ -1,0 +1,4 @@
+-- 物件DB: UdtGaiyo3KamokuInf
+CREATE TABLE GAIYO3_KAMOKU (
+    KAMOKU_CD INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtHashiraGataInf
+CREATE TABLE HASHIRA_GATA (
+    HASHIRA_GATA_NO INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtHeyaKeijoInf
+CREATE TABLE HEYA_KEIJO (
+    HEYA_NO INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: K-Collection UdtInsatsuJun
+CREATE TABLE INSATSU_JUN (
+    NARABI_JUN INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtKaiKoseiInf
+CREATE TABLE KAI_KOSEI (
+    KAI_CD VARCHAR(255)
+);

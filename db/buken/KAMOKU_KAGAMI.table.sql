@@ -1,0 +1,4 @@
+-- 物件DB: UdtKamokuKagamiInf
+CREATE TABLE KAMOKU_KAGAMI (
+    KAMOKU_CD INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtKamokuKaiKagamiInf
+CREATE TABLE KAMOKU_KAI_KAGAMI (
+    KAMOKU_CD INT,
+    KAI_CD VARCHAR(255)
+);

@@ -1,0 +1,5 @@
+-- 物件DB: K-Collection UdtKamokuKaiShukeiBeshi
+CREATE TABLE KAMOKU_KAI_SHUKEI_BESHI (
+    KAMOKU_CD INT,
+    KAI_CD VARCHAR(255)
+);

@@ -1,0 +1,4 @@
+-- 物件DB: K-Collection UdtKamokuShukeiInf
+CREATE TABLE KAMOKU_SHUKEI (
+    KAMOKU_CD INT
+);

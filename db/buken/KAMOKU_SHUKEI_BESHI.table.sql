@@ -1,0 +1,4 @@
+-- 物件DB: K-Collection UdtKamokuShukeiBeshi
+CREATE TABLE KAMOKU_SHUKEI_BESHI (
+    KAMOKU_CD INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtMemoryBukenInf
+CREATE TABLE MEMORY_BUKEN (
+    MEMORY_NO INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtMokuzaiHeyaInf
+CREATE TABLE MOKUZAI_HEYA (
+    HEYA_NO INT
+);

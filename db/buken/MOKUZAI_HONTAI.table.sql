@@ -1,0 +1,4 @@
+-- 物件DB: UdtMokuzaiHontaiInf
+CREATE TABLE MOKUZAI_HONTAI (
+    MOKUZAI_NO INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMokuzaiHontaiKikakuInf
+CREATE TABLE MOKUZAI_HONTAI_KIKAKU (
+    MOKUZAI_NO INT,
+    NARABI_JUN INT
+);

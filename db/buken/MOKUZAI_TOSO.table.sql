@@ -1,0 +1,4 @@
+-- 物件DB: UdtMokuzaiTosoInf
+CREATE TABLE MOKUZAI_TOSO (
+    TOSO_NO INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMokuzaiTosoKikakuInf
+CREATE TABLE MOKUZAI_TOSO_KIKAKU (
+    TOSO_NO INT,
+    NARABI_JUN INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtMstAutoBuiInf
+CREATE TABLE MST_AUTO_BUI (
+    BUI_CD_KBN INT
+);

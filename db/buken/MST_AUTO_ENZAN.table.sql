@@ -1,0 +1,4 @@
+-- 物件DB: UdtMstAutoEnzanInf
+CREATE TABLE MST_AUTO_ENZAN (
+    ENZAN_CD INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstCompassOptionInf
+CREATE TABLE MST_COMPASS_OPTION (
+    OPT_CD INT,
+    OPT_VALUE VARCHAR(255)
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtMstDaiShoBuiInf
+CREATE TABLE MST_DAI_SHO_BUI (
+    BUI_CD_KBN INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstHeyaNmInf
+CREATE TABLE MST_HEYA_NM (
+    HEYA_CD INT,
+    HEYA_NM VARCHAR(255)
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstKamokuNmInf
+CREATE TABLE MST_KAMOKU_NM (
+    KAMOKU_CD INT,
+    KAMOKU_NM VARCHAR(255)
+);

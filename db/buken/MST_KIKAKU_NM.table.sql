@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstKikakuNmInf
+CREATE TABLE MST_KIKAKU_NM (
+    KIKAKU_CD INT,
+    KIKAKU_NM VARCHAR(255)
+);

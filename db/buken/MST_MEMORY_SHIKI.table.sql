@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstMemoryShikiInf
+CREATE TABLE MST_MEMORY_SHIKI (
+    MEMORY_NO INT,
+    SHIKI VARCHAR(255)
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtMstMinusBuiInf
+CREATE TABLE MST_MINUS_BUI (
+    BUI_CD_KBN INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstNaigaiNmInf
+CREATE TABLE MST_NAIGAI_NM (
+    NAIGAI_KBN INT,
+    NAIGAI_NM VARCHAR(255)
+);

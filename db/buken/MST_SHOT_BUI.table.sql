@@ -1,0 +1,4 @@
+-- 物件DB: UdtMstShotBuiInf
+CREATE TABLE MST_SHOT_BUI (
+    BUI_CD_KBN INT
+);

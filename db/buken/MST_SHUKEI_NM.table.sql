@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstShukeiNmInf
+CREATE TABLE MST_SHUKEI_NM (
+    SHUKEI_CD INT,
+    SHUKEI_NM VARCHAR(255)
+);

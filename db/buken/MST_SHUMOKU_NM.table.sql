@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstShumokuNmInf
+CREATE TABLE MST_SHUMOKU_NM (
+    SHUMOKU_CD INT,
+    SHUMOKU_NM VARCHAR(255)
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtMstTateguKanrenInf
+CREATE TABLE MST_TATEGU_KANREN (
+    TATEGU_KEIJO_TYPE_CD INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtPrintInf
+CREATE TABLE PRINT (
+    BUI_SHU_CMP_FLG TINYINT(1)
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtPrintJunSeteiInf
+CREATE TABLE PRINT_JUN_SETEI (
+    NARABI_JUN INT
+);

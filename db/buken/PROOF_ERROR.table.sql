@@ -1,0 +1,4 @@
+-- 物件DB: UdtProofErrorInf
+CREATE TABLE PROOF_ERROR (
+    ERROR_NO INT
+);

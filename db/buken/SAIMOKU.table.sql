@@ -1,0 +1,4 @@
+-- 物件DB: UdtSaimokuInf
+CREATE TABLE SAIMOKU (
+    SAIMOKU_NO INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtShiageTypeLinkInf
+CREATE TABLE SHIAGE_TYPE_LINK (
+    TYPE_CD INT,
+    SHIAGE_CD VARCHAR(255)
+);

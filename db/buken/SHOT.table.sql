@@ -1,0 +1,4 @@
+-- 物件DB: UdtShotInf
+CREATE TABLE SHOT (
+    SHOT_NO INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtShotBimInf
+CREATE TABLE SHOT_BIM (
+    SHOT_NO INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtShotKonkyoInf
+CREATE TABLE SHOT_KONKYO (
+    SHOT_NO INT
+);

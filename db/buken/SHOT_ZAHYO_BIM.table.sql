@@ -1,0 +1,4 @@
+-- 物件DB: UdtShotZahyoBimInf
+CREATE TABLE SHOT_ZAHYO_BIM (
+    SHOT_NO INT
+);

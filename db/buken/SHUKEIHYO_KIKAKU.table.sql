@@ -1,0 +1,5 @@
+-- 物件DB: K-Collection UdtShukeihyoKikaku
+CREATE TABLE SHUKEIHYO_KIKAKU (
+    SHUKEIHYO_NO INT,
+    NARABI_JUN INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtTateguHontaiKikakuInf
+CREATE TABLE TATEGU_HONTAI_KIKAKU (
+    TATEGU_KIGO_CD INT,
+    NARABI_JUN INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtTateguKaikoBimInf
+CREATE TABLE TATEGU_KAIKO_BIM (
+    TATEGU_KIGO_CD INT
+);

@@ -1,0 +1,4 @@
+-- 物件DB: UdtTateguMawariInf
+CREATE TABLE TATEGU_MAWARI (
+    TATEGU_KIGO_CD INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtTateguMawariKikakuInf
+CREATE TABLE TATEGU_MAWARI_KIKAKU (
+    TATEGU_KIGO_CD INT,
+    NARABI_JUN INT
+);

@@ -1,0 +1,10 @@
+-- 基本情報DB: 物件メニュー (B010_BukenMenu)
+DELIMITER //
+
+-- 会社・物件のアクセス履歴 (K-Collection 向け物件データ出力)
+CREATE PROCEDURE ReadAccessLog(IN KAISHA_ID VARCHAR(255), IN BUKEN_NO INT)
+BEGIN
+    SELECT * FROM ACCESS_LOG a WHERE a.KAISHA_ID = KAISHA_ID AND a.BUKEN_NO = BUKEN_NO ORDER BY a.ACCESS_DT;
+END //
+
+DELIMITER ;

@@ -1,0 +1,42 @@
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+using static K_FN_SERVER.Tests.Server;
+
+namespace K_FN_SERVER.Tests
+{
+    /// <summary>Export of a whole project for K-Collection (B010 ReadCollectionBukenRecords).</summary>
+    public class CollectionTests
+    {
+        private static Reply Read(int bukenNo, string bukenName) => Post("B010_BukenMenu", "ReadCollectionBukenRecords",
+            $"{{{Connection()},\"TaishoBukenInf\":{{\"BUKEN_NO\":{bukenNo},\"BUKEN_NM\":\"{bukenName}\"}}}}");
+
+        private static XElement List(Reply reply, string name) => reply.Body.Elements().Single(e => e.Name.LocalName == name);
+
+        [Fact]
+        public void EveryListHoldsTheRowsOfItsProjectTableAndTheAccessLogOfTheProject()
+        {
+            MakeProjectDatabase("B010COL");
+            Sql("F100_B010COL", @"INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO) VALUES (1),(2);
+                                  INSERT INTO GAIYO1 (KOJI_NM) VALUES ('工事');
+                                  INSERT INTO MST_TANI VALUES (1,'m'),(2,'㎡'),(3,'箇所');
+                                  INSERT INTO TATEGU_MAWARI_KIKAKU VALUES (1,1),(1,2);");
+            Sql("ＦＮ基本情報", @"DELETE FROM ACCESS_LOG;
+                                INSERT INTO ACCESS_LOG VALUES ('0001',7,'yamada',NOW()),('0001',7,'suzuki',NOW()),('0001',8,'x',NOW()),('0002',7,'y',NOW());");
+
+            var reply = Read(7, "B010COL");
+            Assert.Equal("A001_CHECK_CONNECTION.OK", reply.Status);
+            Assert.Equal(72, reply.Body.Elements().Count());
+            var counts = reply.Body.Elements().Where(e => e.HasElements).ToDictionary(e => e.Name.LocalName, e => e.Elements().Count());
+            Assert.Equal(new[] { "AccessLog", "Gaiyo1Inf", "ShiageListB1", "Tani", "TateguMawariKikakuInf" }, counts.Keys.OrderBy(k => k));
+            Assert.Equal(new[] { 2, 1, 2, 3, 2 }, counts.OrderBy(c => c.Key).Select(c => c.Value));
+            Assert.All(reply.Body.Elements(), e => Assert.Null(e.Attribute(XName.Get("nil", "http://www.w3.org/2001/XMLSchema-instance"))));
+
+            // 存在しない物件: 物件DBの一覧は null のまま、状態は OK
+            var none = Read(7, "B010NONE");
+            Assert.Equal("A001_CHECK_CONNECTION.OK", none.Status);
+            Assert.Equal(2, List(none, "AccessLog").Elements().Count());
+            Assert.Equal(71, none.Body.Elements().Count(e => e.Attribute(XName.Get("nil", "http://www.w3.org/2001/XMLSchema-instance")) != null));
+        }
+    }
+}

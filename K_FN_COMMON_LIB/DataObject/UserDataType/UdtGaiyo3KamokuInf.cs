@@ -7,5 +7,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string KAMOKU_NM { get; set; }
         public int NAIGAI_KBN { get; set; }
         public int SHIAGE_KBN { get; set; }
+        public int KAMOKU_CD { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int SHIAGE_HEYA_NO { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
+        public int TATEGU_KIGO_CD { get; set; }
     }
 }

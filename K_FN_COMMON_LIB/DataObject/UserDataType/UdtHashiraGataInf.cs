@@ -4,5 +4,10 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtHashiraGataInf : KUserDataTypeBase
     {
+        public decimal? HABA { get; set; }
+        public int HASHIRA_GATA_NO { get; set; }
+        public decimal? OKUYUKI { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtKamokuKagamiInf : KUserDataTypeBase
     {
+        public int KAMOKU_CD_KBN { get; set; }
+        public int SHIAGE_SU { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtKamokuKaiKagamiInf : KUserDataTypeBase
     {
+        public string KAI_CD { get; set; }
+        public int KAMOKU_CD_KBN { get; set; }
+        public int SHIAGE_SU { get; set; }
     }
 }

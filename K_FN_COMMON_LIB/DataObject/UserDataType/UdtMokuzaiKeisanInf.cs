@@ -4,5 +4,12 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMokuzaiKeisanInf : KUserDataTypeBase
     {
+        public string HEYA_NM { get; set; }
+        public string KAI_CD { get; set; }
+        public string KEISAN_SHIKI { get; set; }
+        public int MOKUZAI_CD { get; set; }
+        public string MOKUZAI_NM { get; set; }
+        public decimal? SURYO { get; set; }
+        public string TANI_NM { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtPrintJunSeteiInf : KUserDataTypeBase
     {
+        public int PRINT_JUN { get; set; }
+        public int SHORI_KBN { get; set; }
     }
 }

@@ -4,5 +4,9 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtProofErrorInf : KUserDataTypeBase
     {
+        public int ERR_CD { get; set; }
+        public string ERR_NAIYO { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -4,5 +4,12 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageHikakuPrintInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public string KAI_CD { get; set; }
+        public string SHIAGE_CD { get; set; }
+        public string SHIAGE_NM_GEDAN { get; set; }
+        public string SHIAGE_NM_JODAN { get; set; }
+        public decimal? SURYO { get; set; }
+        public string TANI_NM { get; set; }
     }
 }

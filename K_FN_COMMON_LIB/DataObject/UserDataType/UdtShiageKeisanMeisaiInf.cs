@@ -4,5 +4,14 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageKeisanMeisaiInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public int GYO_NO { get; set; }
+        public string KEISAN_SHIKI { get; set; }
+        public string SHIAGE_CD { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public string SHIAGE_NM_GEDAN { get; set; }
+        public string SHIAGE_NM_JODAN { get; set; }
+        public decimal? SURYO { get; set; }
+        public string TANI_NM { get; set; }
     }
 }

@@ -7,6 +7,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string BASHO_NM { get; set; }
         public int BUI_CD_KBN { get; set; }
         public int EDA_NO { get; set; }
+        public int KAMOKU_CD_KBN { get; set; }
         public string SHIAGE_CD { get; set; }
         public string SHIAGE_CD_SORT { get; set; }
         public int SHIAGE_LIST_NO { get; set; }

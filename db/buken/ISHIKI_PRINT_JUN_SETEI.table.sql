@@ -1,0 +1,5 @@
+-- 物件DB: 意識印刷順設定 (UdtPrintJunSeteiInf)
+CREATE TABLE ISHIKI_PRINT_JUN_SETEI (
+    PRINT_JUN INT,
+    SHORI_KBN INT
+);

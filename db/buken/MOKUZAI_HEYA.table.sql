@@ -1,0 +1,6 @@
+-- 物件DB: 木材部屋 (UdtMokuzaiHeyaInf)
+CREATE TABLE MOKUZAI_HEYA (
+    HEYA_NM VARCHAR(255),
+    KAI_CD VARCHAR(255),
+    MOKUZAI_HEYA_NO INT
+);

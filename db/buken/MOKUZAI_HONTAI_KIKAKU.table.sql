@@ -1,0 +1,6 @@
+-- 物件DB: 木材本体規格 (UdtMokuzaiHontaiKikakuInf)
+CREATE TABLE MOKUZAI_HONTAI_KIKAKU (
+    KIKAKU_NM VARCHAR(255),
+    MOKUZAI_CD INT,
+    NARABI_JUN INT
+);

@@ -1,0 +1,8 @@
+-- 物件DB: 計算オプション (UdtMstCalcOptionInf)
+CREATE TABLE MST_CALC_OPTION (
+    OPT_CD INT,
+    OPT_KBN INT,
+    OPT_VALUE_1 VARCHAR(255),
+    OPT_VALUE_2 VARCHAR(255),
+    SHORI_KBN INT
+);

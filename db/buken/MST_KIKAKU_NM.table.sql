@@ -1,0 +1,6 @@
+-- 物件DB: 規格名称マスタ (UdtMstKikakuNmInf)
+CREATE TABLE MST_KIKAKU_NM (
+    CD_KBN INT,
+    KAMOKU_CD_KBN INT,
+    KIKAKU_NM VARCHAR(255)
+);

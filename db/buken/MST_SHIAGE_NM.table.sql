@@ -1,0 +1,6 @@
+-- 物件DB: 仕上名称マスタ (UdtMstShiageNmInf)
+CREATE TABLE MST_SHIAGE_NM (
+    CD_KBN INT,
+    KAMOKU_CD_KBN INT,
+    SHIAGE_NM VARCHAR(255)
+);

@@ -1,0 +1,8 @@
+-- 物件DB: 帳票出力指示 (UdtPrintInf)
+CREATE TABLE PRINT (
+    BUI_CD_E INT,
+    BUI_CD_S INT,
+    BUI_SHU_CMP_FLG TINYINT(1),
+    SHORI_KBN INT,
+    TYPE_BETSU_FLG TINYINT(1)
+);

@@ -1,0 +1,7 @@
+-- 物件DB: 校正エラー (UdtProofErrorInf)
+CREATE TABLE PROOF_ERROR (
+    ERR_CD INT,
+    ERR_NAIYO VARCHAR(255),
+    SHIAGE_HEYA_NO INT,
+    TYPE_BETSU_FLG TINYINT(1)
+);

@@ -1,0 +1,7 @@
+-- 物件DB: ショット (UdtShotInf)
+CREATE TABLE SHOT (
+    SHIAGE_HEYA_NO INT,
+    SHOT_NM VARCHAR(255),
+    SHOT_NO INT,
+    TYPE_BETSU_FLG TINYINT(1)
+);

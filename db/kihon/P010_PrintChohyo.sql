@@ -1,0 +1,10 @@
+-- 基本情報DB: 物件データベースの存在確認 (P010_PrintChohyo)
+DELIMITER //
+
+-- DB_MEISHO のデータベースがなければ 1
+CREATE PROCEDURE ReadDatabaseCheck(IN DB_MEISHO VARCHAR(255))
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM information_schema.SCHEMATA s WHERE s.SCHEMA_NAME = DB_MEISHO) THEN SET @RETURN_VALUE = 1; END IF;
+END //
+
+DELIMITER ;

@@ -1,4 +1,6 @@
 -- 物件DB: UdtBuiShiryoComInf
 CREATE TABLE BUI_SHIRYO_COM (
-    BUI_CD_KBN INT
+    BUI_CD_KBN INT,
+    COM VARCHAR(255),
+    GYO_NO INT
 );

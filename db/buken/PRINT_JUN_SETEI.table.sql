@@ -1,4 +1,6 @@
 -- 物件DB: UdtPrintJunSeteiInf
 CREATE TABLE PRINT_JUN_SETEI (
-    NARABI_JUN INT
+    NARABI_JUN INT,
+    PRINT_JUN INT,
+    SHORI_KBN INT
 );

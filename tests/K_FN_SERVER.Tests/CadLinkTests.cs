@@ -26,8 +26,8 @@ namespace K_FN_SERVER.Tests
                 INSERT INTO SHIAGE_HEYA (HEYA_NM) VALUES ('事務室');
                 INSERT INTO SHIAGE_HEYA_TEIKEI (BUI_CD_KBN, NAIGAI_TYPE_KBN, SHIAGE_CD) VALUES (11,1,'A1'),(21,3,'B1'),(NULL,2,'C1');
                 INSERT INTO MST_BUI_NM (BUI_CD_KBN, BUI_NM) VALUES (11,'床'),(21,'巾木');
-                INSERT INTO MST_CALC_OPTION (OPT_CD, OPT_KBN, OPT_VALUE_1, OPT_VALUE_2) VALUES (51,22,'21','29'),(52,22,'',''),(53,22,'',''),(54,22,'',''),(55,22,'11','11'),
-                                                   (56,22,'',''),(57,22,'',''),(58,22,'',''),(59,22,'',''),(60,22,'','');");
+                INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_CD, OPT_KBN, OPT_VALUE_1, OPT_VALUE_2) VALUES (2,51,22,'21','29'),(2,52,22,'',''),(2,53,22,'',''),(2,54,22,'',''),(2,55,22,'11','11'),
+                                                   (2,56,22,'',''),(2,57,22,'',''),(2,58,22,'',''),(2,59,22,'',''),(2,60,22,'','');");
             return true;
         });
 

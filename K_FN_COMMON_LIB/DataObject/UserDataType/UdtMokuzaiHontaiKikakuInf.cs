@@ -6,5 +6,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int MOKUZAI_NO { get; set; }
         public int NARABI_JUN { get; set; }
+        public string KIKAKU_NM { get; set; }
+        public int MOKUZAI_CD { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int KIKAKU_CD { get; set; }
         public string KIKAKU_NM { get; set; }
+        public int CD_KBN { get; set; }
+        public int KAMOKU_CD_KBN { get; set; }
     }
 }

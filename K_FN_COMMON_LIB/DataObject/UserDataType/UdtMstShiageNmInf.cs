@@ -6,5 +6,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public string SHIAGE_CD { get; set; }
         public string SHIAGE_NM { get; set; }
+        public int CD_KBN { get; set; }
+        public int KAMOKU_CD_KBN { get; set; }
     }
 }

@@ -8,6 +8,5 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string ERR_NM { get; set; }
         public int SHIAGE_HEYA_NO { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
-        public int ERROR_NO { get; set; }
     }
 }

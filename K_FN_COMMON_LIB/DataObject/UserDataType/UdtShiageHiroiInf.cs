@@ -10,5 +10,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int SHIAGE_HEYA_NO { get; set; }
         public decimal SURYO { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
+        public string KEISAN_SHIKI { get; set; }
+        public int NAIGAI_KBN { get; set; }
+        public int SHIAGE_KBN { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int TATEGU_KIGO_CD { get; set; }
         public int NARABI_JUN { get; set; }
+        public string KIKAKU_NM { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -22,8 +22,8 @@ namespace K_FN_SERVER
         public WsShiageDockingData ReadDockingCalcOption(WsDockingFromToDBInf wsDockingFromToDBInf)
         {
             // The response object is shared by every read in this method. A later read only runs
-            // after an earlier one has not reported success, so fields set by the failed earlier
-            // reads are still present in the response that is finally returned.
+            // after every earlier one has reported success, so a failure returns the fields read so
+            // far together with FAILED.
             WsShiageDockingData responseData = new WsShiageDockingData();
 
             // Each read opens its own connection to the source database named in BaseMoto, so a
@@ -45,18 +45,18 @@ namespace K_FN_SERVER
                 // ストアドプロシジャの実行
                 responseData.calcInf = db.ExecProcedure<UdtMstCalcOptionInf>();
 
-                // The method returns on the first read that reports success. The later reads in
-                // this method then never run, and their fields in the response stay as the
+                // The method returns FAILED on the first read that does not report success. The later
+                // reads in this method then never run, and their fields in the response stay as the
                 // constructor left them.
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
 
-            // This read is reached only when the calculation option read did not return SUCCESS.
-            // The same holds for each following block with respect to all the blocks before it.
+            // This read is reached only when the calculation option read returned SUCCESS. The same
+            // holds for each following block with respect to all the blocks before it.
             using (DataBaseAccess db = base.getDataBaseAccess(
                                 typeof(ProcedureConstant.ReadMainusBuiSeteiList).Name,
                                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName,
@@ -67,9 +67,9 @@ namespace K_FN_SERVER
                 // ストアドプロシジャの実行
                 responseData.minusInf = db.ExecProcedure<UdtMstMinusBuiInf>();
 
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
@@ -84,9 +84,9 @@ namespace K_FN_SERVER
                 // ストアドプロシジャの実行
                 responseData.autoInf = db.ExecProcedure<UdtMstAutoBuiInf>();
 
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
@@ -101,9 +101,9 @@ namespace K_FN_SERVER
                 // ストアドプロシジャの実行
                 responseData.daishoInf = db.ExecProcedure<UdtMstDaiShoBuiInf>();
 
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
@@ -125,9 +125,9 @@ namespace K_FN_SERVER
                 }
             }
 
-            // This is reached only when every read above returned something other than SUCCESS.
-            // The caller still receives the response, carrying whatever the failed reads placed in
-            // it, so it has to check the status rather than the data alone.
+            // This is reached only when the last read returned something other than SUCCESS. The
+            // caller still receives the response, carrying whatever the reads placed in it, so it has
+            // to check the status rather than the data alone.
             setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
             return returnResponse(responseData);
         }
@@ -241,9 +241,9 @@ namespace K_FN_SERVER
         {
             WsShiageDockingData responseData = new WsShiageDockingData();
 
-            // This is the same procedure as in ReadDockingShiageKbnSetei. When it succeeds, the
-            // method returns here and the common option list is never read, so comInfMoto is
-            // filled only when this first read fails.
+            // This is the same procedure as in ReadDockingShiageKbnSetei. When it fails, the method
+            // returns here and the common option list is never read, so comInfMoto is filled only
+            // when this first read succeeds.
             using (DataBaseAccess db = base.getDataBaseAccess(
                                 typeof(ProcedureConstant.ReadShiageKbnSetei).Name,
                                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName,
@@ -254,15 +254,15 @@ namespace K_FN_SERVER
                 // ストアドプロシジャの実行
                 responseData.shiageKbnInf = db.ExecProcedure<UdtShiageKbnSeteiInf>();
 
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
 
-            // This runs only after the finish-category settings read did not report success.
-            // shiageKbnInf from that failed read is still in the response.
+            // This runs only after the finish-category settings read reported success. shiageKbnInf
+            // from that read is already in the response.
             using (DataBaseAccess db = base.getDataBaseAccess(
                                 typeof(ProcedureConstant.ReadComOptionList).Name,
                                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName,
@@ -280,8 +280,8 @@ namespace K_FN_SERVER
                 }
             }
 
-            // Reached only when both reads failed. Both shiageKbnInf and comInfMoto are sent back
-            // as their reads left them.
+            // Reached only when the common option read failed. Both shiageKbnInf and comInfMoto are
+            // sent back as their reads left them.
             setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
             return returnResponse(responseData);
         }
@@ -401,7 +401,7 @@ namespace K_FN_SERVER
         public WsShiageDockingData ReadDockingTateguHiroi(WsDockingFromToDBInf wsDockingFromToDBInf)
         {
             // The four reads below run in the order: body spec, surround spec, body, surround.
-            // Each runs only if every earlier one did not report success.
+            // Each runs only if every earlier one reported success.
             WsShiageDockingData responseData = new WsShiageDockingData();
 
             using (DataBaseAccess db = base.getDataBaseAccess(
@@ -413,11 +413,11 @@ namespace K_FN_SERVER
             {
                 // ストアドプロシジャの実行
                 responseData.tateguHontaiKikakuInf = db.ExecProcedure<UdtTateguHontaiKikakuInf>();
-                // Success on the body spec read ends the method, so the surround spec, body and
+                // A failure on the body spec read ends the method, so the surround spec, body and
                 // surround lists are left unread.
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
@@ -431,11 +431,11 @@ namespace K_FN_SERVER
             {
                 // ストアドプロシジャの実行
                 responseData.mawariKikakuInf = db.ExecProcedure<UdtTateguMawariKikakuInf>();
-                // Reached only after the body spec read failed. tateguHontaiKikakuInf from that
-                // attempt stays in the response.
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                // Reached only after the body spec read succeeded. tateguHontaiKikakuInf from that read
+                // stays in the response.
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
@@ -449,11 +449,11 @@ namespace K_FN_SERVER
             {
                 // ストアドプロシジャの実行
                 responseData.tateguHontaiInf = db.ExecProcedure<UdtTateguHontaiInf>();
-                // This runs only when both spec reads failed. Their results remain in the response
+                // This runs only when both spec reads succeeded. Their results remain in the response
                 // next to this one.
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
+                if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
+                    setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
                     return returnResponse(responseData);
                 }
             }
@@ -467,8 +467,8 @@ namespace K_FN_SERVER
             {
                 // ストアドプロシジャの実行
                 responseData.mawariInf = db.ExecProcedure<UdtTateguMawariInf>();
-                // This is the last fitting read. If it also fails, the response carries all four
-                // results from the failed attempts.
+                // This is the last fitting read. When it succeeds, the response carries all four
+                // results.
                 if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.SUCCESS);
@@ -477,8 +477,8 @@ namespace K_FN_SERVER
 
             }
 
-            // Reached only when all four fitting reads failed. The status is FAILED while the
-            // response still holds what each attempt produced.
+            // Reached only when the last fitting read failed. The status is FAILED while the
+            // response still holds what each read produced.
             setStatus(ServiceStatusConstant.O010_DOCKING_MENU.FAILED);
             return returnResponse(responseData);
         }

@@ -25,12 +25,12 @@ namespace K_FN_SERVER
         public WsShiageDockingData ReadDockingShiageList(WsDockingFromToDBInf wsDockingFromToDBInf)
         {
             // Fields that no procedure reaches stay at whatever this constructor leaves them.
-            // Callers should not take a NORMAL_END response to mean every field is filled.
+            // Callers should not take a WARNING_END response to mean every field is filled.
             WsShiageDockingData wsShiageDockingData = new WsShiageDockingData();
 
-            // The first procedure that returns OK ends the call with NORMAL_END. The kikaku list
-            // below is read only when this one does not return OK, so on success shiageKikakuInf
-            // stays as the new object left it.
+            // The first procedure that does not return OK ends the call with WARNING_END. The kikaku
+            // list below is read only when this one returns OK, so on failure shiageKikakuInf stays
+            // as the new object left it.
             using (DataBaseAccess dataBaseAccess = getDataBaseAccess(typeof(ProcedureConstant.ReadShiageList).Name,
                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName, wsDockingFromToDBInf.BaseMoto.DBConnection.UserName, wsDockingFromToDBInf.BaseMoto.DBConnection.Password, wsDockingFromToDBInf.BaseMoto.BukenName))
             {
@@ -46,18 +46,18 @@ namespace K_FN_SERVER
                 dataBaseAccess.SetParam("SHIAGE_CD_SORT", System.Data.SqlDbType.Char, "1");
                 wsShiageDockingData.shiageListInf = dataBaseAccess.ExecProcedure<UdtShiageListInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     // returnResponse is given the data object after setStatus, so the status must
                     // be set before this call for it to apply to the response.
                     return returnResponse(wsShiageDockingData);
                 }
             }
 
-            // This block is reached only when the list procedure above did not return OK. Its own
-            // OK result then counts as NORMAL_END, even though the first read failed.
+            // This block is reached only when the list procedure above returned OK. Its own OK
+            // result then counts as NORMAL_END, with both lists filled.
             using (DataBaseAccess dataBaseAccessV1 = getDataBaseAccess(typeof(ProcedureConstant.ReadShiageListKikakuList).Name,
                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName, wsDockingFromToDBInf.BaseMoto.DBConnection.UserName, wsDockingFromToDBInf.BaseMoto.DBConnection.Password, wsDockingFromToDBInf.BaseMoto.BukenName))
             {
@@ -76,8 +76,8 @@ namespace K_FN_SERVER
 
             //プロシージャ実行結果の設定
             setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
-            // WARNING_END is set only when neither procedure returned OK. Whatever either call
-            // assigned before failing is still returned in the response.
+            // WARNING_END is set here only when the kikaku procedure did not return OK. Whatever either
+            // call assigned is still returned in the response.
             return returnResponse(wsShiageDockingData);
         }
 
@@ -96,10 +96,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shiageHeyaInf = dataBaseAccess.ExecProcedure<UdtShiageHeyaInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -110,10 +110,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shiageHiroiInf = dataBaseAccess.ExecProcedure<UdtShiageHiroiInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -124,10 +124,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shotInf = dataBaseAccess.ExecProcedure<UdtShotInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -138,10 +138,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shotZahyoInf = dataBaseAccess.ExecProcedure<UdtShotZahyoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -152,10 +152,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.heyaKeijoInf = dataBaseAccess.ExecProcedure<UdtHeyaKeijoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -166,10 +166,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.typeLinkInf = dataBaseAccess.ExecProcedure<UdtShiageTypeLinkInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -180,10 +180,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.hashiraInf = dataBaseAccess.ExecProcedure<UdtHashiraGataInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -194,10 +194,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shotKonkyoInf = dataBaseAccess.ExecProcedure<UdtShotKonkyoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -208,10 +208,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.memoryBukenInf = dataBaseAccess.ExecProcedure<UdtMemoryBukenInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -250,10 +250,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.mokuzaiHontaiKikakuInf = dataBaseAccess.ExecProcedure<UdtMokuzaiHontaiKikakuInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -263,10 +263,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.tosoKikakuInf = dataBaseAccess.ExecProcedure<UdtMokuzaiTosoKikakuInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -277,10 +277,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.heyaInf = dataBaseAccess.ExecProcedure<UdtMokuzaiHeyaInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }
@@ -291,10 +291,10 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.mokuzaiHontaiInf = dataBaseAccess.ExecProcedure<UdtMokuzaiHontaiInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
-                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
+                    setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
                     return returnResponse(wsShiageDockingData);
                 }
             }

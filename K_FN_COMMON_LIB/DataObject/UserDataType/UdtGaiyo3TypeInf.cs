@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtGaiyo3TypeInf : KUserDataTypeBase
     {
+        public int TYPE_CD { get; set; }
+        public string TYPE_NM { get; set; }
     }
 }

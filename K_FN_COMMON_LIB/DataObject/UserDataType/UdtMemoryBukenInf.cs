@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMemoryBukenInf : KUserDataTypeBase
     {
+        public int MEMORY_NO { get; set; }
+        public string MEMORY_SHIKI { get; set; }
     }
 }

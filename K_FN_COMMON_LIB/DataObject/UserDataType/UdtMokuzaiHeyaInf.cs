@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMokuzaiHeyaInf : KUserDataTypeBase
     {
+        public string HEYA_NM { get; set; }
+        public int MOKUZAI_HEYA_NO { get; set; }
     }
 }

@@ -4,5 +4,9 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMokuzaiHontaiKikakuInf : KUserDataTypeBase
     {
+        public int HONTAI_NO { get; set; }
+        public string KIKAKU_NM_JODAN { get; set; }
+        public int MOKUZAI_HEYA_NO { get; set; }
+        public int NARABI_JUN { get; set; }
     }
 }

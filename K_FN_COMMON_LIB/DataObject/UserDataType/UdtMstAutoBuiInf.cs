@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMstAutoBuiInf : KUserDataTypeBase
     {
+        public int AUTO_BUI_CD { get; set; }
+        public string AUTO_BUI_NM { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMstDaiShoBuiInf : KUserDataTypeBase
     {
+        public int DAI_BUI_CD { get; set; }
+        public int SHO_BUI_CD { get; set; }
     }
 }

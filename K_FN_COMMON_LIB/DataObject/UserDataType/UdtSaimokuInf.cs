@@ -4,5 +4,10 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtSaimokuInf : KUserDataTypeBase
     {
+        public bool MOKUZAI_HIROI_TAISHO_FLG { get; set; }
+        public int SAIMOKU_CD { get; set; }
+        public string SAIMOKU_NM { get; set; }
+        public bool SHIAGE_LIST_TAISHO_FLG { get; set; }
+        public bool TATEGU_HIROI_TAISHO_FLG { get; set; }
     }
 }

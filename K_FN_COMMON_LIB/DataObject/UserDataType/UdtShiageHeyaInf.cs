@@ -5,5 +5,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     public class UdtShiageHeyaInf : KUserDataTypeBase
     {
         public string HEYA_NM { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
     }
 }

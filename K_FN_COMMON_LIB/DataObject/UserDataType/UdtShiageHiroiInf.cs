@@ -4,7 +4,9 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageHiroiInf : KUserDataTypeBase
     {
+        public int HIROI_NO { get; set; }
         public string SHIAGE_CD { get; set; }
         public string SHIAGE_CD_MOJIJUN { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
     }
 }

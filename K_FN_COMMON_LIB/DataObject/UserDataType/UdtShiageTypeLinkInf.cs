@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageTypeLinkInf : KUserDataTypeBase
     {
+        public string SHIAGE_CD { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
     }
 }

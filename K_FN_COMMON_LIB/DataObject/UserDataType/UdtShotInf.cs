@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShotInf : KUserDataTypeBase
     {
+        public int SHIAGE_HEYA_NO { get; set; }
+        public int SHOT_NO { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShotKonkyoInf : KUserDataTypeBase
     {
+        public string KONKYO { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public int SHOT_NO { get; set; }
     }
 }

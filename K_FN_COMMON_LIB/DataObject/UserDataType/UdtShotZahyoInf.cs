@@ -4,5 +4,10 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShotZahyoInf : KUserDataTypeBase
     {
+        public int SHIAGE_HEYA_NO { get; set; }
+        public int SHOT_NO { get; set; }
+        public decimal? X { get; set; }
+        public decimal? Y { get; set; }
+        public int ZAHYO_NO { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtTateguHontaiKikakuInf : KUserDataTypeBase
     {
+        public string KIKAKU_NM_JODAN { get; set; }
+        public int NARABI_JUN { get; set; }
+        public int TATEGU_KIGO_CD { get; set; }
     }
 }

@@ -1,0 +1,10 @@
+-- 物件DB: 集計パターン (D010_ShukeiPattern) が読む情報
+
+DELIMITER //
+
+CREATE PROCEDURE ReadGaiyo3Kamoku()
+BEGIN
+    SELECT * FROM GAIYO3_KAMOKU ORDER BY KAMOKU_CD;
+END //
+
+DELIMITER ;

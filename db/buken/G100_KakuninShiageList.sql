@@ -1,6 +1,5 @@
 -- 物件DB: 仕上リスト確認 (G100_KakuninShiageList)
 DELIMITER //
-
 -- 仕上リスト (BUI_CD_KBN: NULL はすべて; SHIAGE_CD_SORT 指定時は仕上番号順)
 CREATE PROCEDURE ReadShiageList(IN SHORI_KBN INT, IN BUI_CD_KBN INT, IN SHIAGE_CD_SORT VARCHAR(10))
 BEGIN

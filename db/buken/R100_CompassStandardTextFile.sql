@@ -3,7 +3,7 @@ DELIMITER //
 
 CREATE PROCEDURE ReadCompassOptionList()
 BEGIN
-    SELECT FILE_NM, SHUKEI_KBN FROM MST_COMPASS_OPTION;
+    SELECT * FROM MST_COMPASS_OPTION;
 END //
 
 -- コンパスオプションを一時表 UdtMstCompassOptionInf の行で置き換える

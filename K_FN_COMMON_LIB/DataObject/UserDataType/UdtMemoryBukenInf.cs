@@ -8,5 +8,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int SHIAGE_HEYA_NO { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
         public string ZUMEN_FILE_NM { get; set; }
+        public string MEMORY_SHIKI { get; set; }
     }
 }

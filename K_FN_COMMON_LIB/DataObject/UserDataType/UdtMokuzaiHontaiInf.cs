@@ -11,5 +11,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string MOKUZAI_NM { get; set; }
         public decimal? SURYO { get; set; }
         public string TANI_NM { get; set; }
+        public int HONTAI_NO { get; set; }
+        public string SHIAGE_NM_JODAN { get; set; }
     }
 }

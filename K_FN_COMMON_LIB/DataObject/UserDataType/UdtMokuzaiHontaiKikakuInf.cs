@@ -8,5 +8,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int NARABI_JUN { get; set; }
         public string KIKAKU_NM { get; set; }
         public int MOKUZAI_CD { get; set; }
+        public int HONTAI_NO { get; set; }
+        public string KIKAKU_NM_JODAN { get; set; }
+        public int MOKUZAI_HEYA_NO { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int TOSO_NO { get; set; }
         public int NARABI_JUN { get; set; }
+        public string KIKAKU_NM_JODAN { get; set; }
+        public int MOKUZAI_HEYA_NO { get; set; }
     }
 }

@@ -6,7 +6,5 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public string FILE_NM { get; set; }
         public int SHUKEI_KBN { get; set; }
-        public int OPT_CD { get; set; }
-        public string OPT_VALUE { get; set; }
     }
 }

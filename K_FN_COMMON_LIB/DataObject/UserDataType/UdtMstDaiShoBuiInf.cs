@@ -6,6 +6,5 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int DAI_BUI_CD_KBN { get; set; }
         public int SHO_BUI_CD_KBN { get; set; }
-        public int BUI_CD_KBN { get; set; }
     }
 }

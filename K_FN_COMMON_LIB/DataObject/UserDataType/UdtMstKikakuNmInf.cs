@@ -8,5 +8,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string KIKAKU_NM { get; set; }
         public int CD_KBN { get; set; }
         public int KAMOKU_CD_KBN { get; set; }
+        public int KIKAKU_NM_CD { get; set; }
     }
 }

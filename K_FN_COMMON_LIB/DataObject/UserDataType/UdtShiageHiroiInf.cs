@@ -13,5 +13,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string KEISAN_SHIKI { get; set; }
         public int NAIGAI_KBN { get; set; }
         public int SHIAGE_KBN { get; set; }
+        public int HIROI_NO { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public int TYPE_CD { get; set; }
         public string SHIAGE_CD { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
     }
 }

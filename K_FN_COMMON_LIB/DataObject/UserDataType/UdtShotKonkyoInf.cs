@@ -9,5 +9,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int KONKYO_NO { get; set; }
         public int SHIAGE_HEYA_NO { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
+        public string KONKYO { get; set; }
     }
 }

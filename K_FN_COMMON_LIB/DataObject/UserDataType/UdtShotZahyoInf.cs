@@ -10,5 +10,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int ZAHYO_NO { get; set; }
         public decimal? ZAHYO_X { get; set; }
         public decimal? ZAHYO_Y { get; set; }
+        public decimal? X { get; set; }
+        public decimal? Y { get; set; }
     }
 }

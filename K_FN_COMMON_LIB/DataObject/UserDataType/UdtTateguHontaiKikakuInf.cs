@@ -8,5 +8,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int NARABI_JUN { get; set; }
         public string KIKAKU_NM { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
+        public string KIKAKU_NM_JODAN { get; set; }
     }
 }

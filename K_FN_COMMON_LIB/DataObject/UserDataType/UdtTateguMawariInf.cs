@@ -11,5 +11,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string SHIAGE_NM_JODAN { get; set; }
         public decimal? SURYO { get; set; }
         public string TANI_NM { get; set; }
+        public int MAWARI_NO { get; set; }
     }
 }

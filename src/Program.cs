@@ -30,6 +30,8 @@ namespace K_FN_SERVER
                          .Where(t => t.IsClass && !t.IsAbstract && typeof(KFnServiceBase).IsAssignableFrom(t) && contracts(t).Any()))
             {
                 var host = new WebServiceHost(service, new Uri($"{baseAddress}{service.Name}.svc"));
+                // 呼出ごとのインスタンス (IIS の webHttpBinding と同じ; Mono はセッションなしでもインスタンスを使い回す)
+                host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode = InstanceContextMode.PerCall;
                 foreach (var contract in contracts(service))
                     host.AddServiceEndpoint(contract, new WebHttpBinding
                     {

@@ -11,6 +11,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string SHIAGE_CD { get; set; }
         public int SHIAGE_HEYA_NO { get; set; }
         public int SHIAGE_KBN { get; set; }
+        public decimal SURYO { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
         public int YOKOJIKU_NO { get; set; }
     }

@@ -4,5 +4,9 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMemoryBukenInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public string SHIKI { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int OPT_KBN { get; set; }
         public string OPT_VALUE_1 { get; set; }
         public string OPT_VALUE_2 { get; set; }
+        public int SHORI_KBN { get; set; }
     }
 }

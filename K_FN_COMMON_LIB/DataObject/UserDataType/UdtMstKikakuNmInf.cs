@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMstKikakuNmInf : KUserDataTypeBase
     {
+        public int KAMOKU_CD_KBN { get; set; }
+        public string KIKAKU_NM { get; set; }
+        public int KIKAKU_NM_CD { get; set; }
     }
 }

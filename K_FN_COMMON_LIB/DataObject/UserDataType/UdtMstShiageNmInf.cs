@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtMstShiageNmInf : KUserDataTypeBase
     {
+        public int KAMOKU_CD_KBN { get; set; }
+        public string SHIAGE_NM { get; set; }
+        public int SHIAGE_NM_CD { get; set; }
     }
 }

@@ -5,5 +5,11 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     public class UdtShiageHeyaInf : KUserDataTypeBase
     {
         public string HEYA_NM { get; set; }
+        public int HEYA_NO { get; set; }
+        public string KAI_CD { get; set; }
+        public int NAIGAI_KBN { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public int SHIAGE_KBN { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

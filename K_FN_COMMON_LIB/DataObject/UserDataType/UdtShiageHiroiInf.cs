@@ -4,7 +4,12 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageHiroiInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public int HIROI_NO { get; set; }
         public string SHIAGE_CD { get; set; }
         public string SHIAGE_CD_MOJIJUN { get; set; }
+        public int SHIAGE_HEYA_NO { get; set; }
+        public decimal SURYO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageListFurikaeInf : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public string MOTO_SHIAGE_CD { get; set; }
+        public string SAKI_SHIAGE_CD { get; set; }
     }
 }

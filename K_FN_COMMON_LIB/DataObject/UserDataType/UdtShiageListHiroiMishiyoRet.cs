@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShiageListHiroiMishiyoRet : KUserDataTypeBase
     {
+        public int BUI_CD_KBN { get; set; }
+        public string SHIAGE_CD { get; set; }
+        public int SHIAGE_LIST_NO { get; set; }
     }
 }

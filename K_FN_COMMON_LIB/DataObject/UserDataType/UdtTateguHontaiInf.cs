@@ -6,6 +6,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
     {
         public decimal? HABA { get; set; }
         public bool HABAKI_KETSUJO_FLG { get; set; }
+        public int HYOJI_JUN { get; set; }
         public string KASHO { get; set; }
         public int NAIGAI_KBN { get; set; }
         public int SHIAGE_KBN { get; set; }
@@ -14,6 +15,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public decimal? TAKASA { get; set; }
         public int TATEGU_KEIJO_TYPE_CD { get; set; }
         public int TATEGU_KIGO_CD { get; set; }
+        public int TATEGU_NO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
         public decimal? ZOGEN_HABA { get; set; }
         public decimal? ZOGEN_TAKASA { get; set; }
     }

@@ -4,5 +4,10 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtTateguMawariKikakuInf : KUserDataTypeBase
     {
+        public string KIKAKU_NM { get; set; }
+        public int MAWARI_NO { get; set; }
+        public int NARABI_JUN { get; set; }
+        public int TATEGU_NO { get; set; }
+        public bool TYPE_BETSU_FLG { get; set; }
     }
 }

@@ -1,0 +1,5 @@
+-- UdtMstBashoNmInf
+CREATE TABLE MST_BASHO_NM (
+    BASHO_CD INT,
+    BASHO_NM VARCHAR(255)
+);

@@ -1,0 +1,5 @@
+-- UdtMstBuiNmInf
+CREATE TABLE MST_BUI_NM (
+    BUI_CD_KBN INT,
+    BUI_NM VARCHAR(255)
+);

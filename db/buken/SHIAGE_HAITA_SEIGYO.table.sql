@@ -1,0 +1,6 @@
+-- UdtShiageHaitaSeigyo (K_COLLECTION_COMMON_LIB): 仕上リスト部位レコードの排他
+CREATE TABLE SHIAGE_HAITA_SEIGYO (
+    BUI_CD_KBN INT,
+    SHORI_KBN INT,
+    USER_NM VARCHAR(255)
+);

@@ -1,0 +1,5 @@
+-- UdtMstHanyoNmInf
+CREATE TABLE MST_HANYO_NM (
+    HANYO_CD INT,
+    HANYO_NM VARCHAR(255)
+);

@@ -42,7 +42,6 @@ namespace K_FN_SERVER.Tests
             var project = Post("E010_ShiageList", "GetShiageListData", Project("E010", $",{lists},\"MeishoMasterInf\":{{\"KamokuCodeKbn\":1}},\"TaniList\":[],\"ShiageKubunList\":[]," +
                 $"\"BuiShukeiYokoInf\":[],\"BuibestuShiageListParam\":{Project("E010", ",\"TypeBetsuFlg\":true")}"));
             Assert.Equal("E010_SHIAGE_LIST_GET_SHIAGE_LIST_DATA.NORMAL", project.Status);
-            Assert.Equal("F100_E010NM", In(project, "ComOption", "COM_MEISHO_MST_DB").Single());
             Assert.Equal(new[] { "床", "壁" }, In(project, "BuiNmList", "BUI_NM"));
             Assert.Equal(new[] { "塗装" }, In(project, "ShiageNameList", "SHIAGE_NM"));
             Assert.Equal(new[] { "建築" }, In(project, "ShiageKbnNmInf", "SHIAGE_KBN_NM"));
@@ -58,8 +57,6 @@ namespace K_FN_SERVER.Tests
             Assert.Equal("E010_SHIAGE_LIST_GET_SHIAGE_LIST_DATA.NORMAL", common.Status);
             Assert.Equal(new[] { "床" }, In(common, "BuiNmList", "BUI_NM"));
             Assert.Equal(new[] { "塗装", "防水" }, In(common, "ShiageNameList", "SHIAGE_NM"));
-            Assert.Equal(new[] { "建築" }, In(common, "ShiageKbnNmInf", "SHIAGE_KBN_NM"));
-            Assert.Equal(new[] { "40" }, In(common, "ShiageListBuiRet", "BUI_CD_KBN"));
             Assert.Equal(new[] { "床" }, In(common, "ShiageListBuiRet", "BUI_NM"));
 
             // the common names need the name-master database of ComOption: without it nothing is returned

@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtBoolInf : KUserDataTypeBase
     {
+        public bool SHINGI { get; set; }
     }
 }

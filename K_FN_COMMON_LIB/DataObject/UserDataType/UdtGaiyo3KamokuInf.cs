@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtGaiyo3KamokuInf : KUserDataTypeBase
     {
+        public int NAIGAI_KBN { get; set; }
+        public int SHIAGE_KBN { get; set; }
     }
 }

@@ -1,0 +1,5 @@
+-- UdtGaiyo3KamokuInf
+CREATE TABLE GAIYO3_KAMOKU (
+    NAIGAI_KBN INT,
+    SHIAGE_KBN INT
+);

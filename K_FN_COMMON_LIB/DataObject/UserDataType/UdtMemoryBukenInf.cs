@@ -9,5 +9,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public bool TYPE_BETSU_FLG { get; set; }
         public string ZUMEN_FILE_NM { get; set; }
         public string MEMORY_SHIKI { get; set; }
+        public int BUI_CD_KBN { get; set; }
+        public string SHIKI { get; set; }
     }
 }

@@ -10,5 +10,10 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public string SAIMOKU_NM { get; set; }
         public bool SHIAGE_LIST_TAISHO_FLG { get; set; }
         public bool TATEGU_HIROI_TAISHO_FLG { get; set; }
+        public int BUI_CD_KBN { get; set; }
+        public int KIDO_KBN { get; set; }
+        public int NAIGAI_KBN { get; set; }
+        public int SAIMOKU_KBN { get; set; }
+        public int SHIAGE_KBN { get; set; }
     }
 }

@@ -19,5 +19,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public bool TYPE_BETSU_FLG { get; set; }
         public decimal? ZOGEN_HABA { get; set; }
         public decimal? ZOGEN_TAKASA { get; set; }
+        public int HYOJI_JUN { get; set; }
+        public int TATEGU_NO { get; set; }
     }
 }

@@ -12,5 +12,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public decimal? SURYO { get; set; }
         public string TANI_NM { get; set; }
         public int MAWARI_NO { get; set; }
+        public int BUI_CD_KBN { get; set; }
+        public string SHIAGE_CD { get; set; }
+        public int TATEGU_NO { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public bool TYPE_BETSU_FLG { get; set; }
         public string KIKAKU_NM_JODAN { get; set; }
         public int MAWARI_NO { get; set; }
+        public int TATEGU_NO { get; set; }
     }
 }

@@ -32,3 +32,5 @@ kfn_load_db() {
 }
 kfn_load_db "ＦＮ基本情報" kihon
 kfn_load_db "F100_新規物件" buken
+kfn_load_db "F100_名称マスタ基本" meisho
+kfn_load_db "F100_仕上リスト基本" shiage

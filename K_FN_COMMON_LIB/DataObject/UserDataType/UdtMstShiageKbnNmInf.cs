@@ -2,7 +2,10 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 
 namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
+    /// <summary>仕上区分名称</summary>
     public class UdtMstShiageKbnNmInf : KUserDataTypeBase
     {
+        public int SHIAGE_KBN { get; set; }
+        public string SHIAGE_KBN_NM { get; set; }
     }
 }

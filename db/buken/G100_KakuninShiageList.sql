@@ -1,0 +1,14 @@
+-- 物件DB: 仕上リストと仕上リスト規格 (G100_KakuninShiageList・Z010_DataLoader ほか; 共通部分は Z010_DataLoader.sql)
+DELIMITER //
+
+CREATE PROCEDURE ReadShiageList(IN SHORI_KBN INT, IN BUI_CD_KBN INT, IN SHIAGE_CD_SORT VARCHAR(10))
+BEGIN
+    CALL ReadShiageListFrom(DATABASE(), BUI_CD_KBN, SHIAGE_CD_SORT);
+END //
+
+CREATE PROCEDURE ReadShiageListKikakuList(IN SHORI_KBN INT, IN BUI_CD_KBN INT)
+BEGIN
+    CALL ReadShiageListKikakuFrom(DATABASE(), BUI_CD_KBN);
+END //
+
+DELIMITER ;

@@ -1,0 +1,9 @@
+-- 物件DB: 階構成 (M010_BuibetsuShukei・Z010_DataLoader)
+DELIMITER //
+
+CREATE PROCEDURE ReadKaiKoseiList()
+BEGIN
+    SELECT K.* FROM KAI_KOSEI K ORDER BY K.KAI_CD;
+END //
+
+DELIMITER ;

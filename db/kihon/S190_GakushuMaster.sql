@@ -1,0 +1,18 @@
+-- 基本情報DB: S190 学習マスタの書込 (ReadGakushuMasterList は E010_ShiageList.sql)
+DELIMITER //
+
+-- SHORI_KBN 1: 一時表 UdtMstGakushuInf の行を追加する (登録済みの組があれば何もせず 1: HAS)、2: その行を削除する
+CREATE PROCEDURE WriteGakushuMaster(IN SHORI_KBN INT)
+BEGIN
+    IF SHORI_KBN = 1 THEN
+        IF EXISTS (SELECT 1 FROM MST_GAKUSHU G JOIN UdtMstGakushuInf U ON U.SHIAGE_NM = G.SHIAGE_NM AND U.KIKAKU_NM = G.KIKAKU_NM) THEN
+            SET @RETURN_VALUE = 1;
+        ELSE
+            INSERT INTO MST_GAKUSHU (SHIAGE_NM, KIKAKU_NM) SELECT U.SHIAGE_NM, U.KIKAKU_NM FROM UdtMstGakushuInf U;
+        END IF;
+    ELSEIF SHORI_KBN = 2 THEN
+        DELETE G FROM MST_GAKUSHU G JOIN UdtMstGakushuInf U ON U.SHIAGE_NM = G.SHIAGE_NM AND U.KIKAKU_NM = G.KIKAKU_NM;
+    END IF;
+END //
+
+DELIMITER ;

@@ -1,0 +1,9 @@
+-- 基本情報DB: ユーザー一覧 (W120_SettingLoginUser・Z010_DataLoader・Z999_OutputCADData)
+DELIMITER //
+
+CREATE PROCEDURE ReadUserList()
+BEGIN
+    SELECT U.* FROM MST_USER U ORDER BY U.USER_NM;
+END //
+
+DELIMITER ;

@@ -60,6 +60,9 @@ namespace K_FN_SERVER.Tests
                 Assert.Equal(new[] { kind + "P" }, Get(kind, 2, ",\"BukenName\":\"T8\"").Values(name));
                 Assert.Equal(new[] { kind + "M", kind + "P" }, Get(kind, 0, $",\"BukenName\":\"T8\"{kamoku}").Values(name));
             }
+            // finish take-off reads parts from the master and the project; the detail copy reads the project's classes
+            Assert.Equal(new[] { "BuiM", "BuiP" }, Get("Bui", 3, $",\"BukenName\":\"T8\",\"MeishoMasterName\":\"{Master}\"").Values("BUI_NM"));
+            Assert.Equal(new[] { "ShiageKbnP" }, Get("ShiageKbn", 4, ",\"BukenName\":\"T8\"").Values("SHIAGE_KBN_NM"));
         }
 
         [Fact]
@@ -139,6 +142,41 @@ namespace K_FN_SERVER.Tests
             Assert.Equal(new[] { "a", "b" }, calc.Values("OPT_VALUE_1"));
             Assert.Equal(new[] { "田中" }, Post("Z010_DataLoader", "GetTantoshaInf", Connection().Substring(15)).Values("USER_NM"));
             Assert.Equal(new[] { "長尺シート" }, Post("Z010_DataLoader", "GetGakushuInf", Connection().Substring(15)).Values("KIKAKU_NM"));
+        }
+
+        [Fact]
+        public void FinishListsAreLoadedFromTheMasterAndFromAProjectTakingTheRecordLock()
+        {
+            MakeProject("T8S");
+            Sql("F100_仕上リスト基本", @"DELETE FROM SHIAGE_LIST WHERE BUI_CD_KBN = 98; DELETE FROM SHIAGE_LIST_KIKAKU WHERE SHIAGE_LIST_NO > 9800;
+                INSERT INTO SHIAGE_LIST (BUI_CD_KBN, EDA_NO, SHIAGE_CD, SHIAGE_CD_SORT, SHIAGE_LIST_NO, SHIAGE_NM_JODAN) VALUES (98, 0, 'B', '2', 9801, '床B'), (98, 0, 'A', '1', 9802, '床A');
+                INSERT INTO SHIAGE_LIST_KIKAKU (SHIAGE_LIST_NO, NARABI_JUN, KIKAKU_NM_JODAN) VALUES (9802, 1, '規格A'), (9801, 1, '規格B');");
+            Sql("F100_T8S", @"INSERT INTO SHIAGE_LIST (BUI_CD_KBN, EDA_NO, SHIAGE_LIST_NO, SHIAGE_NM_JODAN) VALUES (40, 0, 1, '壁X'), (50, 0, 2, '天井Y');
+                INSERT INTO SHIAGE_LIST_KIKAKU (SHIAGE_LIST_NO, NARABI_JUN, KIKAKU_NM_JODAN) VALUES (1, 1, '規格X'), (2, 1, '規格Y');
+                INSERT INTO SHIAGE_LIST_SAIMOKU VALUES (1, 1, '細目X'), (2, 1, '細目Y');");
+
+            var byCode = Post("Z010_DataLoader", "GetShiageListInf", $"{{{Connection()},\"BUI_CD_KBN\":98,\"SHIAGE_CD_SORT\":\"1\"}}");
+            Assert.Equal("Z010_GET_SHIAGE_LIST_INF.SUCCEED", byCode.Status);
+            Assert.Equal(new[] { "床A", "床B" }, byCode.Values("SHIAGE_NM_JODAN"));
+            Assert.Equal(new[] { "床B", "床A" }, Post("Z010_DataLoader", "GetShiageListInf", $"{{{Connection()},\"BUI_CD_KBN\":98,\"SHIAGE_CD_SORT\":\"0\"}}").Values("SHIAGE_NM_JODAN"));
+            var kikaku = Post("Z010_DataLoader", "GetShiageKikakuListInf", $"{{{Connection()},\"BukenName\":\"T8S\",\"BUI_CD_KBN\":50}}");
+            Assert.Equal("Z010_GET_SHIAGE_KIKAKU_LIST_INF.SUCCEED", kikaku.Status);
+            Assert.Equal(new[] { "規格Y" }, kikaku.Values("KIKAKU_NM_JODAN"));
+
+            var master = Post("Z010_DataLoader", "GetShiageListKikakuSaimoku", $"{{{Connection()},\"BUI_CD_KBN\":98,\"SHIAGE_CD_SORT\":\"1\",\"NeedHaita\":false}}");
+            Assert.Equal("Z010_GET_SHIAGE_LIST_INF.SUCCEED", master.Status);
+            Assert.Equal(new[] { "規格B", "規格A" }, master.Values("KIKAKU_NM_JODAN"));
+
+            Reply Lock(string user, bool referenceMode = false) => Post("Z010_DataLoader", "GetShiageListKikakuSaimoku",
+                $"{{{Connection(referenceMode)},\"BukenName\":\"T8S\",\"BUI_CD_KBN\":40,\"NeedHaita\":true,\"HaitaShoriKbn\":1,\"HaitaKbn\":1,\"SAKI_BUI_CD_KBN\":40,\"SystemUserName\":\"{user}\"}}");
+            var first = Lock("佐藤");
+            Assert.Equal("Z010_GET_SHIAGE_LIST_INF.SUCCEED", first.Status);
+            Assert.Equal(new[] { "壁X", "規格X", "細目X", "佐藤" },
+                new[] { "SHIAGE_NM_JODAN", "KIKAKU_NM_JODAN", "SAIMOKU_NM", "UserName" }.SelectMany(first.Values));
+            // a second user sees the holder; in reference mode no lock is asked for
+            Assert.Equal(new[] { "佐藤" }, Lock("鈴木").Values("UserName"));
+            Assert.Equal(new[] { "" }, Lock("鈴木", true).Values("UserName"));
+            Assert.Equal("佐藤", Sql("F100_T8S", "SELECT USER_NM FROM SHIAGE_LIST_BUI_HAITA"));
         }
     }
 }

@@ -1,5 +1,5 @@
 -- 物件DB: UdtMstBashoNmInf
 CREATE TABLE MST_BASHO_NM (
-    BASHO_CD INT,
+    BASHO_CD_KBN INT,
     BASHO_NM VARCHAR(255)
 );

@@ -25,7 +25,7 @@ namespace K_FN_SERVER.Tests
             "SHIAGE_NM_JODAN FROM {0}TATEGU_MAWARI", "SHIAGE_NM_JODAN FROM {0}SHIAGE_LIST", "KIKAKU_NM_JODAN FROM {0}SHIAGE_LIST_KIKAKU",
             "HEYA_NM FROM {0}SHIAGE_HEYA", "SHIAGE_CD FROM {0}SHIAGE_HIROI", "Y FROM {0}SHOT_ZAHYO", "HEYA_NM FROM {0}MOKUZAI_HEYA",
             "KIKAKU_NM_JODAN FROM {0}MOKUZAI_TOSO_KIKAKU", "SHIAGE_CD FROM {0}SHIAGE_HEYA_TEIKEI",
-            "GROUP_CONCAT(SHUMOKU_NM ORDER BY SHUMOKU_CD) FROM {0}MST_SHUMOKU_NM", "TANI_NM FROM {0}MST_TANI" }
+            "GROUP_CONCAT(SHUMOKU_NM ORDER BY SHUMOKU_CD_KBN) FROM {0}MST_SHUMOKU_NM", "TANI_NM FROM {0}MST_TANI" }
             .Select(s => "(SELECT " + string.Format(s, prefix) + ")")) + ")");
 
         private static void MakeSource(string name)
@@ -53,7 +53,7 @@ INSERT INTO SHOT_ZAHYO (SHIAGE_HEYA_NO, SHOT_NO, X, Y, ZAHYO_NO) VALUES (1, 1, 1
 INSERT INTO MOKUZAI_HEYA (HEYA_NM, MOKUZAI_HEYA_NO) VALUES ('倉庫', 1);
 INSERT INTO MOKUZAI_TOSO_KIKAKU (KIKAKU_NM_JODAN, MOKUZAI_HEYA_NO, NARABI_JUN, TOSO_NO) VALUES ('OP', 1, 1, 1);
 INSERT INTO SHIAGE_HEYA_TEIKEI (BUI_CD_KBN, SHIAGE_CD) VALUES (1, 'F1');
-INSERT INTO MST_SHUMOKU_NM (SHUMOKU_CD, SHUMOKU_NM) VALUES (1, '建築'), (2, '設備');
+INSERT INTO MST_SHUMOKU_NM (SHUMOKU_CD_KBN, SHUMOKU_NM) VALUES (1, '建築'), (2, '設備');
 INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
         }
 
@@ -162,11 +162,11 @@ INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
                                    "INSERT INTO SHIAGE_LIST_KIKAKU (SHIAGE_LIST_NO, NARABI_JUN, KIKAKU_NM_JODAN) VALUES (2, 1, 'EP');");
             MakeProjectDatabase("O010F_SAKI");
             Sql("F100_O010F_SAKI", "INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD, SHIAGE_NM_JODAN) VALUES (5, 1, 'F1', 'タイル');" +
-                                   "INSERT INTO MST_SHUMOKU_NM (SHUMOKU_CD, SHUMOKU_NM) VALUES (1, '旧');");
+                                   "INSERT INTO MST_SHUMOKU_NM (SHUMOKU_CD_KBN, SHUMOKU_NM) VALUES (1, '旧');");
             Stage("O010F_MOTO", "O010F_SAKI", "ShiageKbnSetei", "Saimoku", "ShiageList", "MeishoTsuika");
             string list() => Sql("F100_O010F_SAKI", "SELECT GROUP_CONCAT(CONCAT(s.SHIAGE_LIST_NO, s.SHIAGE_CD, s.SHIAGE_NM_JODAN, IFNULL(k.KIKAKU_NM_JODAN, '')) ORDER BY s.SHIAGE_LIST_NO)" +
                                                     " FROM SHIAGE_LIST s LEFT JOIN SHIAGE_LIST_KIKAKU k ON k.SHIAGE_LIST_NO = s.SHIAGE_LIST_NO");
-            string others() => Sql("F100_O010F_SAKI", "SELECT CONCAT_WS('|', (SELECT GROUP_CONCAT(SHUMOKU_NM ORDER BY SHUMOKU_CD) FROM MST_SHUMOKU_NM)," +
+            string others() => Sql("F100_O010F_SAKI", "SELECT CONCAT_WS('|', (SELECT GROUP_CONCAT(SHUMOKU_NM ORDER BY SHUMOKU_CD_KBN) FROM MST_SHUMOKU_NM)," +
                                                       " (SELECT COUNT(*) FROM SAIMOKU), (SELECT COUNT(*) FROM SHIAGE_KBN_SETEI))");
 
             // 追加: only the finishes and names the target lacks, after its numbers; details along, finish classes not

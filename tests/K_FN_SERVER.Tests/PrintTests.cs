@@ -93,8 +93,8 @@ INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_KBN, OPT_CD, OPT_VALUE_1, OPT_VALUE_
             Assert.Equal(new[] { "タイルカーペット", "長尺シート" }, list.Values("SHIAGE_NM_JODAN"));
 
             MakeProjectDatabase("P010M");
-            Sql("F100_P010M", "INSERT INTO MST_SHIAGE_NM (CD_KBN, KAMOKU_CD_KBN, SHIAGE_NM) VALUES (1,10,'マスタの仕上'); INSERT INTO MST_KIKAKU_NM (CD_KBN, KAMOKU_CD_KBN, KIKAKU_NM) VALUES (1,10,'マスタの規格');");
-            Sql("F100_P010", "DELETE FROM MST_SHIAGE_NM; INSERT INTO MST_SHIAGE_NM (CD_KBN, KAMOKU_CD_KBN, SHIAGE_NM) VALUES (1,10,'物件の仕上');");
+            Sql("F100_P010M", "INSERT INTO MST_SHIAGE_NM (SHIAGE_NM_CD_KBN, KAMOKU_CD_KBN, SHIAGE_NM) VALUES (1,10,'マスタの仕上'); INSERT INTO MST_KIKAKU_NM (KIKAKU_NM_CD_KBN, KAMOKU_CD_KBN, KIKAKU_NM) VALUES (1,10,'マスタの規格');");
+            Sql("F100_P010", "DELETE FROM MST_SHIAGE_NM; INSERT INTO MST_SHIAGE_NM (SHIAGE_NM_CD_KBN, KAMOKU_CD_KBN, SHIAGE_NM) VALUES (1,10,'物件の仕上');");
             var project = Csv("ReadShiageMeishoAllList", ",\"ShoriKbn\":2");
             Assert.Equal("P010_PRINT_CSV_READ_SHIAGE_NM_ALL_LIST.SUCCESS", project.Status);
             Assert.Equal(new[] { "物件の仕上" }, project.Values("SHIAGE_NM"));

@@ -29,12 +29,12 @@ namespace K_FN_SERVER.Tests
         public void ScreenDataIsLoadedForAProjectAndForTheCommonMaster()
         {
             MakeProjectDatabase("E010NM");
-            Sql("F100_E010NM", "INSERT INTO MST_BUI_NM (BUI_CD_KBN, BUI_NM) VALUES (40, '床'); INSERT INTO MST_SHIAGE_NM (KAMOKU_CD_KBN, SHIAGE_NM_CD, SHIAGE_NM) VALUES (1, 1, '塗装'), (2, 1, '防水');" +
+            Sql("F100_E010NM", "INSERT INTO MST_BUI_NM (BUI_CD_KBN, BUI_NM) VALUES (40, '床'); INSERT INTO MST_SHIAGE_NM (KAMOKU_CD_KBN, SHIAGE_NM_CD_KBN, SHIAGE_NM) VALUES (1, 1, '塗装'), (2, 1, '防水');" +
                 "INSERT INTO MST_SHIAGE_KBN_NM (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '建築');");
             MakeProjectWithList("E010", "INSERT INTO MST_COM_OPTION (COM_MEISHO_MST_DB) VALUES ('F100_E010NM'); INSERT INTO MST_BUI_NM (BUI_CD_KBN, BUI_NM) VALUES (50, '壁');" +
                 "INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_KBN, OPT_CD, OPT_VALUE_1) VALUES (1, 1, 1, 'a'), (1, 2, 1, 'b'), (2, 1, 1, 'c'); INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');" +
                 "INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '本体'); INSERT INTO BUI_SHUKEI_YOKO (TYPE_BETSU_FLG, NAIGAI_KBN, SHIAGE_KBN, YOKOJIKU_NO, BUI_CD_KBN, SHIAGE_CD) VALUES (0, 1, 1, 1, 40, '10'), (1, 1, 1, 1, 50, '20');");
-            Sql(Kihon, "DELETE FROM MST_COM_OPTION; INSERT INTO MST_COM_OPTION (COM_MEISHO_MST_DB) VALUES ('F100_E010NM'); DELETE FROM MST_GAKUSHU; INSERT INTO MST_GAKUSHU (BUI_CD_KBN, SHIAGE_NM_GEDAN, SHIAGE_NM_JODAN) VALUES (40, NULL, '塗装');" +
+            Sql(Kihon, "DELETE FROM MST_COM_OPTION; INSERT INTO MST_COM_OPTION (COM_MEISHO_MST_DB) VALUES ('F100_E010NM'); DELETE FROM MST_GAKUSHU; INSERT INTO MST_GAKUSHU (SHIAGE_NM, KIKAKU_NM) VALUES ('塗装', 'EP');" +
                 "DELETE FROM MST_HANYO_NM; INSERT INTO MST_HANYO_NM (HANYO_CD, HANYO_NM) VALUES (1, '汎用'); DELETE FROM SHIAGE_LIST; INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD) VALUES (1, 40, '1');");
             var lists = "\"ComOption\":{},\"BuiNmList\":[],\"ShiageNameList\":[],\"ShiageKbnNmInf\":[],\"CalcOption\":[],\"CalcOptionKeyInf\":{\"SHORI_KBN\":1,\"OPT_KBN\":0,\"OPT_CD\":0}," +
                 $"\"GakushuList\":[],\"GakushuDBConnectionInfo\":{Connection().Substring(15)},\"HanyoNmList\":[],\"ShiageListBuiRet\":[]";
@@ -48,7 +48,7 @@ namespace K_FN_SERVER.Tests
             Assert.Equal(new[] { "a", "b" }, In(project, "CalcOption", "OPT_VALUE_1"));
             Assert.Equal(new[] { "m2" }, In(project, "TaniList", "TANI_NM"));
             Assert.Equal(new[] { "本体" }, In(project, "ShiageKubunList", "SHIAGE_KBN_NM"));
-            Assert.Equal(new[] { "塗装" }, In(project, "GakushuList", "SHIAGE_NM_JODAN"));
+            Assert.Equal(new[] { "塗装" }, In(project, "GakushuList", "SHIAGE_NM"));
             Assert.Equal(new[] { "汎用" }, In(project, "HanyoNmList", "HANYO_NM"));
             Assert.Equal(new[] { "20" }, In(project, "BuiShukeiYokoInf", "SHIAGE_CD"));
             Assert.Equal(new[] { "床", "壁" }, In(project, "ShiageListBuiRet", "BUI_NM"));
@@ -105,7 +105,7 @@ namespace K_FN_SERVER.Tests
             Assert.Equal("E010_WRITE_SHIAGE_LIST.NORMAL", Post("E010_ShiageList", "WriteShiageList", Project("E010W", $",{rows},\"IsLearning\":true,\"RoomInf\":{{\"SHIAGE_HEYA_NO\":1}}")).Status);
             Assert.Equal("7\t12\n3\t20", Sql("F100_E010W", "SELECT SHIAGE_LIST_NO, SHIAGE_CD FROM SHIAGE_LIST ORDER BY BUI_CD_KBN"));
             Assert.Equal("1\t1", Sql("F100_E010W", "SELECT (SELECT COUNT(*) FROM SHIAGE_LIST_KIKAKU WHERE SHIAGE_LIST_NO = 7), COUNT(*) FROM SHIAGE_LIST_SAIMOKU"));
-            Assert.Equal("40\tタイル", Sql(Kihon, "SELECT BUI_CD_KBN, SHIAGE_NM_JODAN FROM MST_GAKUSHU"));
+            Assert.Equal("タイル\t300角", Sql(Kihon, "SELECT SHIAGE_NM, KIKAKU_NM FROM MST_GAKUSHU"));
 
             Assert.Equal("E010_WRITE_SHIAGE_LIST.NORMAL", Post("E010_ShiageList", "WriteShiageList", $"{{{Connection(true)},\"BukenName\":\"E010W\",\"ShiageListInf\":[]}}").Status);
             Assert.Equal("2", Sql("F100_E010W", "SELECT COUNT(*) FROM SHIAGE_LIST"));

@@ -2,6 +2,7 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 
 namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
+    /// <summary>内外名称</summary>
     public class UdtMstNaigaiNmInf : KUserDataTypeBase
     {
         public int NAIGAI_KBN { get; set; }

@@ -2,6 +2,7 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 
 namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
+    /// <summary>仕上区分名称</summary>
     public class UdtMstShiageKbnNmInf : KUserDataTypeBase
     {
         public int SHIAGE_KBN { get; set; }

@@ -32,3 +32,18 @@ kfn_load_db() {
 }
 kfn_load_db "ＦＮ基本情報" kihon
 kfn_load_db "F100_新規物件" buken
+# The system folders (SystemFolder: <SYSTEM_FOLDER_ROOT>/<FOLDER_TYPE>, the server runs in .run) and
+# the database files that the server attaches from them: the project template in H, the name-master
+# and finish-list master databases (when loaded) in MA and SA.
+DATA="$RUN/data"
+for folder in D H N B MA SA CONFIG BUKEN_FILE DIFF_MAKE LOCAL_FUSEZU_DIR REMOVE TYAKKO V8_BUKEN; do mkdir -p "$DATA/$folder"; done
+# kfn_db_file NAME PATH: writes database NAME as the file pair PATH.mdf/.ldf (the stand-in's format)
+kfn_db_file() {
+    mariadb-dump --socket="$RUN/mysqld.sock" -uroot --default-character-set=utf8mb4 --routines --triggers \
+        --skip-add-locks --skip-comments "$1" > "$2.mdf"
+    : > "$2.ldf"
+}
+kfn_db_file "F100_新規物件" "$DATA/H/F100_新規物件"
+for master in MA:F100_名称マスタ基本 SA:F100_仕上リスト基本; do
+    if [ -n "$(SQL -N -e "SHOW DATABASES LIKE '${master#*:}'")" ]; then kfn_db_file "${master#*:}" "$DATA/${master%%:*}/${master#*:}"; fi
+done

@@ -9,7 +9,7 @@ namespace K_FN_SERVER.Tests
         [Fact]
         public void UnitMasterIsSavedAndReadBackInTheProject()
         {
-            MakeProjectDatabase("S120");
+            CreateProject("S120");
             var query = $"{{{Connection()},\"BukenName\":\"S120\"}}";
             Assert.Equal("S120_TANI.READ_NOTFOUND_DATA", Post("S120_TaniMaserMaintenance", "GetTaniList", query).Status);
 
@@ -50,7 +50,7 @@ namespace K_FN_SERVER.Tests
         [Fact]
         public void ReferenceModeReportsASaveButWritesNothing()
         {
-            MakeProjectDatabase("S120REF");
+            CreateProject("S120REF");
             var tani = Post("S120_TaniMaserMaintenance", "WriteTaniList",
                 $"{{{Connection(true)},\"BukenName\":\"S120REF\",\"TaniMasterInf\":[{{\"TANI_CD\":1,\"TANI_NM\":\"m\"}}]}}");
             Assert.Equal("S120_TANI.COMPLETE_WRITE_DATA", tani.Status);

@@ -38,6 +38,7 @@ namespace K_FN_SERVER.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             var address = $"http://127.0.0.1:{port}/K_FN_SERVER/";
+            Directory.SetCurrentDirectory(Path.Combine(Root, ".run"));   // the system folders are .run/data, as start.sh runs the server
             Program.Open(address);
             return address;
         }
@@ -86,6 +87,28 @@ namespace K_FN_SERVER.Tests
         {
             Sql("", $"DROP DATABASE IF EXISTS `F100_{name}`; CREATE DATABASE `F100_{name}`;");
             Sql($"F100_{name}", string.Concat(Directory.GetFiles(Path.Combine(Root, "db", "buken"), "*.sql").OrderBy(f => f).Select(File.ReadAllText)));
+        }
+
+        /// <summary>The system folder of the FOLDER_TYPE name.</summary>
+        public static string Folder(string type) => Path.Combine(Root, ".run", "data", type);
+
+        /// <summary>The project's TaishoBukenInf as JSON: its registry number, name and folder (default B).</summary>
+        public static string Project(string name, string folder = null) =>
+            $"{{\"BUKEN_NO\":{Sql("ＦＮ基本情報", $"SELECT COALESCE(MAX(BUKEN_NO), 0) FROM MST_BUKEN_KANRI WHERE BUKEN_NM = '{name}'")},\"BUKEN_NM\":\"{name}\",\"BUKEN_FOLDER\":\"{folder ?? Folder("B")}\"}}";
+
+        /// <summary>Removes what an earlier run left of project name: its database, files and registry row.</summary>
+        public static void DropProject(string name)
+        {
+            Sql("", $"DROP DATABASE IF EXISTS `F100_{name}`; DELETE FROM `ＦＮ基本情報`.MST_BUKEN_KANRI WHERE BUKEN_NM = '{name}';");
+            foreach (var file in Directory.GetFiles(Folder(""), $"F100_{name}.?df", SearchOption.AllDirectories)) File.Delete(file);
+        }
+
+        /// <summary>Creates project name from the template (CreateBukenDB) in folder (default B).</summary>
+        public static void CreateProject(string name, string folder = null)
+        {
+            DropProject(name);
+            Assert.Equal("Z010_CREATE_BUKEN_DB.OK", Post("Z010_BukenUtility", "CreateBukenDB",
+                $"{{{Connection()},\"TaishoBukenInf\":{Project(name, folder)}}}").Status);
         }
     }
 

@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtDataCapacity : KUserDataTypeBase
     {
+        public decimal DATA_CAPACITY { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtSystemLoginInf : KUserDataTypeBase
     {
+        public string BUKEN_NM { get; set; }
+        public string USER_NM { get; set; }
     }
 }

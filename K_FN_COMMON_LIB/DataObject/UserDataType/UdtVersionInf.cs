@@ -4,5 +4,8 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtVersionInf : KUserDataTypeBase
     {
+        public int CREATE_MAJOR_NO { get; set; }
+        public int CREATE_MINOR_NO { get; set; }
+        public int CREATE_REVISION_NO { get; set; }
     }
 }

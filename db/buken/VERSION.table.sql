@@ -1,0 +1,6 @@
+-- 物件DB: バージョン (作成時のバージョン)
+CREATE TABLE `VERSION` (
+    CREATE_MAJOR_NO INT,
+    CREATE_MINOR_NO INT,
+    CREATE_REVISION_NO INT
+);

@@ -1,0 +1,5 @@
+-- 基本情報DB: 排他制御 (利用者ごとの排他; BUKEN_NM が NULL の行はマスタの排他)
+CREATE TABLE SYSTEM_LOGIN (
+    USER_NM VARCHAR(255) NOT NULL,
+    BUKEN_NM VARCHAR(255)
+);

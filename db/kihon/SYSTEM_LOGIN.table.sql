@@ -1,5 +1,6 @@
--- 基本情報DB: 排他制御 (利用者ごとの排他; BUKEN_NM が NULL の行はマスタの排他)
+-- 基本情報DB: ログイン・排他制御 (UdtSystemLoginInf の行)
 CREATE TABLE SYSTEM_LOGIN (
-    USER_NM VARCHAR(255) NOT NULL,
-    BUKEN_NM VARCHAR(255)
+    BUKEN_NM VARCHAR(255),
+    LOGIN_DT DATETIME,
+    USER_NM VARCHAR(255)
 );

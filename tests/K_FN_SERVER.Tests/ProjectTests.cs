@@ -68,7 +68,7 @@ namespace K_FN_SERVER.Tests
             Assert.True(Attached("CREATE1"));
             Assert.True(File.Exists(Path.Combine(Folder("B"), "F100_CREATE1.mdf")) && File.Exists(Path.Combine(Folder("B"), "F100_CREATE1.ldf")));
             Assert.Equal(Folder("B"), Registry("CREATE1"));
-            Assert.Equal("1", Sql("F100_CREATE1", "SELECT COUNT(*) FROM `VERSION`"));
+            Assert.Equal("1.0.0", Sql("F100_CREATE1", "SELECT VERSION_NO FROM VERSION"));
 
             DropProject("CREATE2");
             Assert.Equal("Z010_CREATE_BUKEN_DB.OK", Post("Z010_BukenUtility", "CreateBukenDB", $"{{{Connection(true)},\"TaishoBukenInf\":{Project("CREATE2")}}}").Status);

@@ -26,8 +26,8 @@ namespace K_FN_SERVER.Base
         private Enum status;
 
         /// <summary>
-        /// プロシージャの実行準備: the basic database when no project is named or the name is DB_KIHON,
-        /// else the project's database (DB_PREFIX + name); dataBaseName, when given, names the database itself.
+        /// プロシージャの実行準備: the basic database when no project is named (or DB_KIHON is), else the project's
+        /// database (DB_PREFIX + name); dataBaseName, when given, names the database itself.
         /// </summary>
         protected internal DataBaseAccess getDataBaseAccess(string procedureBase, string instanceName, string userName, string passWord,
                                                             string bukenName = null, string dataBaseName = null, string callerName = null)

@@ -33,7 +33,7 @@ kfn_load_db() {
 kfn_load_db "ＦＮ基本情報" kihon
 kfn_load_db "F100_新規物件" buken
 # The system folders (SystemFolder: <SYSTEM_FOLDER_ROOT>/<FOLDER_TYPE>, the server runs in .run) and
-# the database files that the server attaches from them: the project template in H, the name-master
+# the database files that the server attaches from them: the project templates in H, the name-master
 # and finish-list master databases (when loaded) in MA and SA.
 DATA="$RUN/data"
 for folder in D H N B MA SA CONFIG BUKEN_FILE DIFF_MAKE LOCAL_FUSEZU_DIR REMOVE TYAKKO V8_BUKEN; do mkdir -p "$DATA/$folder"; done
@@ -44,6 +44,7 @@ kfn_db_file() {
     : > "$2.ldf"
 }
 kfn_db_file "F100_新規物件" "$DATA/H/F100_新規物件"
+kfn_db_file "F100_新規物件" "$DATA/H/F90_新規物件"    # the Ver9 template: the same tables
 for master in MA:F100_名称マスタ基本 SA:F100_仕上リスト基本; do
     if [ -n "$(SQL -N -e "SHOW DATABASES LIKE '${master#*:}'")" ]; then kfn_db_file "${master#*:}" "$DATA/${master%%:*}/${master#*:}"; fi
 done

@@ -874,7 +874,7 @@ namespace K_FN_SERVER
 				ZipFile.ExtractToDirectory(cpPath, systemFolder);
 				string mdfName = Path.GetFileNameWithoutExtension(ws.TaishoBukenInf.BUKEN_NM);
 				// アタッチ
-				bool flg = K_FN_SERVER.Utility.DBOperationUtility.ProcAttach(ws.DBConnection, mdfName);
+				bool flg = K_FN_SERVER.Utility.DBOperationUtility.ProcAttach(ws.DBConnection, Path.Combine(systemFolder, mdfName));
 				if (!flg)
 				{
 					this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.ERR);

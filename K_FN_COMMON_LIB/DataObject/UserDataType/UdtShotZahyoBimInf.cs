@@ -4,5 +4,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
 {
     public class UdtShotZahyoBimInf : KUserDataTypeBase
     {
+        public int SHOT_NO { get; set; }
     }
 }

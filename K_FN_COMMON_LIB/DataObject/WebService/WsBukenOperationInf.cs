@@ -7,6 +7,6 @@ namespace K_FN_COMMON_LIB.DataObject.WebService
         public string BukenFolderpath { get; set; }
         public byte[] CompressionFile { get; set; }
         public bool FunctionFlg { get; set; }
-        public UdtMstBukenKanriInf TaishoBukenInf { get; set; }
+        public UdtBukenInf TaishoBukenInf { get; set; }
     }
 }

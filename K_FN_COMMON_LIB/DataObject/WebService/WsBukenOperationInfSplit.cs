@@ -7,8 +7,8 @@ namespace K_FN_COMMON_LIB.DataObject.WebService
         public string BukenFolderpath { get; set; }
         public byte[] CompressionFile { get; set; }
         public bool FunctionFlg { get; set; }
-        public long SplitCount { get; set; }
-        public UdtMstBukenKanriInf TaishoBukenInf { get; set; }
+        public long? SplitCount { get; set; }
+        public UdtBukenInf TaishoBukenInf { get; set; }
         public bool Ver9CompressionFile { get; set; }
     }
 }

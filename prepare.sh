@@ -45,6 +45,8 @@ kfn_db_file() {
 }
 kfn_db_file "F100_新規物件" "$DATA/H/F100_新規物件"
 kfn_db_file "F100_新規物件" "$DATA/H/F90_新規物件"    # the Ver9 template: the same tables
+# bcp.exe where the server looks for it when SQL Server's registry keys are absent: <D>\110\Tools\Binn
+dotnet build "$ROOT/stubs/bcp" -nologo -v q -o "$DATA/D/110/Tools/Binn" >/dev/null
 for master in MA:F100_名称マスタ基本 SA:F100_仕上リスト基本; do
     if [ -n "$(SQL -N -e "SHOW DATABASES LIKE '${master#*:}'")" ]; then kfn_db_file "${master#*:}" "$DATA/${master%%:*}/${master#*:}"; fi
 done

@@ -33,7 +33,7 @@ kfn_load_db() {
 kfn_load_db "ＦＮ基本情報" kihon
 kfn_load_db "F100_新規物件" buken
 # The system folders (SystemFolder: <SYSTEM_FOLDER_ROOT>/<FOLDER_TYPE>, the server runs in .run) and
-# the database files that the server attaches from them: the project templates in H, the name-master
+# the database files that the server attaches from them: the project templates in H and BUKEN_FILE, the name-master
 # and finish-list master databases (when loaded) in MA and SA.
 DATA="$RUN/data"
 for folder in D H N B MA SA CONFIG BUKEN_FILE DIFF_MAKE LOCAL_FUSEZU_DIR REMOVE TYAKKO V8_BUKEN; do mkdir -p "$DATA/$folder"; done
@@ -45,6 +45,7 @@ kfn_db_file() {
 }
 kfn_db_file "F100_新規物件" "$DATA/H/F100_新規物件"
 kfn_db_file "F100_新規物件" "$DATA/H/F90_新規物件"    # the Ver9 template: the same tables
+kfn_db_file "F100_新規物件" "$DATA/BUKEN_FILE/F100_新規物件"    # the empty V9 project of the V8 import
 # bcp.exe where the server looks for it when SQL Server's registry keys are absent: <D>\110\Tools\Binn
 dotnet build "$ROOT/stubs/bcp" -nologo -v q -o "$DATA/D/110/Tools/Binn" >/dev/null
 for master in MA:F100_名称マスタ基本 SA:F100_仕上リスト基本; do

@@ -1,4 +1,7 @@
--- 基本情報DB: 共通オプション (マスタDBの物理名など)
+-- 基本情報DB: 共通オプション (基本情報DB・マスタDBの物理名)
+INSERT INTO MST_COM_OPTION (COM_KIHON_INF_DB, COM_MEISHO_MST_DB, COM_SHIAGE_LIST_DB)
+VALUES ('ＦＮ基本情報', 'F100_名称マスタ基本', 'F100_仕上リスト基本');
+
 DELIMITER //
 
 CREATE PROCEDURE ReadComOptionList()

@@ -1,0 +1,4 @@
+-- V8物件DB: 概要1
+CREATE TABLE GAIYO1 (
+    KOJI_NM VARCHAR(255)
+);

@@ -1,0 +1,6 @@
+-- V8物件DB: 仕上名称 (物件で追加した名称)
+CREATE TABLE MST_SHIAGE_NM (
+    KAMOKU_CD_KBN INT,
+    SHIAGE_NM_CD_KBN INT,
+    SHIAGE_NM VARCHAR(255)
+);

@@ -1,0 +1,5 @@
+-- V8物件DB: 単位マスタ
+CREATE TABLE MST_TANI (
+    TANI_CD INT,
+    TANI_NM VARCHAR(100)
+);

@@ -1,4 +1,4 @@
--- 基本情報DB: 物件メニュー (物件一覧・名称マスタの排他解除・サーバー環境)
+-- 基本情報DB: 物件メニュー (B010_BukenMenu: 物件一覧・名称マスタの排他解除・サーバー環境・アクセス履歴)
 DELIMITER //
 
 -- 物件フォルダの物件 (BUKEN_FOLDER が NULL なら全物件); USER_NM では絞らない
@@ -33,6 +33,12 @@ END //
 CREATE PROCEDURE GetSqlServerVersion()
 BEGIN
     SELECT CONCAT('MariaDB ', VERSION()) AS MOJI;
+END //
+
+-- 会社・物件のアクセス履歴 (K-Collection 向け物件データ出力)
+CREATE PROCEDURE ReadAccessLog(IN KAISHA_ID VARCHAR(255), IN BUKEN_NO INT)
+BEGIN
+    SELECT * FROM ACCESS_LOG a WHERE a.KAISHA_ID = KAISHA_ID AND a.BUKEN_NO = BUKEN_NO ORDER BY a.ACCESS_DT;
 END //
 
 DELIMITER ;

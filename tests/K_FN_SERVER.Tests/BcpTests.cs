@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -13,8 +12,6 @@ namespace K_FN_SERVER.Tests
     /// <summary>Project export and import through bcp (Z010_BukenUtility RunBcpOutPutCommand, RunBcpInPutCommand).</summary>
     public class BcpTests
     {
-        private static Reply Utility(string method, string body) => Post("Z010_BukenUtility", method, $"{{{Connection()},{body}}}");
-
         /// <summary>The zip inside an export, decrypted as the client does (the library's AES key, the IV first).</summary>
         private static byte[] Decrypt(byte[] export)
         {
@@ -27,13 +24,11 @@ namespace K_FN_SERVER.Tests
             }
         }
 
-        private static string[] Entries(byte[] zip) => new ZipArchive(new MemoryStream(zip)).Entries.Select(e => e.Name).ToArray();
-
         private static void Import(byte[] zip)
         {
-            Assert.Equal("Z010_SEND_BUKEN_BINARY_DATA.OK", Utility("SendBukenBinaryData",
+            Assert.Equal("Z010_SEND_BUKEN_BINARY_DATA.OK", BukenUtility("SendBukenBinaryData",
                 $"\"SplitCount\":0,\"CompressionFile\":[{string.Join(",", zip)}],\"TaishoBukenInf\":{{\"BUKEN_NM\":\"F100_BCP1.zip\"}}").Status);
-            Assert.Equal("Z010_READ_COMPRESSION.OK", Utility("RunBcpInPutCommand",
+            Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("RunBcpInPutCommand",
                 $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"F100_BCP1.zip\",\"BUKEN_FOLDER\":\"{Folder("B")}\"}}").Status);
         }
 
@@ -43,14 +38,14 @@ namespace K_FN_SERVER.Tests
             CreateProject("BCP1");
             Sql("F100_BCP1", "INSERT INTO MST_TANI VALUES (1, 'm2'), (2, CONCAT('line1', CHAR(10), 'line2')), (3, ''), (4, NULL); INSERT INTO GAIYO1 (KOJI_NM) VALUES ('工事名');" +
                              "CREATE SEQUENCE SEQ_BCP NOCACHE; DO NEXTVAL(SEQ_BCP); DO NEXTVAL(SEQ_BCP);");
-            var export = Utility("RunBcpOutPutCommand", $"\"FunctionFlg\":true,\"TaishoBukenInf\":{Project("BCP1").TrimEnd('}')},\"BUKEN_KANRI_NO\":\"K5\"}}");
+            var export = BukenUtility("RunBcpOutPutCommand", $"\"FunctionFlg\":true,\"TaishoBukenInf\":{Project("BCP1").TrimEnd('}')},\"BUKEN_KANRI_NO\":\"K5\"}}");
             Assert.Equal("Z010_COMPRESSION_BUKEN_DB.OK", export.Status);
             var zip = Decrypt(Convert.FromBase64String(export.Body.Value));
             Assert.Contains("MST_TANI.csv", Entries(zip));
             Assert.Contains("SEQUENCE_INF.csv", Entries(zip));
             Assert.Empty(Directory.GetFileSystemEntries(Folder("D"), "BCP1*"));
 
-            Assert.Equal("Z010_DELETE_BUKEN_DB.OK", Utility("DeleteBukenDB", $"\"TaishoBukenInf\":{Project("BCP1")}").Status);
+            Assert.Equal("Z010_DELETE_BUKEN_DB.OK", BukenUtility("DeleteBukenDB", $"\"TaishoBukenInf\":{Project("BCP1")}").Status);
             for (var i = 0; i < 2; i++)
             {
                 Import(zip);
@@ -69,7 +64,7 @@ namespace K_FN_SERVER.Tests
         {
             CreateProject("BCPBIG");
             Sql("F100_BCPBIG", "CREATE TABLE BIG (DATA LONGTEXT); INSERT INTO BIG SELECT TO_BASE64(RANDOM_BYTES(1024)) FROM seq_1_to_5000;");
-            var export = Utility("RunBcpOutPutCommand", $"\"TaishoBukenInf\":{Project("BCPBIG")}");
+            var export = BukenUtility("RunBcpOutPutCommand", $"\"TaishoBukenInf\":{Project("BCPBIG")}");
             Assert.Equal("Z010_COMPRESSION_BUKEN_DB.STRIKE_ERR_1", export.Status);
             var path = Encoding.UTF8.GetString(Convert.FromBase64String(export.Body.Value));
             Assert.EndsWith(".f20exp2", path);

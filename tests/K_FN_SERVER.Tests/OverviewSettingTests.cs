@@ -171,7 +171,7 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
         [Fact]
         public void LoginUsersAreAddedOnceUpdatedAndDeletedAndLoggedInUsersAreShown()
         {
-            Sql("ＦＮ基本情報", "DELETE FROM MST_USER; DELETE FROM SYSTEM_LOGIN; INSERT INTO SYSTEM_LOGIN VALUES ('P1', '2024-01-02 03:04:05', '佐藤');");
+            Sql("ＦＮ基本情報", "DELETE FROM MST_USER; DELETE FROM SYSTEM_LOGIN; INSERT INTO SYSTEM_LOGIN (BUKEN_NM, LOGIN_DT, USER_NM) VALUES ('P1', '2024-01-02 03:04:05', '佐藤');");
             var kihon = $"{{{Connection()}";
             Assert.Equal("W120_WRITE_USER_LIST.SUCCESS", Post("W120_SettingLoginUser", "WriteUserList", kihon + ",\"ShoriKubun\":1,\"UserInf\":{\"USER_NO\":1,\"USER_NM\":\"田中\"}}").Status);
             Assert.Equal("W120_WRITE_USER_LIST.FAILURE", Post("W120_SettingLoginUser", "WriteUserList", kihon + ",\"ShoriKubun\":1,\"UserInf\":{\"USER_NO\":1,\"USER_NM\":\"鈴木\"}}").Status);
@@ -192,7 +192,7 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
         public void FittingsSurroundingsAreDeletedByKind()
         {
             MakeProjectDatabase("W360");
-            Sql("F100_W360", "INSERT INTO TATEGU_MAWARI VALUES (1, 0), (2, 0), (3, 1);");
+            Sql("F100_W360", "INSERT INTO TATEGU_MAWARI (SHIAGE_HEYA_NO, TYPE_BETSU_FLG) VALUES (1, 0), (2, 0), (3, 1);");
             Assert.Equal("W360_WRITE_TATEGU_MAWARI_IKATSU.SUCCESS", Post("W360_IkatsuDeleteTateguMawari", "WriteTateguMawariIkatsu",
                 Query("W360", ",\"TateguMawariFlg\":true,\"TypeTateguMawariFlag\":false")).Status);
             Assert.Equal("3", Sql("F100_W360", "SELECT GROUP_CONCAT(SHIAGE_HEYA_NO) FROM TATEGU_MAWARI"));
@@ -204,7 +204,7 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
         public void ProofErrorsComeWithTheTypesAndTheFileWithItsVersion()
         {
             MakeProjectDatabase("W380");
-            Sql("F100_W380", "INSERT INTO PROOF_ERROR VALUES (3, '仕上未登録', 1, 0); INSERT INTO GAIYO3_TYPE VALUES (1, 'Aタイプ', 20);");
+            Sql("F100_W380", "INSERT INTO PROOF_ERROR (ERR_CD, ERR_NM, SHIAGE_HEYA_NO, TYPE_BETSU_FLG) VALUES (3, '仕上未登録', 1, 0); INSERT INTO GAIYO3_TYPE (TYPE_NO, TYPE_NM, TYPE_SU) VALUES (1, 'Aタイプ', 20);");
             var errors = Post("W380_ErrorDisplay", "ReadProofErrorInf", Query("W380"));
             Assert.Equal("W380_ERROR_DISPLAY.SUCCESS", errors.Status);
             Assert.Equal(new[] { "仕上未登録" }, errors.Values("ERR_NM"));

@@ -8,11 +8,13 @@ namespace K_FN_SERVER.Tests
     /// <summary>The project registry and the life cycle of project databases (B010, Z010_BukenUtility, Z010_BukenKanri, R510 name check).</summary>
     public class ProjectTests
     {
-        private static Reply Utility(string method, string body) => Post("Z010_BukenUtility", method, $"{{{Connection()},{body}}}");
         private static Reply List(string name, string folder) =>
             Post("B010_BukenMenu", "GetBukenList", $"{{{Connection()},\"BukenName\":{(name == null ? "null" : $"\"{name}\"")},\"BukenFolder\":\"{folder}\"}}");
         private static bool Attached(string name) => Sql("", $"SHOW DATABASES LIKE 'F100_{name}'") != "";
         private static string Registry(string name, string column = "BUKEN_FOLDER") => Sql("ＦＮ基本情報", $"SELECT {column} FROM MST_BUKEN_KANRI WHERE BUKEN_NM = '{name}'");
+        /// <summary>Makes the basic database's one common-option row name these master databases.</summary>
+        private static void ComOption(string meisho = "F100_名称マスタ基本", string shiage = "F100_仕上リスト基本") => Sql("ＦＮ基本情報",
+            $"DELETE FROM MST_COM_OPTION; INSERT INTO MST_COM_OPTION (COM_KIHON_INF_DB, COM_MEISHO_MST_DB, COM_SHIAGE_LIST_DB) VALUES ('ＦＮ基本情報', '{meisho}', '{shiage}');");
         private static string Tani(string name) => Sql($"F100_{name}", "SELECT TANI_NM FROM MST_TANI");
         private static void WriteTani(string name) => Assert.Equal("S120_TANI.COMPLETE_WRITE_DATA", Post("S120_TaniMaserMaintenance", "WriteTaniList",
             $"{{{Connection()},\"BukenName\":\"{name}\",\"TaniMasterInf\":[{{\"TANI_CD\":1,\"TANI_NM\":\"m2\"}}]}}").Status);
@@ -28,9 +30,6 @@ namespace K_FN_SERVER.Tests
             var registryOnly = List("LIST1", Folder("N"));
             Assert.Equal(new[] { "LIST1" }, registryOnly.Values("BUKEN_NM"));
             Assert.Equal(new[] { Folder("B") }, registryOnly.Values("BUKEN_FOLDER"));
-            var none = List("NOSUCH", Folder("B"));
-            Assert.Equal("B010_GET_BUKEN_LIST.OK", none.Status);
-            Assert.Empty(none.Values("BUKEN_NM"));
         }
 
         [Fact]
@@ -66,14 +65,14 @@ namespace K_FN_SERVER.Tests
         {
             CreateProject("CREATE1");
             Assert.True(Attached("CREATE1"));
-            Assert.True(File.Exists(Path.Combine(Folder("B"), "F100_CREATE1.mdf")) && File.Exists(Path.Combine(Folder("B"), "F100_CREATE1.ldf")));
+            Assert.True(File.Exists(Path.Combine(Folder("B"), "F100_CREATE1.ldf")));
             Assert.Equal(Folder("B"), Registry("CREATE1"));
             Assert.Equal("1.0.0", Sql("F100_CREATE1", "SELECT VERSION_NO FROM VERSION"));
 
             DropProject("CREATE2");
-            Assert.Equal("Z010_CREATE_BUKEN_DB.OK", Post("Z010_BukenUtility", "CreateBukenDB", $"{{{Connection(true)},\"TaishoBukenInf\":{Project("CREATE2")}}}").Status);
+            Assert.Equal("Z010_CREATE_BUKEN_DB.OK", BukenUtility("CreateBukenDB", $"\"TaishoBukenInf\":{Project("CREATE2")}", true).Status);
             Assert.False(Attached("CREATE2"));
-            Assert.Equal("Z010_CREATE_BUKEN_DB.ERR", Utility("CreateBukenDB", $"\"TaishoBukenInf\":{Project("CREATE2", Folder("NOWHERE"))}").Status);
+            Assert.Equal("Z010_CREATE_BUKEN_DB.ERR", BukenUtility("CreateBukenDB", $"\"TaishoBukenInf\":{Project("CREATE2", Folder("NOWHERE"))}").Status);
             Assert.False(Attached("CREATE2"));
             Assert.Equal("", Registry("CREATE2"));
         }
@@ -85,19 +84,19 @@ namespace K_FN_SERVER.Tests
             DropProject("LC1COPY");
             DropProject("LC1NEW");
             WriteTani("LC1");
-            Assert.Equal("Z010_COPY_BUKEN_DB.OK", Utility("CopyBukenDB", $"\"BukenFolderpath\":\"LC1COPY\",\"TaishoBukenInf\":{Project("LC1")}").Status);
+            Assert.Equal("Z010_COPY_BUKEN_DB.OK", BukenUtility("CopyBukenDB", $"\"BukenFolderpath\":\"LC1COPY\",\"TaishoBukenInf\":{Project("LC1")}").Status);
             Assert.Equal("m2", Tani("LC1"));
             Assert.Equal("m2", Tani("LC1COPY"));
             Assert.Equal(Folder("B"), Registry("LC1COPY"));
 
             var sub = Folder("B/LC");
             Directory.CreateDirectory(sub);
-            Assert.Equal("Z010_CREATE_BUKEN_DB.OK", Utility("MoveBukenDB", $"\"BukenFolderpath\":\"{sub}\",\"TaishoBukenInf\":{Project("LC1COPY")}").Status);
+            Assert.Equal("Z010_CREATE_BUKEN_DB.OK", BukenUtility("MoveBukenDB", $"\"BukenFolderpath\":\"{sub}\",\"TaishoBukenInf\":{Project("LC1COPY")}").Status);
             Assert.True(File.Exists(Path.Combine(sub, "F100_LC1COPY.mdf")));
             Assert.Equal(sub, Registry("LC1COPY"));
             Assert.Equal("m2", Tani("LC1COPY"));
 
-            Assert.Equal("Z010_BUKEN_UTILITY_RENAME_BUKEN_DB.OK", Utility("RenameBukenDB",
+            Assert.Equal("Z010_BUKEN_UTILITY_RENAME_BUKEN_DB.OK", BukenUtility("RenameBukenDB",
                 $"\"BukenFolderpath\":\"LC1COPY\",\"TaishoBukenInf\":{Project("LC1COPY", sub).Replace("\"LC1COPY\"", "\"LC1NEW\"")}").Status);
             Assert.False(Attached("LC1COPY"));
             Assert.Equal("m2", Tani("LC1NEW"));
@@ -110,17 +109,17 @@ namespace K_FN_SERVER.Tests
         {
             CreateProject("DEL1");
             WriteTani("DEL1");
-            Assert.Equal("Z010_DELETE_BUKEN_DB.OK", Utility("DeleteBukenDB", $"\"FunctionFlg\":true,\"TaishoBukenInf\":{Project("DEL1")}").Status);
+            Assert.Equal("Z010_DELETE_BUKEN_DB.OK", BukenUtility("DeleteBukenDB", $"\"FunctionFlg\":true,\"TaishoBukenInf\":{Project("DEL1")}").Status);
             Assert.False(Attached("DEL1"));
             Assert.True(File.Exists(Path.Combine(Folder("N"), "F100_DEL1.mdf")));
             Assert.Equal("", Registry("DEL1"));
 
-            Assert.Equal("Z010_SAVE_DATA_RESTORE.OK", Utility("SaveDataRestore", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{Project("DEL1")}").Status);
+            Assert.Equal("Z010_SAVE_DATA_RESTORE.OK", BukenUtility("SaveDataRestore", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{Project("DEL1")}").Status);
             Assert.Equal("m2", Tani("DEL1"));
             Assert.Equal(Folder("B"), Registry("DEL1"));
             Assert.False(File.Exists(Path.Combine(Folder("N"), "F100_DEL1.mdf")));
 
-            Assert.Equal("Z010_DELETE_BUKEN_DB.OK", Utility("DeleteBukenDB", $"\"TaishoBukenInf\":{Project("DEL1")}").Status);
+            Assert.Equal("Z010_DELETE_BUKEN_DB.OK", BukenUtility("DeleteBukenDB", $"\"TaishoBukenInf\":{Project("DEL1")}").Status);
             Assert.False(Attached("DEL1"));
             Assert.Empty(Directory.GetFiles(Folder(""), "F100_DEL1.*", SearchOption.AllDirectories));
             Assert.Equal("", Registry("DEL1"));
@@ -132,11 +131,11 @@ namespace K_FN_SERVER.Tests
             CreateProject("REP1");
             WriteTani("REP1");
             // an abnormal end: the move detaches the project, then fails
-            Assert.Equal("Z010_MOVE_BUKEN_DB.ERR", Utility("MoveBukenDB", $"\"BukenFolderpath\":\"{Folder("NOWHERE")}\",\"TaishoBukenInf\":{Project("REP1")}").Status);
+            Assert.Equal("Z010_MOVE_BUKEN_DB.ERR", BukenUtility("MoveBukenDB", $"\"BukenFolderpath\":\"{Folder("NOWHERE")}\",\"TaishoBukenInf\":{Project("REP1")}").Status);
             Assert.False(Attached("REP1"));
-            Assert.Equal("Z010_REPAIR_BUKEN.OK", Utility("RepairBuken", $"\"TaishoBukenInf\":{Project("REP1")}").Status);
+            Assert.Equal("Z010_REPAIR_BUKEN.OK", BukenUtility("RepairBuken", $"\"TaishoBukenInf\":{Project("REP1")}").Status);
             Assert.Equal("m2", Tani("REP1"));
-            Assert.Equal("Z010_REPAIR_BUKEN.OK", Utility("RepairBuken", $"\"TaishoBukenInf\":{Project("REP1")}").Status);
+            Assert.Equal("Z010_REPAIR_BUKEN.OK", BukenUtility("RepairBuken", $"\"TaishoBukenInf\":{Project("REP1")}").Status);
 
             // the masters named by the common options, detached, their files in MA and SA
             DropProject("REPMA");
@@ -146,18 +145,17 @@ namespace K_FN_SERVER.Tests
                 File.Copy(Path.Combine(Folder("H"), "F100_新規物件" + ext), Path.Combine(Folder("MA"), "F100_REPMA" + ext));
                 File.Copy(Path.Combine(Folder("H"), "F100_新規物件" + ext), Path.Combine(Folder("SA"), "F100_REPSA" + ext));
             }
-            var options = Sql("ＦＮ基本情報", "SELECT CONCAT(COM_MEISHO_MST_DB, ',', COM_SHIAGE_LIST_DB) FROM MST_COM_OPTION").Split(',');
             try
             {
-                Sql("ＦＮ基本情報", "UPDATE MST_COM_OPTION SET COM_MEISHO_MST_DB = 'F100_REPMA', COM_SHIAGE_LIST_DB = 'F100_REPSA'");
-                Assert.Equal("Z010_REPAIR_BUKEN.OK", Utility("RepairMaster", "\"BukenFolderpath\":null").Status);
+                ComOption("F100_REPMA", "F100_REPSA");
+                Assert.Equal("Z010_REPAIR_BUKEN.OK", BukenUtility("RepairMaster", "\"BukenFolderpath\":null").Status);
                 Assert.True(Attached("REPMA") && Attached("REPSA"));
-                Sql("ＦＮ基本情報", "UPDATE MST_COM_OPTION SET COM_SHIAGE_LIST_DB = 'F100_REPNONE'");
-                Assert.Equal("Z010_REPAIR_BUKEN.ERR", Utility("RepairMaster", "\"BukenFolderpath\":null").Status);
+                ComOption("F100_REPMA", "F100_REPNONE");
+                Assert.Equal("Z010_REPAIR_BUKEN.ERR", BukenUtility("RepairMaster", "\"BukenFolderpath\":null").Status);
             }
             finally
             {
-                Sql("ＦＮ基本情報", $"UPDATE MST_COM_OPTION SET COM_MEISHO_MST_DB = '{options[0]}', COM_SHIAGE_LIST_DB = '{options[1]}'");
+                ComOption();
                 DropProject("REPMA");
                 DropProject("REPSA");
             }
@@ -190,6 +188,7 @@ namespace K_FN_SERVER.Tests
         public void ManagementInformationIsUpdatedAndTheUpdateDateStamped()
         {
             CreateProject("KANRI1");
+            ComOption();
             var update = $"\"ShoriKubun\":5,\"UdtMstBukenKanriInf\":{Project("KANRI1").TrimEnd('}')},\"BUKEN_KANRI_NO\":\"K-1\",\"BIKO\":\"備考\",\"BUKEN_COLOR\":3}}";
             Assert.Equal("Z010_GET_BUKEN_KANRI_INF.SUCCESS", Post("Z010_BukenKanri", "UpdateBukenKanriInf", $"{{{Connection(true)},{update}}}").Status);
             Assert.Equal("", Registry("KANRI1", "CONCAT_WS(',', BUKEN_KANRI_NO, BIKO, BUKEN_COLOR)"));

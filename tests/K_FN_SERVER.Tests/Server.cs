@@ -103,6 +103,12 @@ namespace K_FN_SERVER.Tests
             foreach (var file in Directory.GetFiles(Folder(""), $"F100_{name}.?df", SearchOption.AllDirectories)) File.Delete(file);
         }
 
+        /// <summary>POSTs the body (JSON members after DBConnection) to Z010_BukenUtility.method.</summary>
+        public static Reply BukenUtility(string method, string body, bool referenceMode = false) => Post("Z010_BukenUtility", method, $"{{{Connection(referenceMode)},{body}}}");
+
+        /// <summary>The names of the entries of a zip.</summary>
+        public static string[] Entries(byte[] zip) => new System.IO.Compression.ZipArchive(new MemoryStream(zip)).Entries.Select(e => e.Name).ToArray();
+
         /// <summary>Creates project name from the template (CreateBukenDB) in folder (default B).</summary>
         public static void CreateProject(string name, string folder = null)
         {

@@ -10,5 +10,6 @@ namespace K_FN_COMMON_LIB.DataObject.UserDataType
         public int SHIAGE_HEYA_NO { get; set; }
         public int SHIAGE_KBN { get; set; }
         public bool TYPE_BETSU_FLG { get; set; }
+        public int HEYA_NO { get; set; }
     }
 }

@@ -1,0 +1,6 @@
+-- 物件DB: UdtHeyaKeijoInf
+CREATE TABLE HEYA_KEIJO (
+    HEYA_NO INT,
+    KEIJO_CD INT,
+    SHIAGE_HEYA_NO INT
+);

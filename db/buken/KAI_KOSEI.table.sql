@@ -1,0 +1,6 @@
+-- 物件DB: UdtKaiKoseiInf
+CREATE TABLE KAI_KOSEI (
+    KAI_CD VARCHAR(255),
+    KAI_NM VARCHAR(255),
+    NARABI_JUN INT
+);

@@ -1,0 +1,5 @@
+-- 物件DB: UdtMstAutoEnzanInf
+CREATE TABLE MST_AUTO_ENZAN (
+    ENZAN_CD INT,
+    ENZAN_SHIKI VARCHAR(255)
+);

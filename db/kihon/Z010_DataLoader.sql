@@ -93,5 +93,3 @@ END //
 
 DELIMITER ;
 
--- 共通オプション: 名称マスタDBと仕上リストDB
-INSERT INTO MST_COM_OPTION (COM_MEISHO_MST_DB, COM_SHIAGE_LIST_DB) VALUES ('F100_名称マスタ基本', 'F100_仕上リスト基本');

@@ -97,7 +97,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
             if (SystemProcedure.Run(connection, builder, procedureName, parameters.ToDictionary(p => p.Key, p => p.Value))) return;
             var declared = new List<string>();
             using (var command = new MySqlCommand(
-                "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @name AND PARAMETER_MODE IS NOT NULL ORDER BY ORDINAL_POSITION", connection))
+                "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE BINARY SPECIFIC_SCHEMA = BINARY DATABASE() AND SPECIFIC_NAME = @name AND PARAMETER_MODE IS NOT NULL ORDER BY ORDINAL_POSITION", connection))
             {
                 command.Parameters.AddWithValue("@name", procedureName);
                 using (var reader = command.ExecuteReader())

@@ -110,8 +110,8 @@ namespace K_FN_SERVER.Tests
         [Fact]
         public void ChangedFloorPlanFilesComeBackZippedInChunks()
         {
-            var local = Path.Combine(Directory.GetCurrentDirectory(), "data", "LOCAL_FUSEZU_DIR", "Z999");
-            var diff = Path.Combine(Directory.GetCurrentDirectory(), "data", "DIFF_MAKE");
+            var local = Path.Combine(Server.Folder("LOCAL_FUSEZU_DIR"), "Z999");
+            var diff = Server.Folder("DIFF_MAKE");
             if (Directory.Exists(local)) Directory.Delete(local, true);
             Directory.CreateDirectory(Path.Combine(local, "OriginalFiles"));
             Directory.CreateDirectory(diff);

@@ -125,7 +125,7 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
                 ",\"SHORI_KBN\":7,\"UdtMstComOptionInf\":{\"COM_KIHON_INF_DB\":\"基本\"}")).Status);
             Assert.Equal("基本", Sql("F100_W020", "SELECT COM_KIHON_INF_DB FROM MST_COM_OPTION"));
 
-            var folder = Path.Combine("data", nameof(FnCommonConstant.FOLDER_TYPE.DIFF_MAKE));
+            var folder = Folder(nameof(FnCommonConstant.FOLDER_TYPE.DIFF_MAKE));
             var request = $"{{\"InstanceName\":\"{Instance}\",\"Type\":{(int)FnCommonConstant.FOLDER_TYPE.DIFF_MAKE}}}";
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "F100_ABC.mdf"), "");

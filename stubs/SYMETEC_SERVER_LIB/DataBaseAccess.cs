@@ -94,7 +94,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
 
         private void Run(Action<MySqlDataReader> read)
         {
-            if (SystemProcedure.Run(connection, builder, procedureName, parameters.ToDictionary(p => p.Key, p => p.Value))) return;
+            if (SystemProcedure.Run(connection, builder, procedureName, parameters.GroupBy(p => p.Key).ToDictionary(g => g.Key, g => g.Last().Value))) return;
             var declared = new List<string>();
             using (var command = new MySqlCommand(
                 "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE BINARY SPECIFIC_SCHEMA = BINARY DATABASE() AND SPECIFIC_NAME = @name AND PARAMETER_MODE IS NOT NULL ORDER BY ORDINAL_POSITION", connection))

@@ -36,6 +36,8 @@ namespace K_FN_SERVER.Tests
             var naigai = Call("M010", "GetNaigaiShiageList", "");
             Assert.Equal("M010_GET_NAIGAI_SHIAGE_LIST.SUCCESS", naigai.Status);
             Assert.Equal(new[] { "18.0000", "10.0000" }, naigai.Values("SURYO"));
+            var inside = Call("M010", "GetNaigaiShiageList", ",\"KamokuBetsuShukeiInf\":{\"NAIGAI_KBN\":1}");   // 部位コードなし: 全部位
+            Assert.Equal(("M010_GET_NAIGAI_SHIAGE_LIST.SUCCESS", "18.0000"), (inside.Status, inside.Values("SURYO").Single()));
             var filtered = Call("M010", "GetNaigaiShiageList", ",\"KamokuBetsuShukeiInf\":{\"NAIGAI_KBN\":1,\"SHIAGE_LIST_BUI_CD\":\"50\",\"SHIAGE_LIST_SHIAGE_CD\":\"20\"}");
             Assert.Equal(new[] { "11.0000" }, filtered.Values("SURYO"));
             var unparsed = Call("M010", "GetNaigaiShiageList", ",\"KamokuBetsuShukeiInf\":{\"SHIAGE_LIST_BUI_CD\":\"5O\"}");

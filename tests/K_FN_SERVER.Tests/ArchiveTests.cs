@@ -120,6 +120,9 @@ namespace K_FN_SERVER.Tests
             Assert.Equal("工事", Sql("F100_IFC1", "SELECT KOJI_NM FROM GAIYO1"));
             Assert.Equal("事務室\n廊下", Sql("F100_IFC1", "SELECT HEYA_NM FROM SHIAGE_HEYA ORDER BY SHIAGE_HEYA_NO"));
             Assert.Equal("A1", Sql("F100_IFC1", "SELECT SHIAGE_CD FROM SHIAGE_LIST"));
+
+            DropProject("IFC0");   // 物件DBのない物件
+            Assert.Equal("Z010_CREATE_BUKEN_DB_IFC.ERR", BukenUtility("CreateBukenDBIfc", ifc.Replace("IFC1", "IFC0")).Status);
         }
 
         [Fact]

@@ -45,7 +45,7 @@ INSERT INTO GAIYO3_TYPE (TYPE_NO, TYPE_NM) VALUES (1, 'A');
 INSERT INTO SAIMOKU (SAIMOKU_CD, SAIMOKU_NM, SHIAGE_LIST_TAISHO_FLG) VALUES (1, '細目', 1);
 INSERT INTO TATEGU_HONTAI (TATEGU_KIGO_CD, KASHO) VALUES (1, '2');
 INSERT INTO TATEGU_MAWARI (MAWARI_NO, SHIAGE_NM_JODAN, TATEGU_KIGO_CD) VALUES (1, '額縁', 1);
-INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD, SHIAGE_NM_JODAN) VALUES (1, 1, 'F1', 'モルタル');
+INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD, SHIAGE_NM_JODAN, KAMOKU_CD_KBN) VALUES (1, 1, 'F1', 'モルタル', 3);
 INSERT INTO SHIAGE_LIST_KIKAKU (SHIAGE_LIST_NO, NARABI_JUN, KIKAKU_NM_JODAN) VALUES (1, 1, 't=20');
 INSERT INTO SHIAGE_HEYA (HEYA_NM, SHIAGE_HEYA_NO) VALUES ('事務室', 1);
 INSERT INTO SHIAGE_HIROI (SHIAGE_HEYA_NO, HIROI_NO, SHIAGE_CD) VALUES (1, 1, 'F1');
@@ -132,6 +132,7 @@ INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
         {
             MakeSource("O010D_MOTO");
             MakeProjectDatabase("O010D_SAKI");
+            Sql("F100_O010D_SAKI", "INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_KBN, OPT_CD, OPT_VALUE_1) VALUES (2, 22, 1, 'CAD');");
             Stage("O010D_MOTO", "O010D_SAKI");
             foreach (var apply in new[] { "WriteComOption", "WriteCalcOptionInf", "WriteCompassOptionInf", "WriteGaiyo1" })
                 Assert.Equal("NOMAL", Status(apply, Query("O010D_SAKI")));
@@ -141,6 +142,8 @@ INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
             Assert.Equal("NORMAL_END", Status("WriteShiageList", $"{{{Connection()},\"BukenName\":\"O010D_SAKI\",\"ShoriKbn\":0}}"));
             Assert.Equal("NORMAL_END", Status("WriteAppendMeisho", $"{{\"DockingSakiQueryBukenBase\":{Query("O010D_SAKI")},\"MeishoTsuikaUwagakiFlg\":0}}"));
 
+            Assert.Equal("1 v,2 CAD", Sql("F100_O010D_SAKI", "SELECT GROUP_CONCAT(CONCAT_WS(' ', SHORI_KBN, OPT_VALUE_1) ORDER BY SHORI_KBN) FROM MST_CALC_OPTION;" +
+                                                           "DELETE FROM MST_CALC_OPTION WHERE SHORI_KBN = 2"));   // the target's own SHORI_KBN 2 options stay
             Assert.Equal(SourceRows, SectionRows("O010D_SAKI", ""));
         }
 
@@ -158,13 +161,13 @@ INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
         public void FinishesAndNamesAreAddedOrOverwrittenAsAsked()
         {
             MakeSource("O010F_MOTO");
-            Sql("F100_O010F_MOTO", "INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD, SHIAGE_NM_JODAN) VALUES (2, 1, 'F2', '塗装');" +
+            Sql("F100_O010F_MOTO", "INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD, SHIAGE_NM_JODAN, KAMOKU_CD_KBN) VALUES (2, 1, 'F2', '塗装', 4);" +
                                    "INSERT INTO SHIAGE_LIST_KIKAKU (SHIAGE_LIST_NO, NARABI_JUN, KIKAKU_NM_JODAN) VALUES (2, 1, 'EP');");
             MakeProjectDatabase("O010F_SAKI");
             Sql("F100_O010F_SAKI", "INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD, SHIAGE_NM_JODAN) VALUES (5, 1, 'F1', 'タイル');" +
                                    "INSERT INTO MST_SHUMOKU_NM (SHUMOKU_CD_KBN, SHUMOKU_NM) VALUES (1, '旧');");
             Stage("O010F_MOTO", "O010F_SAKI", "ShiageKbnSetei", "Saimoku", "ShiageList", "MeishoTsuika");
-            string list() => Sql("F100_O010F_SAKI", "SELECT GROUP_CONCAT(CONCAT(s.SHIAGE_LIST_NO, s.SHIAGE_CD, s.SHIAGE_NM_JODAN, IFNULL(k.KIKAKU_NM_JODAN, '')) ORDER BY s.SHIAGE_LIST_NO)" +
+            string list() => Sql("F100_O010F_SAKI", "SELECT GROUP_CONCAT(CONCAT(s.SHIAGE_LIST_NO, s.SHIAGE_CD, s.SHIAGE_NM_JODAN, IFNULL(k.KIKAKU_NM_JODAN, ''), ':', IFNULL(s.KAMOKU_CD_KBN, '')) ORDER BY s.SHIAGE_LIST_NO)" +
                                                     " FROM SHIAGE_LIST s LEFT JOIN SHIAGE_LIST_KIKAKU k ON k.SHIAGE_LIST_NO = s.SHIAGE_LIST_NO");
             string others() => Sql("F100_O010F_SAKI", "SELECT CONCAT_WS('|', (SELECT GROUP_CONCAT(SHUMOKU_NM ORDER BY SHUMOKU_CD_KBN) FROM MST_SHUMOKU_NM)," +
                                                       " (SELECT COUNT(*) FROM SAIMOKU), (SELECT COUNT(*) FROM SHIAGE_KBN_SETEI))");
@@ -172,13 +175,13 @@ INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
             // 追加: only the finishes and names the target lacks, after its numbers; details along, finish classes not
             Assert.Equal("NORMAL_END", Status("WriteShiageList", $"{{{Connection()},\"BukenName\":\"O010F_SAKI\",\"ShoriKbn\":0,\"SaimokuFlg\":true,\"ShiageKbnSettingFlg\":false}}"));
             Assert.Equal("NORMAL_END", Status("WriteAppendMeisho", $"{{\"DockingSakiQueryBukenBase\":{Query("O010F_SAKI")},\"MeishoTsuikaUwagakiFlg\":0}}"));
-            Assert.Equal("5F1タイル,7F2塗装EP", list());
+            Assert.Equal("5F1タイル:,7F2塗装EP:4", list());
             Assert.Equal("旧,設備|1|0", others());
 
             // 上書き: the staged finishes and names replace the target's of the same code
             Assert.Equal("NORMAL_END", Status("WriteShiageList", $"{{{Connection()},\"BukenName\":\"O010F_SAKI\",\"ShoriKbn\":1,\"SaimokuFlg\":false,\"ShiageKbnSettingFlg\":true}}"));
             Assert.Equal("NORMAL_END", Status("WriteAppendMeisho", $"{{\"DockingSakiQueryBukenBase\":{Query("O010F_SAKI")},\"MeishoTsuikaUwagakiFlg\":1}}"));
-            Assert.Equal("1F1モルタルt=20,2F2塗装EP", list());
+            Assert.Equal("1F1モルタルt=20:3,2F2塗装EP:4", list());
             Assert.Equal("建築,設備|1|1", others());
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.DObject;
 using K_FN_SERVER.Properties;
@@ -89,18 +90,43 @@ namespace K_FN_SERVER.Utility
             return folder != null && File.Exists(Path.Combine(folder, Settings.Default.DB_PREFIX + bukenName + ".mdf"));
         }
 
-        /// <summary>Extracts the archive (LHA) into outputDir; null when it fails.</summary>
+        /// <summary>
+        /// Extracts the archive (LHA) into outputDir, each file under the name stored in its header
+        /// (CP932; lha would lower-case it or leave it undecoded): lha tests the archive and prints
+        /// the files one after another; null when it fails.
+        /// </summary>
         public static string[] Decompression(string targetFilePath, string outputDir)
         {
             try
             {
                 Directory.CreateDirectory(outputDir);
-                var info = new ProcessStartInfo("lha", $"xqfw=\"{Path.GetFullPath(outputDir)}\" \"{Path.GetFullPath(targetFilePath)}\"") { UseShellExecute = false };
-                using (var process = Process.Start(info))
+                Process lha(string command) => Process.Start(new ProcessStartInfo("lha", $"{command} \"{Path.GetFullPath(targetFilePath)}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                using (var test = lha("tq"))
                 {
-                    process.WaitForExit();
-                    return process.ExitCode == 0 ? Directory.GetFiles(outputDir) : null;
+                    test.WaitForExit();
+                    if (test.ExitCode != 0) return null;
                 }
+                var output = new MemoryStream();
+                using (var print = lha("pq"))
+                {
+                    print.StandardOutput.BaseStream.CopyTo(output);
+                    print.WaitForExit();
+                }
+                var data = output.ToArray();
+                var archive = File.ReadAllBytes(targetFilePath);
+                var printed = 0;
+                // a header of level 0/1 holds the name after its length (21), one of level 1/2 may hold it in an extended header (1)
+                for (int at = 0, level; archive[at] != 0; at += (level < 2 ? archive[at] + 2 : BitConverter.ToUInt16(archive, at)) + BitConverter.ToInt32(archive, at + 7))
+                {
+                    level = archive[at + 20];
+                    var name = level < 2 ? Encoding.GetEncoding(932).GetString(archive, at + 22, archive[at + 21]) : null;
+                    for (int ext = level == 1 ? at + archive[at] : at + 24, size; level > 0 && (size = BitConverter.ToUInt16(archive, ext)) != 0; ext += size)
+                        if (archive[ext + 2] == 1) name = Encoding.GetEncoding(932).GetString(archive, ext + 3, size - 3);
+                    using (var file = File.Create(Path.Combine(outputDir, Path.GetFileName(name))))
+                        file.Write(data, printed, BitConverter.ToInt32(archive, at + 11));
+                    printed += BitConverter.ToInt32(archive, at + 11);
+                }
+                return printed == data.Length ? Directory.GetFiles(outputDir) : null;
             }
             catch (Exception)
             {

@@ -25,12 +25,14 @@ for host in % localhost; do
     SQL -e "CREATE USER IF NOT EXISTS '$KFN_DB_USER'@'$host' IDENTIFIED BY '$KFN_DB_PASSWORD';
             GRANT ALL PRIVILEGES ON *.* TO '$KFN_DB_USER'@'$host' WITH GRANT OPTION;"
 done
-# kfn_load_db NAME FOLDER: (re)creates database NAME from the SQL files of db/FOLDER
+# kfn_load_db NAME FOLDER [FILE...]: (re)creates database NAME from the SQL files of db/FOLDER and the FILEs
 kfn_load_db() {
     SQL -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\`;"
-    cat "$ROOT"/db/"$2"/*.sql | SQL "$1"
+    cat "$ROOT"/db/"$2"/*.sql "${@:3}" | SQL "$1"
 }
-kfn_load_db "ＦＮ基本情報" kihon
+# the basic database keeps the common settings (no project) in the project database's unit and calculation-condition tables
+kfn_load_db "ＦＮ基本情報" kihon "$ROOT"/db/buken/{S120_master,W030_SettingCondition}.sql \
+    "$ROOT"/db/buken/MST_{CALC_OPTION,AUTO_BUI,SHOT_BUI,MINUS_BUI,DAI_SHO_BUI}.table.sql
 kfn_load_db "F100_新規物件" buken
 kfn_load_db "F100_名称マスタ基本" meisho
 kfn_load_db "F100_仕上リスト基本" shiage

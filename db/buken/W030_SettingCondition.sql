@@ -22,6 +22,15 @@ BEGIN
     SELECT * FROM MST_DAI_SHO_BUI ORDER BY DAI_BUI_CD_KBN, SHO_BUI_CD_KBN;
 END //
 
+-- 計算オプションを一時表 UdtMstCalcOptionInf の行でキー (処理区分・区分・コード) ごとに置き換える
+CREATE PROCEDURE WriteCalcOption()
+BEGIN
+    DELETE o FROM MST_CALC_OPTION o JOIN UdtMstCalcOptionInf u
+        ON u.SHORI_KBN = o.SHORI_KBN AND u.OPT_KBN = o.OPT_KBN AND u.OPT_CD = o.OPT_CD;
+    INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_KBN, OPT_CD, OPT_VALUE_1, OPT_VALUE_2)
+        SELECT u.SHORI_KBN, u.OPT_KBN, u.OPT_CD, u.OPT_VALUE_1, u.OPT_VALUE_2 FROM UdtMstCalcOptionInf u;
+END //
+
 -- 以下の設定は一時表の行で置き換える
 CREATE PROCEDURE WriteAutoBuiSetei()
 BEGIN

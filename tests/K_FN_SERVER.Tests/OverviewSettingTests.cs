@@ -144,20 +144,26 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
             Assert.Equal("W020_SETTING_OPTION.SQL_ERROR", Post("W020_SettingOption", "ReadDBName", request).Status);
         }
 
+        /// <summary>Writes every section of the calculation conditions with query(members), then reads the four lists back.</summary>
+        private static void WriteAndReadConditions(System.Func<string, string> query)
+        {
+            Assert.Equal("W030_SETTING_CONDITION.SUCCESS", Post("W030_SettingCondition", "WriteCalcOption", query(
+                ",\"MstCalcOptionInf\":[{\"OPT_KBN\":1,\"OPT_CD\":1,\"OPT_VALUE_1\":\"a\"}],\"MstAutoBuiInf\":[{\"BUI_CD_KBN\":1,\"AUTO_BUI_CD_KBN\":5}]," +
+                "\"MstShotBuiInf\":[{\"SHOT_BUI_CD\":\"F\",\"BUI_CD_KBN\":1}],\"MstMinusBuiInf\":[{\"BUI_CD_KBN\":2,\"MINUS_BUI_CD_KBN\":6}]," +
+                "\"MstDaiShoBuiInf\":[{\"DAI_BUI_CD_KBN\":1,\"SHO_BUI_CD_KBN\":7}],\"MstTaniInf\":[{\"TANI_CD\":1,\"TANI_NM\":\"m2\"}]")).Status);
+            var auto = Post("W030_SettingCondition", "ReadAutoBuiSeteiList", query(""));
+            Assert.Equal("W030_SETTING_CONDITION.SUCCESS", auto.Status);
+            Assert.Equal(new[] { "5" }, auto.Values("AUTO_BUI_CD_KBN"));
+            Assert.Equal(new[] { "F" }, Post("W030_SettingCondition", "ReadShotBuiCodeSeteiList", query("")).Values("SHOT_BUI_CD"));
+            Assert.Equal(new[] { "6" }, Post("W030_SettingCondition", "ReadMainusBuiSeteiList", query("")).Values("MINUS_BUI_CD_KBN"));
+            Assert.Equal(new[] { "7" }, Post("W030_SettingCondition", "ReadDaiShoBuiTeigiList", query("")).Values("SHO_BUI_CD_KBN"));
+        }
+
         [Fact]
         public void CalculationConditionsAreSavedSectionBySectionUntilTheFirstError()
         {
             MakeProjectDatabase("W030");
-            Assert.Equal("W030_SETTING_CONDITION.SUCCESS", Post("W030_SettingCondition", "WriteCalcOption", Query("W030",
-                ",\"MstCalcOptionInf\":[{\"OPT_KBN\":1,\"OPT_CD\":1,\"OPT_VALUE_1\":\"a\"}],\"MstAutoBuiInf\":[{\"BUI_CD_KBN\":1,\"AUTO_BUI_CD_KBN\":5}]," +
-                "\"MstShotBuiInf\":[{\"SHOT_BUI_CD\":\"F\",\"BUI_CD_KBN\":1}],\"MstMinusBuiInf\":[{\"BUI_CD_KBN\":2,\"MINUS_BUI_CD_KBN\":6}]," +
-                "\"MstDaiShoBuiInf\":[{\"DAI_BUI_CD_KBN\":1,\"SHO_BUI_CD_KBN\":7}],\"MstTaniInf\":[{\"TANI_CD\":1,\"TANI_NM\":\"m2\"}]")).Status);
-            var auto = Post("W030_SettingCondition", "ReadAutoBuiSeteiList", Query("W030"));
-            Assert.Equal("W030_SETTING_CONDITION.SUCCESS", auto.Status);
-            Assert.Equal(new[] { "5" }, auto.Values("AUTO_BUI_CD_KBN"));
-            Assert.Equal(new[] { "F" }, Post("W030_SettingCondition", "ReadShotBuiCodeSeteiList", Query("W030")).Values("SHOT_BUI_CD"));
-            Assert.Equal(new[] { "6" }, Post("W030_SettingCondition", "ReadMainusBuiSeteiList", Query("W030")).Values("MINUS_BUI_CD_KBN"));
-            Assert.Equal(new[] { "7" }, Post("W030_SettingCondition", "ReadDaiShoBuiTeigiList", Query("W030")).Values("SHO_BUI_CD_KBN"));
+            WriteAndReadConditions(more => Query("W030", more));
             Assert.Equal("1\t1\ta", Sql("F100_W030", "SELECT OPT_KBN, OPT_CD, OPT_VALUE_1 FROM MST_CALC_OPTION"));
 
             // The auto parts fail (a part twice): the options before them are saved, the units after them are not.
@@ -166,6 +172,23 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
                 "\"MstTaniInf\":[{\"TANI_CD\":2,\"TANI_NM\":\"m\"}]")).Status);
             Assert.Equal("b", Sql("F100_W030", "SELECT OPT_VALUE_1 FROM MST_CALC_OPTION"));
             Assert.Equal("m2", Sql("F100_W030", "SELECT GROUP_CONCAT(TANI_NM) FROM MST_TANI"));
+        }
+
+        [Fact]
+        public void CommonUnitsAndConditionsAreSavedAndReadBackInTheBasicDatabaseApartFromTheProjects()
+        {
+            MakeProjectDatabase("W030K");
+            Sql("F100_W030K", "INSERT INTO MST_TANI VALUES (1, '本'); INSERT INTO MST_AUTO_BUI VALUES (3, 3);");
+            string kihon(string more) => $"{{{Connection()}{more}}}";
+            Assert.Equal("S120_TANI.COMPLETE_WRITE_DATA", Post("S120_TaniMaserMaintenance", "WriteTaniList", kihon(",\"TaniMasterInf\":[{\"TANI_CD\":2,\"TANI_NM\":\"箇所\"}]")).Status);
+            var tani = Post("S120_TaniMaserMaintenance", "GetTaniList", kihon(""));
+            Assert.Equal(("S120_TANI.COMPLETE_READ_DATA", "箇所"), (tani.Status, string.Join(",", tani.Values("TANI_NM"))));
+
+            WriteAndReadConditions(kihon);
+            var list = Post("E010_ShiageList", "GetShiageListData", kihon(",\"CalcOption\":[],\"CalcOptionKeyInf\":{\"SHORI_KBN\":0},\"TaniList\":[]"));
+            Assert.Equal("E010_SHIAGE_LIST_GET_SHIAGE_LIST_DATA.NORMAL", list.Status);
+            Assert.Equal(new[] { "a", "m2" }, list.Values("OPT_VALUE_1").Concat(list.Values("TANI_NM")));
+            Assert.Equal("本\t3", Sql("F100_W030K", "SELECT GROUP_CONCAT(TANI_NM), (SELECT GROUP_CONCAT(AUTO_BUI_CD_KBN) FROM MST_AUTO_BUI) FROM MST_TANI"));
         }
 
         [Fact]

@@ -13,9 +13,10 @@ if ! command -v mono >/dev/null || ! command -v mariadbd >/dev/null || ! command
 fi
 SQL() { mariadb --protocol=socket --socket="$RUN/mysqld.sock" -uroot --default-character-set=utf8mb4 "$@"; }
 if ! SQL -e "SELECT 1" >/dev/null 2>&1; then
-    rm -rf "$RUN/mariadb" && mkdir -p "$RUN"
+    rm -rf "$RUN/mariadb" && mkdir -p "$RUN/tmp"
     mariadb-install-db --no-defaults --user=root --datadir="$RUN/mariadb" >/dev/null
-    (mariadbd --no-defaults --user=root --datadir="$RUN/mariadb" --socket="$RUN/mysqld.sock" \
+    # its own tmpdir: a MariaDB server that starts deletes the #sql* files in its tmpdir, a running server's internal temporary tables among them
+    (mariadbd --no-defaults --user=root --datadir="$RUN/mariadb" --tmpdir="$RUN/tmp" --socket="$RUN/mysqld.sock" \
         --pid-file="$RUN/mysqld.pid" --bind-address=127.0.0.1 --port="$KFN_DB_PORT" \
         --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
         --log-error="$RUN/mysqld.log" &) 

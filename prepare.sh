@@ -31,9 +31,9 @@ kfn_load_db() {
     SQL -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\`;"
     cat "$ROOT"/db/"$2"/*.sql "${@:3}" | SQL "$1"
 }
-# the basic database keeps the common settings (no project) in the project database's unit and calculation-condition tables
-kfn_load_db "ＦＮ基本情報" kihon "$ROOT"/db/buken/{S120_master,W030_SettingCondition}.sql \
-    "$ROOT"/db/buken/MST_{CALC_OPTION,AUTO_BUI,SHOT_BUI,MINUS_BUI,DAI_SHO_BUI}.table.sql
+# the basic database keeps the common settings (no project) and the fittings links in the project database's tables and procedures for them
+kfn_load_db "ＦＮ基本情報" kihon "$ROOT"/db/buken/{S120_master,W030_SettingCondition,S180_TateguKanrenMasterMaintenance}.sql \
+    "$ROOT"/db/buken/MST_{CALC_OPTION,AUTO_BUI,SHOT_BUI,MINUS_BUI,DAI_SHO_BUI,TATEGU_KANREN}.table.sql
 kfn_load_db "F100_新規物件" buken
 kfn_load_db "F100_名称マスタ基本" meisho
 kfn_load_db "F100_仕上リスト基本" shiage

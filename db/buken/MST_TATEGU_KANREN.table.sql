@@ -1,4 +1,4 @@
--- 物件DB: UdtMstTateguKanrenInf
+-- 物件DB・基本情報DB (prepare.sh): UdtMstTateguKanrenInf
 CREATE TABLE MST_TATEGU_KANREN (
     GARASU_FLG TINYINT(1),
     NAIGAI_KBN INT,

@@ -149,12 +149,13 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
         {
             Assert.Equal("W030_SETTING_CONDITION.SUCCESS", Post("W030_SettingCondition", "WriteCalcOption", query(
                 ",\"MstCalcOptionInf\":[{\"OPT_KBN\":1,\"OPT_CD\":1,\"OPT_VALUE_1\":\"a\"}],\"MstAutoBuiInf\":[{\"BUI_CD_KBN\":1,\"AUTO_BUI_CD_KBN\":5}]," +
-                "\"MstShotBuiInf\":[{\"SHOT_BUI_CD\":\"F\",\"BUI_CD_KBN\":1}],\"MstMinusBuiInf\":[{\"BUI_CD_KBN\":2,\"MINUS_BUI_CD_KBN\":6}]," +
+                "\"MstShotBuiInf\":[{\"SHOT_BUI_CD\":\"F\",\"BUI_CD_KBN\":1,\"SHOT_BUI_NM\":\"床\"}],\"MstMinusBuiInf\":[{\"BUI_CD_KBN\":2,\"MINUS_BUI_CD_KBN\":6}]," +
                 "\"MstDaiShoBuiInf\":[{\"DAI_BUI_CD_KBN\":1,\"SHO_BUI_CD_KBN\":7}],\"MstTaniInf\":[{\"TANI_CD\":1,\"TANI_NM\":\"m2\"}]")).Status);
             var auto = Post("W030_SettingCondition", "ReadAutoBuiSeteiList", query(""));
             Assert.Equal("W030_SETTING_CONDITION.SUCCESS", auto.Status);
             Assert.Equal(new[] { "5" }, auto.Values("AUTO_BUI_CD_KBN"));
-            Assert.Equal(new[] { "F" }, Post("W030_SettingCondition", "ReadShotBuiCodeSeteiList", query("")).Values("SHOT_BUI_CD"));
+            var shot = Post("W030_SettingCondition", "ReadShotBuiCodeSeteiList", query(""));
+            Assert.Equal(new[] { "F", "床" }, shot.Values("SHOT_BUI_CD").Concat(shot.Values("SHOT_BUI_NM")));
             Assert.Equal(new[] { "6" }, Post("W030_SettingCondition", "ReadMainusBuiSeteiList", query("")).Values("MINUS_BUI_CD_KBN"));
             Assert.Equal(new[] { "7" }, Post("W030_SettingCondition", "ReadDaiShoBuiTeigiList", query("")).Values("SHO_BUI_CD_KBN"));
         }

@@ -95,7 +95,7 @@ namespace K_FN_SERVER.Tests
         {
             MakeProjectWithList("E010W", $"INSERT INTO MST_COM_OPTION (COM_KIHON_INF_DB) VALUES ('{Kihon}');");
             Sql(Kihon, "DELETE FROM SHIAGE_LIST; DELETE FROM SHIAGE_LIST_KIKAKU; DELETE FROM MST_GAKUSHU; INSERT INTO SHIAGE_LIST (SHIAGE_LIST_NO, BUI_CD_KBN, SHIAGE_CD) VALUES (1, 40, '1'), (2, 50, '2');");
-            var rows = "\"ShiageListInf\":[{\"SHIAGE_LIST_NO\":7,\"BUI_CD_KBN\":40,\"SHIAGE_CD\":\"12\",\"SHIAGE_NM_JODAN\":\"タイル\"}]," +
+            var rows = "\"ShiageListInf\":[{\"SHIAGE_LIST_NO\":7,\"BUI_CD_KBN\":40,\"KAMOKU_CD_KBN\":3,\"SHIAGE_CD\":\"12\",\"SHIAGE_NM_JODAN\":\"タイル\"}]," +
                 "\"ShiageListKikakuInf\":[{\"SHIAGE_LIST_NO\":7,\"NARABI_JUN\":1,\"KIKAKU_NM_JODAN\":\"300角\"}],\"ShiageListSaimokuInf\":[{\"SHIAGE_LIST_NO\":7,\"SHORI_KBN\":1,\"SAIMOKU_NO\":1}]";
 
             Assert.Equal("E010_WRITE_SHIAGE_LIST.NORMAL", Post("E010_ShiageList", "WriteShiageList", $"{{{Connection()},{rows}}}").Status);
@@ -103,7 +103,7 @@ namespace K_FN_SERVER.Tests
             Assert.Equal("300角", Sql(Kihon, "SELECT KIKAKU_NM_JODAN FROM SHIAGE_LIST_KIKAKU WHERE SHIAGE_LIST_NO = 7"));
 
             Assert.Equal("E010_WRITE_SHIAGE_LIST.NORMAL", Post("E010_ShiageList", "WriteShiageList", Project("E010W", $",{rows},\"IsLearning\":true,\"RoomInf\":{{\"SHIAGE_HEYA_NO\":1}}")).Status);
-            Assert.Equal("7\t12\n3\t20", Sql("F100_E010W", "SELECT SHIAGE_LIST_NO, SHIAGE_CD FROM SHIAGE_LIST ORDER BY BUI_CD_KBN"));
+            Assert.Equal("7\t12\t3\n3\t20\tNULL", Sql("F100_E010W", "SELECT SHIAGE_LIST_NO, SHIAGE_CD, KAMOKU_CD_KBN FROM SHIAGE_LIST ORDER BY BUI_CD_KBN"));
             Assert.Equal("1\t1", Sql("F100_E010W", "SELECT (SELECT COUNT(*) FROM SHIAGE_LIST_KIKAKU WHERE SHIAGE_LIST_NO = 7), COUNT(*) FROM SHIAGE_LIST_SAIMOKU"));
             Assert.Equal("タイル\t300角", Sql(Kihon, "SELECT SHIAGE_NM, KIKAKU_NM FROM MST_GAKUSHU"));
 
@@ -145,12 +145,12 @@ namespace K_FN_SERVER.Tests
                 "INSERT INTO BUI_SHUKEI_TATE (TYPE_BETSU_FLG, NAIGAI_KBN, SHIAGE_KBN, YOKOJIKU_NO, SHIAGE_HEYA_NO, BUI_CD_KBN, SHIAGE_CD) VALUES (0, 1, 1, 1, 1, 40, '10');");
             string Write(string code, int column, bool update) => Post("E010_ShiageList", "WriteBuiBetsuShukeiShiageList", Project("E010S",
                 $",\"BuiCdKbn\":40,\"ShiageCd\":\"{code}\",\"NaigaiKbn\":1,\"ShiageKbn\":1,\"YokojikuNo\":{column},\"MotoBuiCdKbn\":40,\"MotoShiageCd\":\"10\",\"KoshinFlg\":{(update ? "true" : "false")}," +
-                $"\"ShiageListInf\":[{{\"SHIAGE_LIST_NO\":1,\"BUI_CD_KBN\":40,\"SHIAGE_CD\":\"{code}\"}}],\"ShiageListKikakuInf\":[],\"ShiageListSaimokuInf\":[]")).Status;
+                $"\"ShiageListInf\":[{{\"SHIAGE_LIST_NO\":1,\"BUI_CD_KBN\":40,\"KAMOKU_CD_KBN\":7,\"SHIAGE_CD\":\"{code}\"}}],\"ShiageListKikakuInf\":[],\"ShiageListSaimokuInf\":[]")).Status;
 
             Assert.Equal("E010_WRITE_BUIBETSU_SHUKEI_SHIAGE_LIST.NORMAL", Write("16", 1, true));
             Assert.Equal("16 11 20", Sql("F100_E010S", "SELECT GROUP_CONCAT(SHIAGE_CD ORDER BY SHIAGE_LIST_NO SEPARATOR ' ') FROM SHIAGE_LIST"));
             Assert.Equal("16\t16", Sql("F100_E010S", "SELECT (SELECT SHIAGE_CD FROM BUI_SHUKEI_YOKO), SHIAGE_CD FROM BUI_SHUKEI_TATE"));
-            Assert.Equal("0", Sql("F100_E010S", "SELECT COUNT(*) FROM SHIAGE_LIST_KIKAKU WHERE SHIAGE_LIST_NO = 1"));
+            Assert.Equal("0\t7", Sql("F100_E010S", "SELECT COUNT(*), (SELECT KAMOKU_CD_KBN FROM SHIAGE_LIST WHERE SHIAGE_LIST_NO = 1) FROM SHIAGE_LIST_KIKAKU WHERE SHIAGE_LIST_NO = 1"));
 
             Assert.Equal("E010_WRITE_BUIBETSU_SHUKEI_SHIAGE_LIST.NORMAL", Write("17", 2, false));
             Assert.Equal("1 16\n2 17", Sql("F100_E010S", "SELECT YOKOJIKU_NO, SHIAGE_CD FROM BUI_SHUKEI_YOKO ORDER BY YOKOJIKU_NO").Replace('\t', ' '));

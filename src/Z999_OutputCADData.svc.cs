@@ -117,6 +117,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                     else
                     {
@@ -142,6 +144,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                 }
                 // 仕上部屋定型情報（内部：２）
@@ -152,6 +156,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                 }
                 // 仕上部屋定型情報（外部全）
@@ -162,6 +168,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                 }
 
@@ -173,6 +181,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                 }
 
@@ -183,6 +193,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                     else
                     {
@@ -214,6 +226,8 @@ namespace K_FN_SERVER
                     if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                        returnResponse(); // ステータスを返す
+                        return;
                     }
                     else if (optList != null && optList.Any() && buiList != null && buiList.Any())
                     {
@@ -330,29 +344,29 @@ namespace K_FN_SERVER
 
                         int from, to;
 
-                        if (int.TryParse(optA.OPT_VALUE_1, out from) && int.TryParse(optA.OPT_VALUE_2, out to))
+                        if (int.TryParse(optA?.OPT_VALUE_1, out from) && int.TryParse(optA?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "A"));
-                        if (int.TryParse(optB.OPT_VALUE_1, out from) && int.TryParse(optB.OPT_VALUE_2, out to))
+                        if (int.TryParse(optB?.OPT_VALUE_1, out from) && int.TryParse(optB?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "A"));
 
-                        if (int.TryParse(optC.OPT_VALUE_1, out from) && int.TryParse(optC.OPT_VALUE_2, out to))
+                        if (int.TryParse(optC?.OPT_VALUE_1, out from) && int.TryParse(optC?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "B"));
-                        if (int.TryParse(optD.OPT_VALUE_1, out from) && int.TryParse(optD.OPT_VALUE_2, out to))
+                        if (int.TryParse(optD?.OPT_VALUE_1, out from) && int.TryParse(optD?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "B"));
 
-                        if (int.TryParse(optE.OPT_VALUE_1, out from) && int.TryParse(optE.OPT_VALUE_2, out to))
+                        if (int.TryParse(optE?.OPT_VALUE_1, out from) && int.TryParse(optE?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "C"));
-                        if (int.TryParse(optF.OPT_VALUE_1, out from) && int.TryParse(optF.OPT_VALUE_2, out to))
+                        if (int.TryParse(optF?.OPT_VALUE_1, out from) && int.TryParse(optF?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "C"));
 
-                        if (int.TryParse(optG.OPT_VALUE_1, out from) && int.TryParse(optG.OPT_VALUE_2, out to))
+                        if (int.TryParse(optG?.OPT_VALUE_1, out from) && int.TryParse(optG?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "D"));
-                        if (int.TryParse(optH.OPT_VALUE_1, out from) && int.TryParse(optH.OPT_VALUE_2, out to))
+                        if (int.TryParse(optH?.OPT_VALUE_1, out from) && int.TryParse(optH?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "D"));
 
-                        if (int.TryParse(optI.OPT_VALUE_1, out from) && int.TryParse(optI.OPT_VALUE_2, out to))
+                        if (int.TryParse(optI?.OPT_VALUE_1, out from) && int.TryParse(optI?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "E"));
-                        if (int.TryParse(optJ.OPT_VALUE_1, out from) && int.TryParse(optJ.OPT_VALUE_2, out to))
+                        if (int.TryParse(optJ?.OPT_VALUE_1, out from) && int.TryParse(optJ?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "E"));
 
                         foreach (UdtMstBuiNmInf tei in buiList)
@@ -428,6 +442,9 @@ namespace K_FN_SERVER
             }
             catch (Exception)
             {
+                // 処理失敗
+                setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                returnResponse(); // ステータスを返す
             }
         }
 
@@ -450,11 +467,13 @@ namespace K_FN_SERVER
             {
                 ret = new List<UdtDBInf>();   
 
-                System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open);
-                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<UdtDBInf>));
-                // XMLの逆シリアル化結果をDB接続情報のリストにキャストします
-                ret = (System.Collections.Generic.IEnumerable<UdtDBInf>)serializer.Deserialize(fs);
-                fs.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open))
+                {
+                    System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<UdtDBInf>));
+                    // XMLの逆シリアル化結果をDB接続情報のリストにキャストします
+                    ret = (System.Collections.Generic.IEnumerable<UdtDBInf>)serializer.Deserialize(fs);
+                    fs.Close();
+                }
                 setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.SUCCESS);
             }
             catch
@@ -1298,10 +1317,10 @@ namespace K_FN_SERVER
         {
             var src = jodan ?? string.Empty;
             string aryStr;
-            var totalByteCount = Encoding.Unicode.GetByteCount(src);
+            var totalByteCount = Encoding.GetEncoding(Properties.Settings.Default.FILE_ENCODING).GetByteCount(src);
             if (totalByteCount < 32)
             {
-                aryStr = src.PadRight(32 - totalByteCount);
+                aryStr = src.PadRight(src.Length + 32 - totalByteCount);
             }
             else
             {

@@ -26,8 +26,7 @@ namespace K_FN_SERVER.Tests
                 INSERT INTO SHIAGE_HEYA (HEYA_NM) VALUES ('事務室');
                 INSERT INTO SHIAGE_HEYA_TEIKEI (BUI_CD_KBN, NAIGAI_TYPE_KBN, SHIAGE_CD) VALUES (11,1,'A1'),(21,3,'B1'),(NULL,2,'C1');
                 INSERT INTO MST_BUI_NM (BUI_CD_KBN, BUI_NM) VALUES (11,'床'),(21,'巾木');
-                INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_CD, OPT_KBN, OPT_VALUE_1, OPT_VALUE_2) VALUES (2,51,22,'21','29'),(2,52,22,'',''),(2,53,22,'',''),(2,54,22,'',''),(2,55,22,'11','11'),
-                                                   (2,56,22,'',''),(2,57,22,'',''),(2,58,22,'',''),(2,59,22,'',''),(2,60,22,'','');");
+                INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_CD, OPT_KBN, OPT_VALUE_1, OPT_VALUE_2) VALUES (2,51,22,'21','29'),(2,55,22,'11','11'); -- 52-54, 56-60 unset");
             return true;
         });
 
@@ -75,10 +74,11 @@ namespace K_FN_SERVER.Tests
             Assert.Equal(new[] { "C\tB1", "C\t 1", "C\t 2", "C\tP1" }, lines.Where(l => l.StartsWith("C")));
             Assert.Equal(new[] { "E\t11\t床\t", "H\t事務室", "I\t21\t巾木\t" }, lines.Where(l => "EHI".Contains(l[0])));
             Assert.Matches("^F\t1\t鋼製扉 +\t900\t2000\t1\t\t1\t0\t0\t0\t1\tSD1$", lines.Single(l => l.StartsWith("F"))); // 巾木欠除なし
+            Assert.All(lines.Where(l => "BF".Contains(l[0])).SelectMany(l => l.Split('\t').Where(f => f.EndsWith(" "))), f => Assert.Equal(32, Encoding.GetEncoding(932).GetByteCount(f))); // 上段は32バイト
             Assert.Equal("Z\tテスト工事\t" + folder, lines.Last());
 
             var none = Folder("none");
-            Assert.Null(MakeCad(none, "", buken: "Z999NONE").Status);
+            Assert.Equal("Z999_CAD_MST_DATA.FAILED", MakeCad(none, "", buken: "Z999NONE").Status);
             Assert.Equal("Z999_CAD_MST_DATA.SUCCESS", MakeCad(none, "", referenceMode: true).Status);
             Assert.Empty(Directory.GetFiles(none));
         }

@@ -735,6 +735,12 @@ namespace K_FN_SERVER
 
 
             string path = Path.Combine(originalFileFolder, ws.BukenName);
+            if (!IsInFolder(originalFileFolder, path))
+            {
+                setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
+                returnResponse();
+                return ws;
+            }
             string origpath = Path.Combine(path, "OriginalFiles");
 
             string optimFilePath;
@@ -1000,6 +1006,7 @@ namespace K_FN_SERVER
             }
             catch
             {
+                setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
                 if (IsInFolder(uketoriFolder, ws.BukenFolderpath) && File.Exists(ws.BukenFolderpath))
                 {
                     File.Delete(ws.BukenFolderpath);

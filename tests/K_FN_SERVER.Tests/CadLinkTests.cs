@@ -118,12 +118,19 @@ namespace K_FN_SERVER.Tests
             File.WriteAllText(Path.Combine(local, "1F.FDR"), "fdr");
             File.WriteAllText(Path.Combine(local, "OriginalFiles", "1F.FDS"), "fds");
             File.WriteAllText(Path.Combine(local, "FolderInfo.xml"), "<FolderInfo><IsLoading>true</IsLoading></FolderInfo>");
-            Reply Check(string body) => Post(Service, "FusezuDifferentCheck", $"{{{Connection()},\"BukenName\":\"Z999\",{body}}}");
+            Reply Check(string body, string buken = "Z999") => Post(Service, "FusezuDifferentCheck", $"{{{Connection()},\"BukenName\":\"{buken}\",{body}}}");
             const string same = "\"localFDRFile\":[\"1F.FDR\"],\"localFDSFile\":[\"1F.FDS\"],\"FolderInfoContent\":\"<FolderInfo><IsLoading>false</IsLoading></FolderInfo>\"";
 
             var nothing = Check(same);
             Assert.Equal("Z999_CAD_MST_DATA.SUCCESS", nothing.Status);
             Assert.Equal("", nothing.Values("CompressionFile").Single());
+
+            Directory.CreateDirectory(Server.Folder("Z999OUT"));
+            File.WriteAllText(Path.Combine(Server.Folder("Z999OUT"), "9F.FDR"), "out");
+            var outside = Check(same, "..\\\\Z999OUT"); // LOCAL_FUSEZU_DIR の外
+            Assert.Equal("Z999_CAD_MST_DATA.FAILED", outside.Status);
+            Assert.Equal("", outside.Values("CompressionFile").Single());
+            Assert.Equal("Z999_CAD_MST_DATA.FAILED", Check(same, "Z999NONE").Status); // 物件フォルダなし
 
             var changed = Check("\"localFDRFile\":[\"2F.FDR\"],\"localFDSFile\":[]");
             Assert.Equal(new[] { "true" }, changed.Values("completeFlg"));

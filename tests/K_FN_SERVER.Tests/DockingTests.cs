@@ -112,6 +112,7 @@ INSERT INTO MST_TANI (TANI_CD, TANI_NM) VALUES (1, 'm2');");
 
             Assert.Equal("DOCKING_OK", Status("WriteDockingWork", Encoding.UTF8.GetString(json.ToArray())));
             Assert.Equal(SourceRows, SectionRows("O010B_SAKI", "WK_"));
+            Assert.Equal("MOTO", data.comInfMoto.Single().COM_MEISHO_MST_DB); // ShiageKbnSeteiComOptionSet reads both sets
         }
 
         [Fact]

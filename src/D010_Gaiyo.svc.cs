@@ -90,11 +90,11 @@ namespace K_FN_SERVER
 			}
 
 			// Starts true so the finally block reports SUCCESS only when every procedure returns
-			// 0; each failing step clears it before returning.
+			// 0; each failing step clears it before returning, and the catch clears it.
 			var success = true;
 
-			// The try/finally guarantees exactly one status and one returnResponse on every path,
-			// including the early returns and exceptions.
+			// The try/catch/finally guarantees exactly one status and one returnResponse on every
+			// path, including the early returns and exceptions (reported as ERROR_SERVER).
 			try
 			{
 				// 概要1データを更新。
@@ -131,6 +131,10 @@ namespace K_FN_SERVER
 						return;
 					}
 				}
+			}
+			catch
+			{
+				success = false;
 			}
 			finally
 			{
@@ -211,6 +215,10 @@ namespace K_FN_SERVER
 						}
 					}
 				}
+			}
+			catch
+			{
+				success = false;
 			}
 			finally
 			{

@@ -156,6 +156,10 @@ namespace K_FN_SERVER
 					}
 				}
 			}
+			catch
+			{
+				success = false;
+			}
 			finally
 			{
 				if (success)

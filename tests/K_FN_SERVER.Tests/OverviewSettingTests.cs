@@ -57,6 +57,19 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
         }
 
         [Fact]
+        public void OverviewAndTotalsPatternUpdatesReportAnErrorWhenTheOptionWriteFails()
+        {
+            MakeProjectDatabase("D010F");
+            Sql("F100_D010F", "DROP PROCEDURE WriteComOption;");
+            Assert.Equal("D010_UPDATE_GAIYO1_INF.ERROR_SERVER", Post("D010_Gaiyo", "UpdateGaiyo1Inf", Query("D010F",
+                ",\"Gaiyo1Inf\":{\"KOJI_NM\":\"新築工事\"},\"UdtMstComOptionInf\":{\"COM_NAIBU_SHIAGE_SHUKEI_KBN\":1}")).Status);
+            Assert.Equal("D010_UPDATE_SHIAGE_KBN_SETEI.ERROR_SERVER", Post("D010_Gaiyo", "UpdateShiageKbnSetei", Query("D010F",
+                ",\"ShiageKbnSetei\":[{\"SHIAGE_KBN\":1,\"SHIAGE_KBN_NM\":\"床\"}],\"COM_NAIBU_SHIAGE_SHUKEI_KBN\":2")).Status);
+            Assert.Equal("D010_UPDATE_GAIYO3_KAMOKU.ERROR_SERVER", Post("D010_ShukeiPattern", "UpdateGaiyo3Kamoku", Query("D010F",
+                ",\"Gaiyo3KamokuInf\":[{\"NAIGAI_KBN\":1,\"SHIAGE_KBN\":1,\"KAMOKU_NM\":\"内部\"}],\"UdtMstComOptionInf\":{}")).Status);
+        }
+
+        [Fact]
         public void TotalsPatternIsMadeFromTheRoomsFinishesAfterTheOrphanCleanUpAndSaved()
         {
             MakeProjectWithRooms("D010P");

@@ -153,8 +153,8 @@ namespace K_FN_SERVER
 
                 ws.TateList = dba.ExecProcedureUdtBuiShukeiTateInf();
 
-                // This status is set again by the floor structure read below. The status finally
-                // returned therefore reflects only that last read, whatever happened here.
+                // A failed vertical list returns at once, as the horizontal list does, so the floor
+                // structure read below cannot set SUCCESS over it.
                 if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
                 {
                     this.setStatus(M010_GET_BUIBETSU_DATA.SUCCESS);
@@ -162,6 +162,7 @@ namespace K_FN_SERVER
                 else
                 {
                     this.setStatus(M010_GET_BUIBETSU_DATA.FAILED);
+                    return this.returnResponse(value: ws);
                 }
             }
 

@@ -53,6 +53,10 @@ namespace K_FN_SERVER.Tests
             Call("M010", "SortBuiShiageCode", ",\"TYPE_BETSU_FLG\":false,\"NAIGAI_KBN\":2,\"SHIAGE_KBN\":1");
             var check = Call("M010", "Gaiyo3KamokuKakunin", "");
             Assert.Equal(("M010_GAIYO3_KAMOKU_KAKUNIN.SUCCESS", "true"), (check.Status, check.Values("SHINGI").Single()));
+
+            // a failed vertical list stays FAILED though the floors are read
+            Sql("F100_M010", "DROP PROCEDURE ReadBuiBetsuShukeiTateList; CREATE PROCEDURE ReadBuiBetsuShukeiTateList(TYPE_BETSU_FLG TINYINT, NAIGAI_KBN INT, SHIAGE_KBN INT, BUI_CD_KBN INT, SHIAGE_CD INT) SET @RETURN_VALUE = 1;");
+            Assert.Equal("M010_GET_BUIBETSU_DATA.FAILED", Call("M010", "GetBuibetsuData", $",{Key}").Status);
         }
 
         [Fact]

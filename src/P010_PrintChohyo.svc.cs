@@ -222,6 +222,9 @@ namespace K_FN_SERVER
                 return;
             }
 
+            // 失敗した部分があれば、後の部分が成功しても失敗を返す
+            bool failed = false;
+
             if (printInf.PrinfInf != null)
             {
                 //印刷帳票情報
@@ -241,12 +244,14 @@ namespace K_FN_SERVER
                         else
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
+                            failed = true;
                         }
                     }
                 }
                 catch
                 {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
+                    failed = true;
                 }
             }
 
@@ -260,19 +265,21 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtPrintJunSeteiInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.PrintJunSeteiInf));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (!failed && da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
                         else
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
+                            failed = true;
                         }
                     }
                 }
                 catch
                 {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
+                    failed = true;
                 }
             }
 
@@ -286,19 +293,21 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtPrintJunSeteiInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.IshikiPrintJunSeteiInf));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (!failed && da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
                         else
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
+                            failed = true;
                         }
                     }
                 }
                 catch
                 {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
+                    failed = true;
                 }
             }
 
@@ -312,7 +321,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtMstCalcOptionInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.CalcOptionInf));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (!failed && da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }

@@ -56,6 +56,10 @@ INSERT INTO MST_CALC_OPTION (SHORI_KBN, OPT_KBN, OPT_CD, OPT_VALUE_1, OPT_VALUE_
             Assert.Equal("P010_PRINT_CHOHYO_READ_ISHIKI_PRINT_JUN_SETEI.Success", ishiki.Status);
             Assert.Equal(new[] { "7" }, ishiki.Values("SHORI_KBN"));
             Assert.Equal("4", Sql("F100_P010S", "SELECT OPT_VALUE_1 FROM MST_CALC_OPTION WHERE OPT_KBN = 24"));
+
+            // a part that fails stays Failed though the later parts are saved
+            Sql("F100_P010S", "DROP PROCEDURE WriteChoHyoOutputShiji;");
+            Assert.Equal("P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed", Post("P010_PrintChohyo", "WritePrintInf", write).Status);
         }
 
         [Fact]

@@ -55,7 +55,7 @@ namespace K_FN_SERVER
             }
             catch
             {
-                setStatus(ServiceStatusConstant.S110_GET_SHIAGE_LIST.SchRK1);
+                setStatus(ServiceStatusConstant.S110_GET_SHIAGE_LIST.None);
             }
 
             // 処理結果を返す
@@ -101,7 +101,7 @@ namespace K_FN_SERVER
             }
             catch
             {
-                setStatus(ServiceStatusConstant.S110_GET_KIKAKU_LIST.SchRK1);
+                setStatus(ServiceStatusConstant.S110_GET_KIKAKU_LIST.None);
             }
 
             // 処理結果を返す
@@ -147,7 +147,7 @@ namespace K_FN_SERVER
             }
             catch
             {
-                setStatus(ServiceStatusConstant.S110_GET_SHIAGE_KIKAKU_KANRENZUKE_LIST.SchRK1);
+                setStatus(ServiceStatusConstant.S110_GET_SHIAGE_KIKAKU_KANRENZUKE_LIST.None);
             }
 
             // 処理結果を返す
@@ -203,7 +203,8 @@ namespace K_FN_SERVER
             }
             catch
             {
-                setStatus(ServiceStatusConstant.S110_WRITE_SHIAGE_KIKAKU_KANRENZUKE_LIST.SchRK1);
+                setStatus(ServiceStatusConstant.S110_WRITE_SHIAGE_KIKAKU_KANRENZUKE_LIST.None);
+                receiveData = true;
             }
 
             // 処理結果を返す

@@ -30,9 +30,12 @@ namespace K_FN_SERVER.Tests
             Assert.Equal("false", Save($"{link}2}}"));
             Assert.Equal(new[] { "2" }, Links("Z130_ShiageKikaku"));
 
-            // nothing to save and reference mode both answer true (= not saved)
+            // nothing to save, reference mode and a failed connection answer true (= not saved)
             Assert.Equal("true", Save(""));
             Assert.Equal("true", Save($"{link}1}}", true));
+            var refused = Post("S110_ShiageKikakuKanrenzukeMaster", "WriteShiageKikakuKanrenzukeList",
+                $"{{{Connection().Replace($"\"Password\":\"{Password}\"", "\"Password\":\"x\"")},\"ShiageKikakuKanrenzukeInf\":[{link}1}}]}}");
+            Assert.Equal(("S110_WRITE_SHIAGE_KIKAKU_KANRENZUKE_LIST.None", "true"), (refused.Status, refused.Body.Value));
             Assert.Equal(new[] { "2" }, Links("S110_ShiageKikakuKanrenzukeMaster"));
         }
 

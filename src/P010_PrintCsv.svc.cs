@@ -165,9 +165,11 @@ namespace K_FN_SERVER {
                     accessA.SetParam("HIKAKU_MOTO_FLG", SqlDbType.Bit, false);
 
                     returnData = accessA.ExecProcedure<UdtBuiShukeiYokoPrintInf>();
-                    // Success is set without checking the procedure return value, so a non-success
-                    // return code still reports SUCCESS here. Only an exception gives DB_ERR.
-                    this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST_HIKAKU.SUCCESS);
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                        this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST_HIKAKU.SUCCESS);
+                    } else {
+                        this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST_HIKAKU.DB_ERR);
+                    }
                 }
             } catch {
                 this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST_HIKAKU.DB_ERR);

@@ -150,6 +150,12 @@ namespace K_FN_SERVER
         {
             try
             {
+                // 物件フォルダ・一時領域の配下のフォルダのみ削除する
+                if (!Utility.SystemFolder.IsInSystemFolder(K_FN_COMMON_LIB.Constant.FnCommonConstant.FOLDER_TYPE.B, null, folderPath)
+                    && !Utility.SystemFolder.IsInSystemFolder(K_FN_COMMON_LIB.Constant.FnCommonConstant.FOLDER_TYPE.D, null, folderPath))
+                {
+                    throw new UnauthorizedAccessException(folderPath);
+                }
                 Directory.Delete(folderPath, true);
                 setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.B010_DELETE_FOLDER.OK);
             }

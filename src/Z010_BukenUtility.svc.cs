@@ -509,6 +509,13 @@ namespace K_FN_SERVER
 		{
 			// 返却データ
 			var resData = new WsCompressionBukenDBSplitInf();
+			// 一時領域(分割用の一時ファイルの作成先)外のファイルは対象外
+			if (!SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, null, tempFilePath))
+			{
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
+				resData.endFlg = true;
+				return this.returnResponse(resData);
+			}
 			try
 			{
 				// メモリ開放
@@ -600,7 +607,7 @@ namespace K_FN_SERVER
 				// 1-1-5.解凍に必要なパラメータを取得
 				sdb = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
 				// 圧縮ファイルパス
-				cpPath = System.IO.Path.Combine(sdb, ws.TaishoBukenInf.BUKEN_NM);
+				cpPath = System.IO.Path.Combine(sdb, System.IO.Path.GetFileName(ws.TaishoBukenInf.BUKEN_NM));
 				//　圧縮ファイルを解凍する
 				ZipFile.ExtractToDirectory(cpPath, sdb);
 				// 圧縮ファイル内のmdfファイル名を取得する
@@ -866,7 +873,7 @@ namespace K_FN_SERVER
 			try
 			{
 				string systemFolder = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
-				string cpPath = Path.Combine(systemFolder, ws.TaishoBukenInf.BUKEN_NM);
+				string cpPath = Path.Combine(systemFolder, Path.GetFileName(ws.TaishoBukenInf.BUKEN_NM));
 				// もし同名ファイルが存在する場合は削除してから圧縮ファイルを登録する
 				deleteArchive(systemFolder, cpPath);
 				File.WriteAllBytes(cpPath, ws.CompressionFile);
@@ -1382,6 +1389,12 @@ namespace K_FN_SERVER
 			string strSystemFolder = string.Empty;
 			bool isExportCompleted = false;
 			DateTime folderDateTime = DateTime.Now;
+			// 出力フォルダ(一時領域\物件名)が一時領域外になる物件名は対象外
+			if (!SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, ws.TaishoBukenInf.BUKEN_NM))
+			{
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
+				return this.returnResponse<byte[]>(null);
+			}
 			try
 			{
 				strSystemFolder = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
@@ -1685,11 +1698,18 @@ namespace K_FN_SERVER
 			string relativeImportPath = null;	// インポートのための解凍先パス
 			bool isImportCompleted = false;
 			DateTime dateFolderTime = DateTime.Now;
+			// 解凍先(一時領域\物件名)が一時領域外になる名前は対象外
+			if (!SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, System.IO.Path.GetFileNameWithoutExtension(ws.TaishoBukenInf.BUKEN_NM).Substring(Settings.Default.DB_PREFIX.Length)))
+			{
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.ERR);
+				this.returnResponse();
+				return;
+			}
 			try
 			{
 				// 1-1-5.解凍に必要なパラメータを取得
 				sdb = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
-				cpPath = System.IO.Path.Combine(sdb, ws.TaishoBukenInf.BUKEN_NM);
+				cpPath = System.IO.Path.Combine(sdb, System.IO.Path.GetFileName(ws.TaishoBukenInf.BUKEN_NM));
 				relativeImportPath = System.IO.Path.Combine(sdb, System.IO.Path.GetFileNameWithoutExtension(ws.TaishoBukenInf.BUKEN_NM).Substring(Settings.Default.DB_PREFIX.Length));
 				if (Directory.Exists(relativeImportPath))
 				{
@@ -2000,7 +2020,7 @@ namespace K_FN_SERVER
 		public void SendBukenBinaryData(K_FN_COMMON_LIB.DataObject.WebService.WsBukenOperationInfSplit ws)
 		{
 			string strSystemFolder = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);	// 一時領域
-			if (strSystemFolder == null)
+			if (strSystemFolder == null || !SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, ws.TaishoBukenInf.BUKEN_NM))
 			{
 				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_SEND_BUKEN_BINARY_DATA.ERR);
 				this.returnResponse();
@@ -2054,6 +2074,13 @@ namespace K_FN_SERVER
 			string tempPath = null;
 			// 分割サイズの上限値取得
 			long maxFileSize = K_FN_SERVER.Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
+			// 分割の続きは一時領域の一時ファイルのみ対象
+			if (ws.SplitCount != 0 && !SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, ws.BukenFolderpath))
+			{
+				ws.CompressionFile = null;
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_SEND_BUKEN_BINARY_DATA.ERR);
+				return this.returnResponse(ws);
+			}
 			try
 			{
 				if (ws.SplitCount == 0)

@@ -16,5 +16,13 @@ namespace K_FN_SERVER.Utility
             var folder = Path.GetFullPath(Path.Combine(Settings.Default.SYSTEM_FOLDER_ROOT, folderType.ToString()));
             return Directory.Exists(folder) ? folder : null;
         }
+
+        /// <returns>whether path (full, or relative to the folder) lies below the system folder, the folder being configured</returns>
+        public static bool IsInSystemFolder(FnCommonConstant.FOLDER_TYPE folderType, string instanceName, string path)
+        {
+            var folder = GetSystemFolder(folderType, instanceName);
+            return folder != null && path != null
+                && Path.GetFullPath(Path.Combine(folder, path)).StartsWith(folder + Path.DirectorySeparatorChar, System.StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -149,5 +149,27 @@ namespace K_FN_SERVER.Tests
             Directory.Delete(folder, true);
             File.Delete(first.Values("BukenFolderpath")[0]);
         }
+
+        [Fact]
+        public void FilesAndFoldersOutsideTheTemporaryFolderAreNeitherHandedOverNorWrittenNorDeleted()
+        {
+            var outside = Path.Combine(Folder("N"), "outside.zip");
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true)) archive.CreateEntry("a.txt");
+            File.WriteAllBytes(outside, zip.ToArray());
+            var keep = Directory.CreateDirectory(Path.Combine(Folder("N"), "KEEP")).FullName;
+            File.WriteAllText(Path.Combine(keep, "a.txt"), "a");
+
+            Assert.Equal("Z010_COMPRESSION_BUKEN_DB.ERR", Post("Z010_BukenUtility", "CompressionBukenDBSplit", $"\"{outside}\"").Status);
+            Assert.Equal("Z010_SEND_BUKEN_BINARY_DATA.ERR", BukenUtility("downloadBinaryData", $"\"SplitCount\":1,\"BukenFolderpath\":\"{outside}\"").Status);
+            Assert.Equal("Z010_SEND_BUKEN_BINARY_DATA.ERR", BukenUtility("SendBukenBinaryData",
+                "\"SplitCount\":0,\"CompressionFile\":[1,2],\"TaishoBukenInf\":{\"BUKEN_NM\":\"../N/outside.zip\"}").Status);
+            Assert.Equal("Z010_READ_COMPRESSION.ERR", BukenUtility("ReadCompression", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"../N/outside.zip\"}}").Status);
+            Assert.Equal(zip.ToArray(), File.ReadAllBytes(outside));
+            Assert.Equal("Z010_COMPRESSION_BUKEN_DB.ERR", BukenUtility("RunBcpOutPutCommand", "\"TaishoBukenInf\":{\"BUKEN_NM\":\"../N/KEEP\"}").Status);
+            Assert.True(File.Exists(Path.Combine(keep, "a.txt")));
+            Directory.Delete(keep, true);
+            File.Delete(outside);
+        }
     }
 }

@@ -50,6 +50,9 @@ namespace K_FN_SERVER.Tests
             Assert.Equal("B010_DELETE_FOLDER.OK", Post("B010_BukenMenu", "DeleteFolder", $"\"{folder}\"").Status);
             Assert.False(Directory.Exists(folder));
             Assert.Equal("B010_DELETE_FOLDER.NG", Post("B010_BukenMenu", "DeleteFolder", $"\"{folder}\"").Status);
+            var outside = Directory.CreateDirectory(Folder("N/KEEP_ME")).FullName;   // not a project folder or the temporary folder
+            Assert.Equal("B010_DELETE_FOLDER.NG", Post("B010_BukenMenu", "DeleteFolder", $"\"{outside}\"").Status);
+            Assert.True(Directory.Exists(outside));
 
             Assert.Equal(new[] { Folder("CONFIG") }, Post("B010_BukenMenu", "GetDataFolder", $"\"{Instance}\"").Values("SystemDataFolderPath"));
             var volume = Post("B010_BukenMenu", "ReadHDDVolume", $"{{\"InstanceName\":\"{Instance}\",\"UserName\":\"{User}\",\"Password\":\"{Password}\"}}");

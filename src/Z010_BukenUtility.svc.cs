@@ -626,8 +626,8 @@ namespace K_FN_SERVER
 				{
 					orgBukenName = mdfName.Substring("F90_".Length);
 				}
-				// 解凍したファイルパス
-				string tempFilePath = System.IO.Path.Combine(sdb, mdfName);
+				// 解凍したファイルパス(圧縮ファイル内のmdf名)
+				string tempFilePath = System.IO.Path.Combine(sdb, this.getMdfName(cpPath));
 				//　圧縮ファイル名が"F90_"から始まる場合、mdf名のプレフィックスを置き換える
 				if (Path.GetFileName(cpPath).StartsWith("F90_"))
 				{
@@ -676,7 +676,7 @@ namespace K_FN_SERVER
 				ws.TaishoBukenInf.BUKEN_NM = orgBukenName;
 				ws.TaishoBukenInf.BUKEN_FOLDER = ws.BukenFolderpath;
 				// 物件管理番号や備考などは圧縮データのXMLファイルから取得
-				restoreXMLPath = System.IO.Path.Combine(sdb, mdfName + ".XML");
+				restoreXMLPath = tempFilePath + ".XML";
 				if (System.IO.File.Exists(restoreXMLPath))
 				{
 					UdtBukenInf bukenInf = null;

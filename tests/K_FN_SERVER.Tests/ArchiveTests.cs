@@ -73,18 +73,23 @@ namespace K_FN_SERVER.Tests
         {
             CreateProject("ARC9");
             WriteTani("ARC9");
-            var backup = BukenUtility("CompressionBukenDB", $"\"Ver9CompressionFile\":true,\"TaishoBukenInf\":{Project("ARC9")}");
+            var backup = BukenUtility("CompressionBukenDB", $"\"Ver9CompressionFile\":true,\"FunctionFlg\":true,\"TaishoBukenInf\":{Project("ARC9").TrimEnd('}')},\"BUKEN_KANRI_NO\":\"K9\"}}");
             Assert.Equal("Z010_COMPRESSION_BUKEN_DB.OK", backup.Status);
             var zip = Convert.FromBase64String(backup.Body.Value);
-            Assert.Equal(new[] { "F90_ARC9.mdf", "F90_ARC9.ldf" }, Entries(zip));
+            Assert.Equal(new[] { "F90_ARC9.mdf", "F90_ARC9.ldf", "F90_ARC9.XML" }, Entries(zip));
             Assert.Equal("", Sql("", "SHOW DATABASES LIKE 'F90_%'"));
             Assert.Equal("m2", Sql("F100_ARC9", "SELECT TANI_NM FROM MST_TANI"));
 
-            DropProject("ARC9");
-            Upload("F90_ARC9.TMP", zip);
-            Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("ReadCompression", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"F90_ARC9.TMP\"}}").Status);
-            Assert.Equal("m2", Sql("F100_ARC9", "SELECT TANI_NM FROM MST_TANI"));
-            Assert.Equal(Folder("B"), Sql("ＦＮ基本情報", "SELECT BUKEN_FOLDER FROM MST_BUKEN_KANRI WHERE BUKEN_NM = 'ARC9'"));
+            // the archive uploaded under its own name or under the project prefix
+            foreach (var name in new[] { "F90_ARC9.TMP", "F100_ARC9.TMP" })
+            {
+                DropProject("ARC9");
+                Upload(name, zip);
+                Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("ReadCompression", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"{name}\"}}").Status);
+                Assert.Equal("m2", Sql("F100_ARC9", "SELECT TANI_NM FROM MST_TANI"));
+                Assert.Equal(Folder("B") + "\tK9", Sql("ＦＮ基本情報", "SELECT BUKEN_FOLDER, BUKEN_KANRI_NO FROM MST_BUKEN_KANRI WHERE BUKEN_NM = 'ARC9'"));
+                Assert.Empty(Directory.GetFiles(Folder("D"), "F*_ARC9*"));
+            }
         }
 
         [Fact]

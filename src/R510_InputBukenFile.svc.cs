@@ -258,8 +258,8 @@ namespace K_FN_SERVER {
                 } catch {
                 }
 
-                // V9物件のデタッチを実行
-                if (DBOperationUtility.ProcDetach(request.DBConnection, v9BukenName, targetDir, FnCommonConstant.DETACH_VER.V9)) {
+                // V8物件のデタッチを実行
+                if (DBOperationUtility.ProcDetach(request.DBConnection, v8BukenName, targetDir, FnCommonConstant.DETACH_VER.V9)) {
 
                     // V8物件ファイル等を削除
                     this.deleteV8Files(targetDir, v8BukenName);

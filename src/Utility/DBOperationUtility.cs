@@ -58,12 +58,12 @@ namespace K_FN_SERVER.Utility
         }
 
         /// <summary>
-        /// Detaches by version: V9, the V8 database (DB_PREFIX_V8 + bukenName) that the V9 import
+        /// Detaches by version: V9, the V8 database bukenName (its file name) that the V9 import
         /// attached from filePath; V9_N, the Ver9 database "F90_" + bukenName, attached from filePath.
         /// </summary>
         public static bool ProcDetach(DObjDBConnectionInfo con, string bukenName, string filePath, FnCommonConstant.DETACH_VER ver)
         {
-            return detach(con, (ver == FnCommonConstant.DETACH_VER.V9 ? Settings.Default.DB_PREFIX_V8 : "F90_") + bukenName);
+            return detach(con, (ver == FnCommonConstant.DETACH_VER.V9 ? string.Empty : "F90_") + bukenName);
         }
 
         private static bool detach(DObjDBConnectionInfo con, string dbName)

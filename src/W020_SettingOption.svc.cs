@@ -93,8 +93,8 @@ namespace K_FN_SERVER
             const string defaultDBName = "F100_";
             const string extName = "*.mdf";
 
-            // Only the top folder is searched, and the returned names are not sorted here.
-            FileInfo[] mdfSearchFiles = dbDir.GetFiles(extName);
+            // Only the top folder is searched for the prefixed files, and the returned names are not sorted here.
+            FileInfo[] mdfSearchFiles = dbDir.GetFiles(defaultDBName + extName);
 
             ObservableCollection<VmCodeNamePair<string, string>> dbNameList = new ObservableCollection<VmCodeNamePair<string, string>>();
             string dbName = "";

@@ -130,6 +130,8 @@ INSERT INTO SHIAGE_KBN_SETEI (SHIAGE_KBN, SHIAGE_KBN_NM) VALUES (1, '床'), (2, 
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "F100_ABC.mdf"), "");
             File.WriteAllText(Path.Combine(folder, "F100_ABC.ldf"), "");
+            File.WriteAllText(Path.Combine(folder, "a.mdf"), "");        // database files without the prefix are not listed
+            File.WriteAllText(Path.Combine(folder, "master.mdf"), "");
             try
             {
                 var list = Post("W020_SettingOption", "ReadDBName", request);

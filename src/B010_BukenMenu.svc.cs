@@ -395,7 +395,7 @@ namespace K_FN_SERVER
                     ret = dba.ExecProcedure<Type>();
                 }
             }
-            catch (Exception e) { }
+            catch (Exception e) { throw; }   // 失敗は呼出し元の状態で返す
 
             return ret;
         }

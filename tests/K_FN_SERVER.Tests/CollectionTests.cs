@@ -44,9 +44,9 @@ namespace K_FN_SERVER.Tests
             Assert.Equal(new[] { "suzuki", "yamada" }, Column("AccessLog", "USER_NM").Select(e => e.Value).OrderBy(v => v));
             Assert.All(reply.Body.Elements(), e => Assert.Null(e.Attribute(Nil)));
 
-            // 存在しない物件: 物件DBの一覧は null のまま、状態は OK
+            // 存在しない物件: 物件DBの一覧は null のまま、状態は NG
             var none = Read(7, "B010NONE");
-            Assert.Equal("A001_CHECK_CONNECTION.OK", none.Status);
+            Assert.Equal("A001_CHECK_CONNECTION.NG", none.Status);
             Assert.Equal(2, List(none, "AccessLog").Elements().Count());
             Assert.Equal(71, none.Body.Elements().Count(e => e.Attribute(Nil) != null));
         }

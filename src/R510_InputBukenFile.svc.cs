@@ -227,8 +227,7 @@ namespace K_FN_SERVER {
                     var row = checkResult.FirstOrDefault();
 
                     // データの判定
-                    if (((dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL)
-                        || (decompressedFiles != null))
+                    if ((dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
                         && (row != null)) {
                         // 移動装飾、移動补强
                         if ((row.USE_MOTO_HEYA_SHIAGE > 0)

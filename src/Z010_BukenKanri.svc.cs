@@ -138,10 +138,17 @@ namespace K_FN_SERVER
                     db.SetParam("COM_KIHON_INF_DB", SqlDbType.VarChar, ws.MstComOptionInf.COM_KIHON_INF_DB);
 
                     db.ExecProcedure();
+
+                    //エラーの場合
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
+                    {
+                        this.setStatus(Z010_BUKEN_UPDATE_DATE.FAILURE);
+                        returnResponse();
+                        return;
+                    }
                 }
 
-                // SUCCESS is set without checking the update's return value; only exceptions lead
-                // to FAILURE.
+                // SUCCESS once the update returned no error; exceptions lead to FAILURE.
                 this.setStatus(Z010_BUKEN_UPDATE_DATE.SUCCESS);
 
             }

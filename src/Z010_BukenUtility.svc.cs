@@ -205,7 +205,7 @@ namespace K_FN_SERVER
 				this.returnResponse();
 				return;
 			}
-			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_CREATE_BUKEN_DB.OK);
+			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_MOVE_BUKEN_DB.OK);
 			this.returnResponse();
 		}
 
@@ -477,6 +477,11 @@ namespace K_FN_SERVER
 			}
 			catch (Exception e)
 			{
+				// デタッチした物件を再アタッチする
+				if (!ws.Ver9CompressionFile)
+				{
+					K_FN_SERVER.Utility.DBOperationUtility.ProcAttach(ws.DBConnection, Path.Combine(ws.TaishoBukenInf.BUKEN_FOLDER, K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + ws.TaishoBukenInf.BUKEN_NM));
+				}
 				logOutputException(e, ws.DBConnection.InstanceName);
 				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
 				return this.returnResponse<byte[]>(null);
@@ -904,11 +909,11 @@ namespace K_FN_SERVER
 			catch (Exception e)
 			{
 				logOutputException(e, ws.DBConnection.InstanceName);
-				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_REPAIR_BUKEN.ERR);
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.ERR);
 				this.returnResponse();
 				return;
 			}
-			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_REPAIR_BUKEN.OK);
+			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.OK);
 			this.returnResponse();
 			return;
 		}
@@ -1037,7 +1042,7 @@ namespace K_FN_SERVER
 					dbName = dbName.Substring(0, dbName.Length - ".mdf".Length);
 					dbNameInf.Add(new VmTreeData { FolderPath = file.DirectoryName, Name = dbName });
 				}
-				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.W020_SETTING_OPTION.OK);
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_DB_NAME.OK);
 			}
 			catch (Exception e)
 			{
@@ -1757,7 +1762,7 @@ namespace K_FN_SERVER
 					fileInfo.Delete();
 				}
 				// 1-1-9.フォルダ内のCSVファイル名を取得する
-				IList<string> fileNames = Directory.GetFiles(relativeImportPath, "*.csv").Select(Path.GetFileNameWithoutExtension).Where(fileName => !fileName.Equals("SEQUENCE_INF.csv", StringComparison.OrdinalIgnoreCase)).ToList();
+				IList<string> fileNames = Directory.GetFiles(relativeImportPath, "*.csv").Select(Path.GetFileNameWithoutExtension).Where(fileName => !fileName.Equals("SEQUENCE_INF", StringComparison.OrdinalIgnoreCase)).ToList();
 				ws.TaishoBukenInf.BUKEN_NM = bukenInf.BUKEN_NM;
 				// 取込先の物件DBを作成する
 				if (!this.createBukenDB(ws))
@@ -2118,6 +2123,9 @@ namespace K_FN_SERVER
 							if (maxFileSize >= (int)fileStream.Length - ((int)maxFileSize * (long)ws.SplitCount))
 							{
 								this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+								// 最後の分割なので一時ファイルを削除する
+								binaryReader.Close();
+								File.Delete(ws.BukenFolderpath);
 							}
 							else
 							{

@@ -163,7 +163,7 @@ namespace K_FN_COMMON_LIB.Constant
         public enum Z010_GET_SHUMOKU_NM_INF { FAILED, SUCCEED }
         public enum Z010_GET_TANI_NM_INF { FAILED, SUCCEED }
         public enum Z010_GET_TANTOSHA_INF { FAILED, SUCCEED }
-        public enum Z010_MOVE_BUKEN_DB { ERR }
+        public enum Z010_MOVE_BUKEN_DB { ERR, OK }
         public enum Z010_READ_COMPRESSION { ERR, OK }
         public enum Z010_READ_DB_NAME { ERR, OK }
         public enum Z010_REPAIR_BUKEN { ERR, OK }

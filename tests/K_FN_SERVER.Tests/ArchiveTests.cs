@@ -107,7 +107,7 @@ namespace K_FN_SERVER.Tests
                         from.CopyTo(to);
             Sql("", "DROP DATABASE IF EXISTS QC1");
             DropProject("QC1");
-            Assert.Equal("Z010_REPAIR_BUKEN.OK", BukenUtility("CreateBukenDBV8", $"\"CompressionFile\":{Json(renamed.ToArray())},\"TaishoBukenInf\":{Project("QC1")}").Status);
+            Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("CreateBukenDBV8", $"\"CompressionFile\":{Json(renamed.ToArray())},\"TaishoBukenInf\":{Project("QC1")}").Status);
             Assert.Equal("m2", Sql("QC1", "SELECT TANI_NM FROM MST_TANI"));
             Assert.Equal("0", Sql("F100_QC1", "SELECT COUNT(*) FROM MST_TANI"));
             Assert.True(File.Exists(Path.Combine(Folder("B"), "F100_QC1.mdf")));

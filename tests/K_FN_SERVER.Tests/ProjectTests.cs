@@ -94,7 +94,7 @@ namespace K_FN_SERVER.Tests
 
             var sub = Folder("B/LC");
             Directory.CreateDirectory(sub);
-            Assert.Equal("Z010_CREATE_BUKEN_DB.OK", BukenUtility("MoveBukenDB", $"\"BukenFolderpath\":\"{sub}\",\"TaishoBukenInf\":{Project("LC1COPY")}").Status);
+            Assert.Equal("Z010_MOVE_BUKEN_DB.OK", BukenUtility("MoveBukenDB", $"\"BukenFolderpath\":\"{sub}\",\"TaishoBukenInf\":{Project("LC1COPY")}").Status);
             Assert.True(File.Exists(Path.Combine(sub, "F100_LC1COPY.mdf")));
             Assert.Equal(sub, Registry("LC1COPY"));
             Assert.Equal("m2", Tani("LC1COPY"));

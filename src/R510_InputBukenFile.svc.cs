@@ -227,8 +227,7 @@ namespace K_FN_SERVER {
                     var row = checkResult.FirstOrDefault();
 
                     // データの判定
-                    if (((dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL)
-                        || (decompressedFiles != null))
+                    if ((dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
                         && (row != null)) {
                         // 移動装飾、移動补强
                         if ((row.USE_MOTO_HEYA_SHIAGE > 0)
@@ -258,8 +257,8 @@ namespace K_FN_SERVER {
                 } catch {
                 }
 
-                // V9物件のデタッチを実行
-                if (DBOperationUtility.ProcDetach(request.DBConnection, v9BukenName, targetDir, FnCommonConstant.DETACH_VER.V9)) {
+                // V8物件のデタッチを実行
+                if (DBOperationUtility.ProcDetach(request.DBConnection, v8BukenName, targetDir, FnCommonConstant.DETACH_VER.V9)) {
 
                     // V8物件ファイル等を削除
                     this.deleteV8Files(targetDir, v8BukenName);

@@ -205,7 +205,7 @@ namespace K_FN_SERVER
 				this.returnResponse();
 				return;
 			}
-			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_CREATE_BUKEN_DB.OK);
+			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_MOVE_BUKEN_DB.OK);
 			this.returnResponse();
 		}
 
@@ -477,6 +477,11 @@ namespace K_FN_SERVER
 			}
 			catch (Exception e)
 			{
+				// デタッチした物件を再アタッチする
+				if (!ws.Ver9CompressionFile)
+				{
+					K_FN_SERVER.Utility.DBOperationUtility.ProcAttach(ws.DBConnection, Path.Combine(ws.TaishoBukenInf.BUKEN_FOLDER, K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + ws.TaishoBukenInf.BUKEN_NM));
+				}
 				logOutputException(e, ws.DBConnection.InstanceName);
 				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
 				return this.returnResponse<byte[]>(null);
@@ -509,6 +514,13 @@ namespace K_FN_SERVER
 		{
 			// 返却データ
 			var resData = new WsCompressionBukenDBSplitInf();
+			// 一時領域(分割用の一時ファイルの作成先)外のファイルは対象外
+			if (!SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, null, tempFilePath))
+			{
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
+				resData.endFlg = true;
+				return this.returnResponse(resData);
+			}
 			try
 			{
 				// メモリ開放
@@ -600,7 +612,7 @@ namespace K_FN_SERVER
 				// 1-1-5.解凍に必要なパラメータを取得
 				sdb = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
 				// 圧縮ファイルパス
-				cpPath = System.IO.Path.Combine(sdb, ws.TaishoBukenInf.BUKEN_NM);
+				cpPath = System.IO.Path.Combine(sdb, System.IO.Path.GetFileName(ws.TaishoBukenInf.BUKEN_NM));
 				//　圧縮ファイルを解凍する
 				ZipFile.ExtractToDirectory(cpPath, sdb);
 				// 圧縮ファイル内のmdfファイル名を取得する
@@ -619,8 +631,8 @@ namespace K_FN_SERVER
 				{
 					orgBukenName = mdfName.Substring("F90_".Length);
 				}
-				// 解凍したファイルパス
-				string tempFilePath = System.IO.Path.Combine(sdb, mdfName);
+				// 解凍したファイルパス(圧縮ファイル内のmdf名)
+				string tempFilePath = System.IO.Path.Combine(sdb, this.getMdfName(cpPath));
 				//　圧縮ファイル名が"F90_"から始まる場合、mdf名のプレフィックスを置き換える
 				if (Path.GetFileName(cpPath).StartsWith("F90_"))
 				{
@@ -669,7 +681,7 @@ namespace K_FN_SERVER
 				ws.TaishoBukenInf.BUKEN_NM = orgBukenName;
 				ws.TaishoBukenInf.BUKEN_FOLDER = ws.BukenFolderpath;
 				// 物件管理番号や備考などは圧縮データのXMLファイルから取得
-				restoreXMLPath = System.IO.Path.Combine(sdb, mdfName + ".XML");
+				restoreXMLPath = tempFilePath + ".XML";
 				if (System.IO.File.Exists(restoreXMLPath))
 				{
 					UdtBukenInf bukenInf = null;
@@ -866,7 +878,7 @@ namespace K_FN_SERVER
 			try
 			{
 				string systemFolder = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
-				string cpPath = Path.Combine(systemFolder, ws.TaishoBukenInf.BUKEN_NM);
+				string cpPath = Path.Combine(systemFolder, Path.GetFileName(ws.TaishoBukenInf.BUKEN_NM));
 				// もし同名ファイルが存在する場合は削除してから圧縮ファイルを登録する
 				deleteArchive(systemFolder, cpPath);
 				File.WriteAllBytes(cpPath, ws.CompressionFile);
@@ -897,11 +909,11 @@ namespace K_FN_SERVER
 			catch (Exception e)
 			{
 				logOutputException(e, ws.DBConnection.InstanceName);
-				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_REPAIR_BUKEN.ERR);
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.ERR);
 				this.returnResponse();
 				return;
 			}
-			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_REPAIR_BUKEN.OK);
+			this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.OK);
 			this.returnResponse();
 			return;
 		}
@@ -1030,7 +1042,7 @@ namespace K_FN_SERVER
 					dbName = dbName.Substring(0, dbName.Length - ".mdf".Length);
 					dbNameInf.Add(new VmTreeData { FolderPath = file.DirectoryName, Name = dbName });
 				}
-				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.W020_SETTING_OPTION.OK);
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_DB_NAME.OK);
 			}
 			catch (Exception e)
 			{
@@ -1382,6 +1394,12 @@ namespace K_FN_SERVER
 			string strSystemFolder = string.Empty;
 			bool isExportCompleted = false;
 			DateTime folderDateTime = DateTime.Now;
+			// 出力フォルダ(一時領域\物件名)が一時領域外になる物件名は対象外
+			if (!SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, ws.TaishoBukenInf.BUKEN_NM))
+			{
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
+				return this.returnResponse<byte[]>(null);
+			}
 			try
 			{
 				strSystemFolder = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
@@ -1685,11 +1703,18 @@ namespace K_FN_SERVER
 			string relativeImportPath = null;	// インポートのための解凍先パス
 			bool isImportCompleted = false;
 			DateTime dateFolderTime = DateTime.Now;
+			// 解凍先(一時領域\物件名)が一時領域外になる名前は対象外
+			if (!SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, System.IO.Path.GetFileNameWithoutExtension(ws.TaishoBukenInf.BUKEN_NM).Substring(Settings.Default.DB_PREFIX.Length)))
+			{
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_READ_COMPRESSION.ERR);
+				this.returnResponse();
+				return;
+			}
 			try
 			{
 				// 1-1-5.解凍に必要なパラメータを取得
 				sdb = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);
-				cpPath = System.IO.Path.Combine(sdb, ws.TaishoBukenInf.BUKEN_NM);
+				cpPath = System.IO.Path.Combine(sdb, System.IO.Path.GetFileName(ws.TaishoBukenInf.BUKEN_NM));
 				relativeImportPath = System.IO.Path.Combine(sdb, System.IO.Path.GetFileNameWithoutExtension(ws.TaishoBukenInf.BUKEN_NM).Substring(Settings.Default.DB_PREFIX.Length));
 				if (Directory.Exists(relativeImportPath))
 				{
@@ -1737,7 +1762,7 @@ namespace K_FN_SERVER
 					fileInfo.Delete();
 				}
 				// 1-1-9.フォルダ内のCSVファイル名を取得する
-				IList<string> fileNames = Directory.GetFiles(relativeImportPath, "*.csv").Select(Path.GetFileNameWithoutExtension).Where(fileName => !fileName.Equals("SEQUENCE_INF.csv", StringComparison.OrdinalIgnoreCase)).ToList();
+				IList<string> fileNames = Directory.GetFiles(relativeImportPath, "*.csv").Select(Path.GetFileNameWithoutExtension).Where(fileName => !fileName.Equals("SEQUENCE_INF", StringComparison.OrdinalIgnoreCase)).ToList();
 				ws.TaishoBukenInf.BUKEN_NM = bukenInf.BUKEN_NM;
 				// 取込先の物件DBを作成する
 				if (!this.createBukenDB(ws))
@@ -2000,7 +2025,7 @@ namespace K_FN_SERVER
 		public void SendBukenBinaryData(K_FN_COMMON_LIB.DataObject.WebService.WsBukenOperationInfSplit ws)
 		{
 			string strSystemFolder = SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName);	// 一時領域
-			if (strSystemFolder == null)
+			if (strSystemFolder == null || !SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, ws.TaishoBukenInf.BUKEN_NM))
 			{
 				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_SEND_BUKEN_BINARY_DATA.ERR);
 				this.returnResponse();
@@ -2054,6 +2079,13 @@ namespace K_FN_SERVER
 			string tempPath = null;
 			// 分割サイズの上限値取得
 			long maxFileSize = K_FN_SERVER.Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
+			// 分割の続きは一時領域の一時ファイルのみ対象
+			if (ws.SplitCount != 0 && !SystemFolder.IsInSystemFolder(FnCommonConstant.FOLDER_TYPE.D, ws.DBConnection.InstanceName, ws.BukenFolderpath))
+			{
+				ws.CompressionFile = null;
+				this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_SEND_BUKEN_BINARY_DATA.ERR);
+				return this.returnResponse(ws);
+			}
 			try
 			{
 				if (ws.SplitCount == 0)
@@ -2091,6 +2123,9 @@ namespace K_FN_SERVER
 							if (maxFileSize >= (int)fileStream.Length - ((int)maxFileSize * (long)ws.SplitCount))
 							{
 								this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+								// 最後の分割なので一時ファイルを削除する
+								binaryReader.Close();
+								File.Delete(ws.BukenFolderpath);
 							}
 							else
 							{

@@ -73,18 +73,23 @@ namespace K_FN_SERVER.Tests
         {
             CreateProject("ARC9");
             WriteTani("ARC9");
-            var backup = BukenUtility("CompressionBukenDB", $"\"Ver9CompressionFile\":true,\"TaishoBukenInf\":{Project("ARC9")}");
+            var backup = BukenUtility("CompressionBukenDB", $"\"Ver9CompressionFile\":true,\"FunctionFlg\":true,\"TaishoBukenInf\":{Project("ARC9").TrimEnd('}')},\"BUKEN_KANRI_NO\":\"K9\"}}");
             Assert.Equal("Z010_COMPRESSION_BUKEN_DB.OK", backup.Status);
             var zip = Convert.FromBase64String(backup.Body.Value);
-            Assert.Equal(new[] { "F90_ARC9.mdf", "F90_ARC9.ldf" }, Entries(zip));
+            Assert.Equal(new[] { "F90_ARC9.mdf", "F90_ARC9.ldf", "F90_ARC9.XML" }, Entries(zip));
             Assert.Equal("", Sql("", "SHOW DATABASES LIKE 'F90_%'"));
             Assert.Equal("m2", Sql("F100_ARC9", "SELECT TANI_NM FROM MST_TANI"));
 
-            DropProject("ARC9");
-            Upload("F90_ARC9.TMP", zip);
-            Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("ReadCompression", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"F90_ARC9.TMP\"}}").Status);
-            Assert.Equal("m2", Sql("F100_ARC9", "SELECT TANI_NM FROM MST_TANI"));
-            Assert.Equal(Folder("B"), Sql("ＦＮ基本情報", "SELECT BUKEN_FOLDER FROM MST_BUKEN_KANRI WHERE BUKEN_NM = 'ARC9'"));
+            // the archive uploaded under its own name or under the project prefix
+            foreach (var name in new[] { "F90_ARC9.TMP", "F100_ARC9.TMP" })
+            {
+                DropProject("ARC9");
+                Upload(name, zip);
+                Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("ReadCompression", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"{name}\"}}").Status);
+                Assert.Equal("m2", Sql("F100_ARC9", "SELECT TANI_NM FROM MST_TANI"));
+                Assert.Equal(Folder("B") + "\tK9", Sql("ＦＮ基本情報", "SELECT BUKEN_FOLDER, BUKEN_KANRI_NO FROM MST_BUKEN_KANRI WHERE BUKEN_NM = 'ARC9'"));
+                Assert.Empty(Directory.GetFiles(Folder("D"), "F*_ARC9*"));
+            }
         }
 
         [Fact]
@@ -102,7 +107,7 @@ namespace K_FN_SERVER.Tests
                         from.CopyTo(to);
             Sql("", "DROP DATABASE IF EXISTS QC1");
             DropProject("QC1");
-            Assert.Equal("Z010_REPAIR_BUKEN.OK", BukenUtility("CreateBukenDBV8", $"\"CompressionFile\":{Json(renamed.ToArray())},\"TaishoBukenInf\":{Project("QC1")}").Status);
+            Assert.Equal("Z010_READ_COMPRESSION.OK", BukenUtility("CreateBukenDBV8", $"\"CompressionFile\":{Json(renamed.ToArray())},\"TaishoBukenInf\":{Project("QC1")}").Status);
             Assert.Equal("m2", Sql("QC1", "SELECT TANI_NM FROM MST_TANI"));
             Assert.Equal("0", Sql("F100_QC1", "SELECT COUNT(*) FROM MST_TANI"));
             Assert.True(File.Exists(Path.Combine(Folder("B"), "F100_QC1.mdf")));
@@ -148,6 +153,28 @@ namespace K_FN_SERVER.Tests
             Assert.Equal(new[] { "a.txt", "big.bin" }, Entries(zip).OrderBy(n => n));
             Directory.Delete(folder, true);
             File.Delete(first.Values("BukenFolderpath")[0]);
+        }
+
+        [Fact]
+        public void FilesAndFoldersOutsideTheTemporaryFolderAreNeitherHandedOverNorWrittenNorDeleted()
+        {
+            var outside = Path.Combine(Folder("N"), "outside.zip");
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true)) archive.CreateEntry("a.txt");
+            File.WriteAllBytes(outside, zip.ToArray());
+            var keep = Directory.CreateDirectory(Path.Combine(Folder("N"), "KEEP")).FullName;
+            File.WriteAllText(Path.Combine(keep, "a.txt"), "a");
+
+            Assert.Equal("Z010_COMPRESSION_BUKEN_DB.ERR", Post("Z010_BukenUtility", "CompressionBukenDBSplit", $"\"{outside}\"").Status);
+            Assert.Equal("Z010_SEND_BUKEN_BINARY_DATA.ERR", BukenUtility("downloadBinaryData", $"\"SplitCount\":1,\"BukenFolderpath\":\"{outside}\"").Status);
+            Assert.Equal("Z010_SEND_BUKEN_BINARY_DATA.ERR", BukenUtility("SendBukenBinaryData",
+                "\"SplitCount\":0,\"CompressionFile\":[1,2],\"TaishoBukenInf\":{\"BUKEN_NM\":\"../N/outside.zip\"}").Status);
+            Assert.Equal("Z010_READ_COMPRESSION.ERR", BukenUtility("ReadCompression", $"\"BukenFolderpath\":\"{Folder("B")}\",\"TaishoBukenInf\":{{\"BUKEN_NM\":\"../N/outside.zip\"}}").Status);
+            Assert.Equal(zip.ToArray(), File.ReadAllBytes(outside));
+            Assert.Equal("Z010_COMPRESSION_BUKEN_DB.ERR", BukenUtility("RunBcpOutPutCommand", "\"TaishoBukenInf\":{\"BUKEN_NM\":\"../N/KEEP\"}").Status);
+            Assert.True(File.Exists(Path.Combine(keep, "a.txt")));
+            Directory.Delete(keep, true);
+            File.Delete(outside);
         }
     }
 }

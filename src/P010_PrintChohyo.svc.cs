@@ -265,7 +265,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtPrintJunSeteiInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.PrintJunSeteiInf));
                         da.ExecProcedure();
-                        if (!failed && da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -293,7 +293,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtPrintJunSeteiInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.IshikiPrintJunSeteiInf));
                         da.ExecProcedure();
-                        if (!failed && da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -321,7 +321,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtMstCalcOptionInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.CalcOptionInf));
                         da.ExecProcedure();
-                        if (!failed && da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -335,6 +335,11 @@ namespace K_FN_SERVER
                 {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
                 }
+            }
+
+            if (failed)
+            {
+                this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Failed);
             }
 
             //返却

@@ -1,4 +1,3 @@
-using System.Data;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;

@@ -1,4 +1,3 @@
-using System;
 #region 個別インポート
 using SYMETEC_SERVER_LIB.DataBase;
 using K_FN_SERVER_LIB.Constant.Procedure;

@@ -3,18 +3,8 @@ using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
-using K_FN_SERVER_LIB.Constant.Procedure;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_SERVER_LIB.DataBase;
 using System.Collections.Generic;
-using System.ServiceModel;
-using System.ServiceModel.Activation;
-using System.Data;
-using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Constant;
-using K_FN_COMMON_LIB.Constant;
-using K_FN_COMMON_LIB.DataObject.UserDataType;
-using K_FN_COMMON_LIB.DataObject.WebService;
 
 namespace K_FN_SERVER
 {

@@ -1,4 +1,3 @@
-using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
@@ -7,7 +6,6 @@ using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
 using System.Collections.Generic;
-using System.ServiceModel;
 using SC = K_FN_COMMON_LIB.Constant.ServiceStatusConstant;
 
 namespace K_FN_SERVER

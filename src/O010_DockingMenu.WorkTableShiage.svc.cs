@@ -1,12 +1,9 @@
-using System;
 using System.Collections.Generic;
-using System.ServiceModel;
 using System.Data;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_SERVER_LIB.DataBase;
 using K_FN_SERVER_LIB.Constant.Procedure;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.Constant;

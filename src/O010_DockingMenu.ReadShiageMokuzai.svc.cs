@@ -57,15 +57,15 @@ namespace K_FN_SERVER
 
             // This block is reached only when the list procedure above returned OK. Its own OK
             // result then counts as NORMAL_END, with both lists filled.
-            using (DataBaseAccess dataBaseAccessV1 = getDataBaseAccess(typeof(ProcedureConstant.ReadShiageListKikakuList).Name,
+            using (DataBaseAccess dataBaseAccess = getDataBaseAccess(typeof(ProcedureConstant.ReadShiageListKikakuList).Name,
                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName, wsDockingFromToDBInf.BaseMoto.DBConnection.UserName, wsDockingFromToDBInf.BaseMoto.DBConnection.Password, wsDockingFromToDBInf.BaseMoto.BukenName))
             {
-                dataBaseAccessV1.SetParam("SHORI_KBN", System.Data.SqlDbType.Int, 1); // 処理区分 0:住持会社情報なし / 1:住寺会社情報あり
-                dataBaseAccessV1.SetParam("BUI_CD_KBN", System.Data.SqlDbType.Int); // 部位コード区分：すべて
+                dataBaseAccess.SetParam("SHORI_KBN", System.Data.SqlDbType.Int, 1); // 処理区分 0:住持会社情報なし / 1:住寺会社情報あり
+                dataBaseAccess.SetParam("BUI_CD_KBN", System.Data.SqlDbType.Int); // 部位コード区分：すべて
 
-                wsShiageDockingData.shiageKikakuInf = dataBaseAccessV1.ExecProcedure<UdtShiageListKikakuInf>(); // プロシージャ実行
+                wsShiageDockingData.shiageKikakuInf = dataBaseAccess.ExecProcedure<UdtShiageListKikakuInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccessV1.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);

@@ -59,7 +59,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region 概算条件
-            // ドッキングフラグがTRUEだったら最初に処理
+            // ドッキングフラグがTRUEだったら処理
             if (ws.checkCalcCondision)
             {
 
@@ -97,7 +97,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region コンパス取込
-            // ドッキングフラグがTRUEだったら最初に処理
+            // ドッキングフラグがTRUEだったら処理
             if (ws.checkCompass)
             {
 
@@ -256,7 +256,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region 概要Ⅰ 集計パターン
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkSyukeiPettern)
             {
 
@@ -286,7 +286,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region 概要Ⅰ集計グループ
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkOutlineType)
             {
 
@@ -316,7 +316,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region 最終
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkSaimoku)
             {
 
@@ -347,7 +347,7 @@ namespace K_FN_SERVER
 
             #region 建具部品
 
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkTateguHiroi)
             {
 
@@ -385,7 +385,7 @@ namespace K_FN_SERVER
 
             #region 仕上リスト・仕上表
 
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkShiageList || ws.checkShiageHiroi)
             {
 
@@ -420,7 +420,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region 内部仕上表
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkShiageHiroi)
             {
 
@@ -475,7 +475,7 @@ namespace K_FN_SERVER
 
             #region 木材部品
 
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkMokuzaiHiroi)
             {
 
@@ -513,7 +513,7 @@ namespace K_FN_SERVER
             #endregion
 
             #region 仕様表
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkShiageHyou)
             {
 
@@ -543,7 +543,7 @@ namespace K_FN_SERVER
 
             #region 名称
 
-            //ドッキングフラグがTRUEだったら最初に処理
+            //ドッキングフラグがTRUEだったら処理
             if (ws.checkAppendMeishou)
             {
 

@@ -43,7 +43,6 @@ namespace K_FN_SERVER
             // Reached only on a non-success return code; status must be set before returnResponse
             // so the response carries the error status.
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -100,7 +99,6 @@ namespace K_FN_SERVER
             // Reached only when the second procedure does not return success; a failure in the
             // first step has already returned above.
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -127,7 +125,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -154,7 +151,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -184,7 +180,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -219,7 +214,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -247,7 +241,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -274,7 +267,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -302,7 +294,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -328,7 +319,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -358,7 +348,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -386,7 +375,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -469,7 +457,6 @@ namespace K_FN_SERVER
             }
             //エラー終了
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             return this.returnResponse(retVal);
         }
     }

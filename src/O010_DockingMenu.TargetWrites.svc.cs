@@ -3,18 +3,8 @@ using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
 using K_FN_SERVER.Base;
-using K_FN_SERVER_LIB.Constant.Procedure;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_SERVER_LIB.DataBase;
 using System.Collections.Generic;
-using System.ServiceModel;
-using System.ServiceModel.Activation;
-using System.Data;
-using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Constant;
-using K_FN_COMMON_LIB.Constant;
-using K_FN_COMMON_LIB.DataObject.UserDataType;
-using K_FN_COMMON_LIB.DataObject.WebService;
 
 namespace K_FN_SERVER
 {
@@ -53,7 +43,6 @@ namespace K_FN_SERVER
             // Reached only on a non-success return code; status must be set before returnResponse
             // so the response carries the error status.
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -110,7 +99,6 @@ namespace K_FN_SERVER
             // Reached only when the second procedure does not return success; a failure in the
             // first step has already returned above.
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -137,7 +125,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -164,7 +151,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -194,7 +180,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -229,7 +214,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -257,7 +241,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -284,7 +267,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -312,7 +294,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -338,7 +319,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -368,7 +348,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -396,7 +375,6 @@ namespace K_FN_SERVER
             }
 
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             this.returnResponse();
         }
 
@@ -479,7 +457,6 @@ namespace K_FN_SERVER
             }
             //エラー終了
             this.setStatus(ServiceStatusConstant.O010_DOCKING_MENU.ERROR_END);
-            //正常処理終了
             return this.returnResponse(retVal);
         }
     }

@@ -77,9 +77,8 @@ namespace K_FN_SERVER {
                     // passed as a table-valued parameter.
                     IList<UdtPrintInf> printInfList = new List<UdtPrintInf>();
                     printInfList.Add(buiShukeiHyoYoko.PrintInf);
-                    IEnumerable<UdtPrintInf> param = printInfList;
 
-                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, param.List2DataTable());
+                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
 
                     // 比較元情報フラグは1固定
                     accessA.SetParam("HIKAKU_MOTO_FLG", SqlDbType.Bit, true);
@@ -156,9 +155,8 @@ namespace K_FN_SERVER {
 
                     IList<UdtPrintInf> printInfList = new List<UdtPrintInf>();
                     printInfList.Add(YokoHikaku.PrintInf);
-                    IEnumerable<UdtPrintInf> param = printInfList;
 
-                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, param.List2DataTable());
+                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
 
                     // False marks this as the comparison-target read. Its rows are what the client
                     // later sends back as HikakusakiDataInf to ReadBuiShukeiYokoList.
@@ -201,9 +199,8 @@ namespace K_FN_SERVER {
 
                     IList<UdtPrintInf> printInfList = new List<UdtPrintInf>();
                     printInfList.Add(buiShukeiHyoTate.PrintInf);
-                    IEnumerable<UdtPrintInf> param = printInfList;
 
-                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, param.List2DataTable());
+                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
                     returnData = accessA.ExecProcedure<UdtBuiShukeiTatePrintInf>();
                     if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_TATE_LIST.SUCCESS);

@@ -109,8 +109,8 @@ namespace K_FN_SERVER {
                                     // sequence, these assignments only last as long as the same
                                     // objects are enumerated again.
                                     int counter = 1;
-                                    foreach (var str in returnData) {
-                                        str.OUTPUT_JUN = counter++;
+                                    foreach (var row in returnData) {
+                                        row.OUTPUT_JUN = counter++;
                                     }
                                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST.SUCCESS);
                                 } else {
@@ -981,12 +981,12 @@ namespace K_FN_SERVER {
         /// first match is used.
         /// </summary>
         private bool optionValueToBool(IEnumerable<UdtMstCalcOptionInf> calcOption, int kubun, int code) {
-            var response = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
-            int dummyInt;
-            return response != null
-                && !string.IsNullOrEmpty(response.OPT_VALUE_1)
-                && int.TryParse(response.OPT_VALUE_1, out dummyInt)
-                && dummyInt == 1;
+            var option = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
+            int value;
+            return option != null
+                && !string.IsNullOrEmpty(option.OPT_VALUE_1)
+                && int.TryParse(option.OPT_VALUE_1, out value)
+                && value == 1;
         }
 
         /// <summary>
@@ -994,10 +994,10 @@ namespace K_FN_SERVER {
         /// empty, or the text does not parse, so callers can tell "unset" apart from 0.
         /// </summary>
         private int? optionValueToInt(IEnumerable<UdtMstCalcOptionInf> calcOption, int kubun, int code) {
-            var response = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
-            int dummyInt;
-            if (response != null && !string.IsNullOrEmpty(response.OPT_VALUE_1) && int.TryParse(response.OPT_VALUE_1, out dummyInt)) {
-                return dummyInt;
+            var option = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
+            int value;
+            if (option != null && !string.IsNullOrEmpty(option.OPT_VALUE_1) && int.TryParse(option.OPT_VALUE_1, out value)) {
+                return value;
             }
             return null;
         }
@@ -1007,10 +1007,10 @@ namespace K_FN_SERVER {
         /// start/end ranges whose start value is in OPT_VALUE_1 of the same row.
         /// </summary>
         private int? optionValue2ToInt(IEnumerable<UdtMstCalcOptionInf> calcOption, int kubun, int code) {
-            var response = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
-            int dummyInt;
-            if (response != null && !string.IsNullOrEmpty(response.OPT_VALUE_2) && int.TryParse(response.OPT_VALUE_2, out dummyInt)) {
-                return dummyInt;
+            var option = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
+            int value;
+            if (option != null && !string.IsNullOrEmpty(option.OPT_VALUE_2) && int.TryParse(option.OPT_VALUE_2, out value)) {
+                return value;
             }
             return null;
         }

@@ -943,7 +943,7 @@ namespace K_FN_SERVER {
                 // This reads every option for processing category 1 by passing null for category
                 // and code. Each field below then picks its own (OPT_KBN, OPT_CD) pair from the
                 // one result.
-                db.SetParam("SHORI_KBN", SqlDbType.Int, 1);
+                db.SetParam("SHORI_KBN", SqlDbType.Int, FnCommonConstant.CAL_OPTION_SHORI_KBN.SHIAGE_KEISANSHO);
                 db.SetParam("OPT_KBN", SqlDbType.Int, null);
                 db.SetParam("OPT_CD", SqlDbType.Int, null);
                 IEnumerable<UdtMstCalcOptionInf> calcOption = db.ExecProcedure<UdtMstCalcOptionInf>();
@@ -1518,7 +1518,7 @@ namespace K_FN_SERVER {
                 , bukenBase.BukenName)) {
                 // This reads every option for processing category 1 and takes the values from
                 // categories 24 and 26.
-                db.SetParam("SHORI_KBN", SqlDbType.Int, 1);
+                db.SetParam("SHORI_KBN", SqlDbType.Int, FnCommonConstant.CAL_OPTION_SHORI_KBN.SHIAGE_KEISANSHO);
                 db.SetParam("OPT_KBN", SqlDbType.Int, null);
                 db.SetParam("OPT_CD", SqlDbType.Int, null);
                 OptionData = db.ExecProcedure<UdtMstCalcOptionInf>();

@@ -1159,30 +1159,29 @@ namespace K_FN_SERVER
                     {
                         if (!string.IsNullOrEmpty(item.KAI_KOSEI_CHIKA)) // 地下
                         {
-                            var circle = item.KAI_KOSEI_CHIKA;
-                            circle = circle.Remove(0, 1);
-                            var circle1 = int.Parse(circle);
-                            for (int i = circle1; i >= 1; i--)
+                            var chika = item.KAI_KOSEI_CHIKA;
+                            chika = chika.Remove(0, 1);
+                            var kaiSu = int.Parse(chika);
+                            for (int i = kaiSu; i >= 1; i--)
                             {
                                 fs.WriteLine("C\t" + "B" + i);
                             }
                         }
                         if (!string.IsNullOrEmpty(item.KAI_KOSEI_IPAN))
                         {
-                            var candle1 = item.KAI_KOSEI_IPAN;
-                            var circle1 = int.Parse(candle1);
-                            for (int i = 1; i <= circle1; i++)
+                            var ipan = item.KAI_KOSEI_IPAN;
+                            var kaiSu = int.Parse(ipan);
+                            for (int i = 1; i <= kaiSu; i++)
                             {
-                                var fff = i.ToString();
-                                fs.WriteLine("C\t" + fff.PadLeft(2));
+                                fs.WriteLine("C\t" + i.ToString().PadLeft(2));
                             }
                         }
                         if (!string.IsNullOrEmpty(item.KAI_KOSEI_PH))       // 塔屋
                         {
-                            var condle = item.KAI_KOSEI_PH;
-                            condle = condle.Remove(0, 1);
-                            var circle1 = int.Parse(condle);
-                            for (int i = 1; i <= circle1; i++)
+                            var ph = item.KAI_KOSEI_PH;
+                            ph = ph.Remove(0, 1);
+                            var kaiSu = int.Parse(ph);
+                            for (int i = 1; i <= kaiSu; i++)
                             {
                                 fs.WriteLine("C\t" + "P" + i);
                             }

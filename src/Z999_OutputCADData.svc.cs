@@ -754,7 +754,7 @@ namespace K_FN_SERVER
 
             var folderInfoContentCheck = false;
 
-            var lengthFDR = Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
+            var maxSendBytes = Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
 
             try
             {
@@ -902,20 +902,20 @@ namespace K_FN_SERVER
                                 file = binaryReader.ReadBytes((int)fs.Length);
 
                                 //ファイルのサイズが、閾値を境に分割が必要かを判定
-                                if (file.Length > lengthFDR)
+                                if (file.Length > maxSendBytes)
                                 {
                                     #region ファイルを分割して送る
-                                    var firstcount1 = file;
-                                    var firstcount2 = (long)firstcount1.Length;
-                                    var sendfile1 = new byte[lengthFDR];
-                                    sendfile1 = firstcount1.Take(sendfile1.Length).ToArray();
+                                    var wholeFile = file;
+                                    var restLength = (long)wholeFile.Length;
+                                    var sendBytes = new byte[maxSendBytes];
+                                    sendBytes = wholeFile.Take(sendBytes.Length).ToArray();
 
-                                    firstcount2 = firstcount2 - lengthFDR;
+                                    restLength = restLength - maxSendBytes;
 
-                                    var sendfile2 = new byte[firstcount2];
-                                    sendfile2 = firstcount1.Skip(sendfile1.Length).ToArray();
+                                    var restBytes = new byte[restLength];
+                                    restBytes = wholeFile.Skip(sendBytes.Length).ToArray();
 
-                                    file = sendfile1;
+                                    file = sendBytes;
                                     //completeFlg = 未完フラグ
                                     setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.SUCCESS);
                                     ws.completeFlg = false;
@@ -923,7 +923,7 @@ namespace K_FN_SERVER
                                     fs.Close();
 
                                     //ローカルファイルを分割した残りのファイルを戻す
-                                    File.WriteAllBytes(ws.BukenFolderpath, sendfile2);
+                                    File.WriteAllBytes(ws.BukenFolderpath, restBytes);
                                     #endregion
                                 }
                                 else
@@ -965,19 +965,19 @@ namespace K_FN_SERVER
                             file = binaryReader.ReadBytes((int)fs.Length);
 
                             //ファイルのサイズが、分割するかを判定
-                            if (file.Length > lengthFDR)
+                            if (file.Length > maxSendBytes)
                             {
-                                var firstcount1 = file;
-                                var firstcount2 = (long)firstcount1.Length;
-                                var sendfile1 = new byte[lengthFDR];
-                                sendfile1 = firstcount1.Take(sendfile1.Length).ToArray();
+                                var wholeFile = file;
+                                var restLength = (long)wholeFile.Length;
+                                var sendBytes = new byte[maxSendBytes];
+                                sendBytes = wholeFile.Take(sendBytes.Length).ToArray();
 
-                                firstcount2 = firstcount2 - lengthFDR;
+                                restLength = restLength - maxSendBytes;
 
-                                var sendfile2 = new byte[firstcount2];
-                                sendfile2 = firstcount1.Skip(sendfile1.Length).ToArray();
+                                var restBytes = new byte[restLength];
+                                restBytes = wholeFile.Skip(sendBytes.Length).ToArray();
 
-                                file = sendfile1;
+                                file = sendBytes;
 
                                 //completeFlg = 未完フラグ
                                 setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.SUCCESS);
@@ -986,7 +986,7 @@ namespace K_FN_SERVER
                                 fs.Close();
 
                                 //ローカルファイルを分割した残りのファイルを戻す
-                                File.WriteAllBytes(ws.BukenFolderpath, sendfile2);
+                                File.WriteAllBytes(ws.BukenFolderpath, restBytes);
                             }
                             else
                             {

@@ -496,7 +496,7 @@ namespace K_FN_SERVER
         /// <returns>排他状態</returns>
         public UdtHaitaStatus ZumenHaitaCheck(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -514,12 +514,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -539,7 +539,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaCheckLock(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -557,12 +557,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -583,7 +583,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaCheckUnlock(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -601,12 +601,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -625,7 +625,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaAllUnlock(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -643,12 +643,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -667,7 +667,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaClear(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -685,12 +685,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }

@@ -199,7 +199,7 @@ namespace K_FN_SERVER
                     else
                     {
                         bui = bui.Where(x => x.BUI_CD_KBN != null && x.BUI_NM != null).ToList();
-                        List<UdtMstBuiNmInf> linkList = new List<UdtMstBuiNmInf>();
+                        List<UdtMstBuiNmInf> buiNmList = new List<UdtMstBuiNmInf>();
                         foreach (UdtShiageListBuiRet item in bui)
                         {
                             var udt = new UdtMstBuiNmInf
@@ -208,10 +208,10 @@ namespace K_FN_SERVER
                                 BUI_NM = item.BUI_NM
                             };
 
-                            linkList.Add(udt);
+                            buiNmList.Add(udt);
                         }
 
-                        buiList = linkList;
+                        buiList = buiNmList;
                     }
                 }
 
@@ -369,18 +369,18 @@ namespace K_FN_SERVER
                         if (int.TryParse(optJ?.OPT_VALUE_1, out from) && int.TryParse(optJ?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "E"));
 
-                        foreach (UdtMstBuiNmInf tei in buiList)
+                        foreach (UdtMstBuiNmInf bui in buiList)
                         {
-                            if (!tei.BUI_CD_KBN.HasValue)
+                            if (!bui.BUI_CD_KBN.HasValue)
                                 continue;
                             foreach (Tuple<int, int, string> hani in haniList)
                             {
-                                if (hani.Item1 <= tei.BUI_CD_KBN.Value && tei.BUI_CD_KBN.Value <= hani.Item2)
+                                if (hani.Item1 <= bui.BUI_CD_KBN.Value && bui.BUI_CD_KBN.Value <= hani.Item2)
                                 {
                                     cadLinkList.Add(new UdtCadLinkBui()
                                     {
-                                        BUI_CD_KBN = tei.BUI_CD_KBN,
-                                        BUI_CD_NM = tei.BUI_NM,
+                                        BUI_CD_KBN = bui.BUI_CD_KBN,
+                                        BUI_CD_NM = bui.BUI_NM,
                                         MST_CD = hani.Item3
                                     });
                                     break;

@@ -832,14 +832,14 @@ namespace K_FN_SERVER
                     {
                         xmlDocCheck.Load(pathcheck);
                         xmlContent = xmlDocCheck.InnerXml.ToString();
-                        var xmlcontents = ws.FolderInfoContent;
-                        if (!string.IsNullOrWhiteSpace(xmlcontents) && !string.IsNullOrWhiteSpace(xmlContent))
+                        var clientXmlContent = ws.FolderInfoContent;
+                        if (!string.IsNullOrWhiteSpace(clientXmlContent) && !string.IsNullOrWhiteSpace(xmlContent))
                         {
-                            xmlcontents = xmlcontents.Replace("<IsLoading>true</IsLoading>", "<IsLoading>false</IsLoading>");
+                            clientXmlContent = clientXmlContent.Replace("<IsLoading>true</IsLoading>", "<IsLoading>false</IsLoading>");
                             xmlContent = xmlContent.Replace("<IsLoading>true</IsLoading>", "<IsLoading>false</IsLoading>");
                         }
 
-                        if (xmlcontents != xmlContent)
+                        if (clientXmlContent != xmlContent)
                         {
                             folderInfoContentCheck = true;
                         }

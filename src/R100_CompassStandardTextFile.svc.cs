@@ -35,7 +35,7 @@ namespace K_FN_SERVER
 
                 if (access.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
-                    //取得件数が一件もないときも１を返す
+                    //取得件数が一件もないときも失敗を返す
                     if (udtMstCompassOptionInfList.Count() == 0)
                     {
                         this.setStatus(ServiceStatusConstant.R100_GET_COMPASS_OPTION_INF.FAIL);

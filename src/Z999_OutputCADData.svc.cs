@@ -832,14 +832,14 @@ namespace K_FN_SERVER
                     {
                         xmlDocCheck.Load(pathcheck);
                         xmlContent = xmlDocCheck.InnerXml.ToString();
-                        var clientXmlContent = ws.FolderInfoContent;
-                        if (!string.IsNullOrWhiteSpace(clientXmlContent) && !string.IsNullOrWhiteSpace(xmlContent))
+                        var xmlcontents = ws.FolderInfoContent;
+                        if (!string.IsNullOrWhiteSpace(xmlcontents) && !string.IsNullOrWhiteSpace(xmlContent))
                         {
-                            clientXmlContent = clientXmlContent.Replace("<IsLoading>true</IsLoading>", "<IsLoading>false</IsLoading>");
+                            xmlcontents = xmlcontents.Replace("<IsLoading>true</IsLoading>", "<IsLoading>false</IsLoading>");
                             xmlContent = xmlContent.Replace("<IsLoading>true</IsLoading>", "<IsLoading>false</IsLoading>");
                         }
 
-                        if (clientXmlContent != xmlContent)
+                        if (xmlcontents != xmlContent)
                         {
                             folderInfoContentCheck = true;
                         }

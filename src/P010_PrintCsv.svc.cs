@@ -77,9 +77,8 @@ namespace K_FN_SERVER {
                     // passed as a table-valued parameter.
                     IList<UdtPrintInf> printInfList = new List<UdtPrintInf>();
                     printInfList.Add(buiShukeiHyoYoko.PrintInf);
-                    IEnumerable<UdtPrintInf> param = printInfList;
 
-                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, param.List2DataTable());
+                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
 
                     // 比較元情報フラグは1固定
                     accessA.SetParam("HIKAKU_MOTO_FLG", SqlDbType.Bit, true);
@@ -110,8 +109,8 @@ namespace K_FN_SERVER {
                                     // sequence, these assignments only last as long as the same
                                     // objects are enumerated again.
                                     int counter = 1;
-                                    foreach (var str in returnData) {
-                                        str.OUTPUT_JUN = counter++;
+                                    foreach (var row in returnData) {
+                                        row.OUTPUT_JUN = counter++;
                                     }
                                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST.SUCCESS);
                                 } else {
@@ -156,9 +155,8 @@ namespace K_FN_SERVER {
 
                     IList<UdtPrintInf> printInfList = new List<UdtPrintInf>();
                     printInfList.Add(YokoHikaku.PrintInf);
-                    IEnumerable<UdtPrintInf> param = printInfList;
 
-                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, param.List2DataTable());
+                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
 
                     // False marks this as the comparison-target read. Its rows are what the client
                     // later sends back as HikakusakiDataInf to ReadBuiShukeiYokoList.
@@ -201,9 +199,8 @@ namespace K_FN_SERVER {
 
                     IList<UdtPrintInf> printInfList = new List<UdtPrintInf>();
                     printInfList.Add(buiShukeiHyoTate.PrintInf);
-                    IEnumerable<UdtPrintInf> param = printInfList;
 
-                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, param.List2DataTable());
+                    accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
                     returnData = accessA.ExecProcedure<UdtBuiShukeiTatePrintInf>();
                     if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_TATE_LIST.SUCCESS);
@@ -946,7 +943,7 @@ namespace K_FN_SERVER {
                 // This reads every option for processing category 1 by passing null for category
                 // and code. Each field below then picks its own (OPT_KBN, OPT_CD) pair from the
                 // one result.
-                db.SetParam("SHORI_KBN", SqlDbType.Int, 1);
+                db.SetParam("SHORI_KBN", SqlDbType.Int, FnCommonConstant.CAL_OPTION_SHORI_KBN.SHIAGE_KEISANSHO);
                 db.SetParam("OPT_KBN", SqlDbType.Int, null);
                 db.SetParam("OPT_CD", SqlDbType.Int, null);
                 IEnumerable<UdtMstCalcOptionInf> calcOption = db.ExecProcedure<UdtMstCalcOptionInf>();
@@ -984,12 +981,12 @@ namespace K_FN_SERVER {
         /// first match is used.
         /// </summary>
         private bool optionValueToBool(IEnumerable<UdtMstCalcOptionInf> calcOption, int kubun, int code) {
-            var response = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
-            int dummyInt;
-            return response != null
-                && !string.IsNullOrEmpty(response.OPT_VALUE_1)
-                && int.TryParse(response.OPT_VALUE_1, out dummyInt)
-                && dummyInt == 1;
+            var option = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
+            int value;
+            return option != null
+                && !string.IsNullOrEmpty(option.OPT_VALUE_1)
+                && int.TryParse(option.OPT_VALUE_1, out value)
+                && value == 1;
         }
 
         /// <summary>
@@ -997,10 +994,10 @@ namespace K_FN_SERVER {
         /// empty, or the text does not parse, so callers can tell "unset" apart from 0.
         /// </summary>
         private int? optionValueToInt(IEnumerable<UdtMstCalcOptionInf> calcOption, int kubun, int code) {
-            var response = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
-            int dummyInt;
-            if (response != null && !string.IsNullOrEmpty(response.OPT_VALUE_1) && int.TryParse(response.OPT_VALUE_1, out dummyInt)) {
-                return dummyInt;
+            var option = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
+            int value;
+            if (option != null && !string.IsNullOrEmpty(option.OPT_VALUE_1) && int.TryParse(option.OPT_VALUE_1, out value)) {
+                return value;
             }
             return null;
         }
@@ -1010,10 +1007,10 @@ namespace K_FN_SERVER {
         /// start/end ranges whose start value is in OPT_VALUE_1 of the same row.
         /// </summary>
         private int? optionValue2ToInt(IEnumerable<UdtMstCalcOptionInf> calcOption, int kubun, int code) {
-            var response = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
-            int dummyInt;
-            if (response != null && !string.IsNullOrEmpty(response.OPT_VALUE_2) && int.TryParse(response.OPT_VALUE_2, out dummyInt)) {
-                return dummyInt;
+            var option = calcOption.Where(x => x.OPT_KBN == kubun && x.OPT_CD == code).FirstOrDefault();
+            int value;
+            if (option != null && !string.IsNullOrEmpty(option.OPT_VALUE_2) && int.TryParse(option.OPT_VALUE_2, out value)) {
+                return value;
             }
             return null;
         }
@@ -1521,7 +1518,7 @@ namespace K_FN_SERVER {
                 , bukenBase.BukenName)) {
                 // This reads every option for processing category 1 and takes the values from
                 // categories 24 and 26.
-                db.SetParam("SHORI_KBN", SqlDbType.Int, 1);
+                db.SetParam("SHORI_KBN", SqlDbType.Int, FnCommonConstant.CAL_OPTION_SHORI_KBN.SHIAGE_KEISANSHO);
                 db.SetParam("OPT_KBN", SqlDbType.Int, null);
                 db.SetParam("OPT_CD", SqlDbType.Int, null);
                 OptionData = db.ExecProcedure<UdtMstCalcOptionInf>();

@@ -199,7 +199,7 @@ namespace K_FN_SERVER
                     else
                     {
                         bui = bui.Where(x => x.BUI_CD_KBN != null && x.BUI_NM != null).ToList();
-                        List<UdtMstBuiNmInf> linkList = new List<UdtMstBuiNmInf>();
+                        List<UdtMstBuiNmInf> buiNmList = new List<UdtMstBuiNmInf>();
                         foreach (UdtShiageListBuiRet item in bui)
                         {
                             var udt = new UdtMstBuiNmInf
@@ -208,10 +208,10 @@ namespace K_FN_SERVER
                                 BUI_NM = item.BUI_NM
                             };
 
-                            linkList.Add(udt);
+                            buiNmList.Add(udt);
                         }
 
-                        buiList = linkList;
+                        buiList = buiNmList;
                     }
                 }
 
@@ -369,18 +369,18 @@ namespace K_FN_SERVER
                         if (int.TryParse(optJ?.OPT_VALUE_1, out from) && int.TryParse(optJ?.OPT_VALUE_2, out to))
                             haniList.Add(Tuple.Create<int, int, string>(from, to, "E"));
 
-                        foreach (UdtMstBuiNmInf tei in buiList)
+                        foreach (UdtMstBuiNmInf bui in buiList)
                         {
-                            if (!tei.BUI_CD_KBN.HasValue)
+                            if (!bui.BUI_CD_KBN.HasValue)
                                 continue;
                             foreach (Tuple<int, int, string> hani in haniList)
                             {
-                                if (hani.Item1 <= tei.BUI_CD_KBN.Value && tei.BUI_CD_KBN.Value <= hani.Item2)
+                                if (hani.Item1 <= bui.BUI_CD_KBN.Value && bui.BUI_CD_KBN.Value <= hani.Item2)
                                 {
                                     cadLinkList.Add(new UdtCadLinkBui()
                                     {
-                                        BUI_CD_KBN = tei.BUI_CD_KBN,
-                                        BUI_CD_NM = tei.BUI_NM,
+                                        BUI_CD_KBN = bui.BUI_CD_KBN,
+                                        BUI_CD_NM = bui.BUI_NM,
                                         MST_CD = hani.Item3
                                     });
                                     break;
@@ -496,7 +496,7 @@ namespace K_FN_SERVER
         /// <returns>排他状態</returns>
         public UdtHaitaStatus ZumenHaitaCheck(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -514,12 +514,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -539,7 +539,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaCheckLock(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -557,12 +557,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -583,7 +583,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaCheckUnlock(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -601,12 +601,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -625,7 +625,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaAllUnlock(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -643,12 +643,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -667,7 +667,7 @@ namespace K_FN_SERVER
 
         public UdtHaitaStatus ZumenHaitaClear(WsZumenHaitaCheck ws)
         {
-            IEnumerable<UdtHaitaStatus> shiageList = new List<UdtHaitaStatus>();
+            IEnumerable<UdtHaitaStatus> haitaList = new List<UdtHaitaStatus>();
             var ret = new UdtHaitaStatus();
             // 参照モードの場合
             if (ws.DBConnection.IsReferenceModeServer)
@@ -685,12 +685,12 @@ namespace K_FN_SERVER
                     db.SetParam("HAITA_KBN", SqlDbType.NVarChar, ws.HaitaKbn);
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
-                    shiageList = db.ExecProcedure<UdtHaitaStatus>();
+                    haitaList = db.ExecProcedure<UdtHaitaStatus>();
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
                     {
-                        if (shiageList.Count() > 0)
+                        if (haitaList.Count() > 0)
                         {
-                            ret = shiageList.First();
+                            ret = haitaList.First();
                         }
                         setStatus(ServiceStatusConstant.Z010_EXCLUSION_CONTROL.SUCCESS);
                     }
@@ -754,7 +754,7 @@ namespace K_FN_SERVER
 
             var folderInfoContentCheck = false;
 
-            var lengthFDR = Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
+            var maxSendBytes = Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
 
             try
             {
@@ -902,20 +902,20 @@ namespace K_FN_SERVER
                                 file = binaryReader.ReadBytes((int)fs.Length);
 
                                 //ファイルのサイズが、閾値を境に分割が必要かを判定
-                                if (file.Length > lengthFDR)
+                                if (file.Length > maxSendBytes)
                                 {
                                     #region ファイルを分割して送る
-                                    var firstcount1 = file;
-                                    var firstcount2 = (long)firstcount1.Length;
-                                    var sendfile1 = new byte[lengthFDR];
-                                    sendfile1 = firstcount1.Take(sendfile1.Length).ToArray();
+                                    var wholeFile = file;
+                                    var restLength = (long)wholeFile.Length;
+                                    var sendBytes = new byte[maxSendBytes];
+                                    sendBytes = wholeFile.Take(sendBytes.Length).ToArray();
 
-                                    firstcount2 = firstcount2 - lengthFDR;
+                                    restLength = restLength - maxSendBytes;
 
-                                    var sendfile2 = new byte[firstcount2];
-                                    sendfile2 = firstcount1.Skip(sendfile1.Length).ToArray();
+                                    var restBytes = new byte[restLength];
+                                    restBytes = wholeFile.Skip(sendBytes.Length).ToArray();
 
-                                    file = sendfile1;
+                                    file = sendBytes;
                                     //completeFlg = 未完フラグ
                                     setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.SUCCESS);
                                     ws.completeFlg = false;
@@ -923,7 +923,7 @@ namespace K_FN_SERVER
                                     fs.Close();
 
                                     //ローカルファイルを分割した残りのファイルを戻す
-                                    File.WriteAllBytes(ws.BukenFolderpath, sendfile2);
+                                    File.WriteAllBytes(ws.BukenFolderpath, restBytes);
                                     #endregion
                                 }
                                 else
@@ -965,19 +965,19 @@ namespace K_FN_SERVER
                             file = binaryReader.ReadBytes((int)fs.Length);
 
                             //ファイルのサイズが、分割するかを判定
-                            if (file.Length > lengthFDR)
+                            if (file.Length > maxSendBytes)
                             {
-                                var firstcount1 = file;
-                                var firstcount2 = (long)firstcount1.Length;
-                                var sendfile1 = new byte[lengthFDR];
-                                sendfile1 = firstcount1.Take(sendfile1.Length).ToArray();
+                                var wholeFile = file;
+                                var restLength = (long)wholeFile.Length;
+                                var sendBytes = new byte[maxSendBytes];
+                                sendBytes = wholeFile.Take(sendBytes.Length).ToArray();
 
-                                firstcount2 = firstcount2 - lengthFDR;
+                                restLength = restLength - maxSendBytes;
 
-                                var sendfile2 = new byte[firstcount2];
-                                sendfile2 = firstcount1.Skip(sendfile1.Length).ToArray();
+                                var restBytes = new byte[restLength];
+                                restBytes = wholeFile.Skip(sendBytes.Length).ToArray();
 
-                                file = sendfile1;
+                                file = sendBytes;
 
                                 //completeFlg = 未完フラグ
                                 setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.SUCCESS);
@@ -986,7 +986,7 @@ namespace K_FN_SERVER
                                 fs.Close();
 
                                 //ローカルファイルを分割した残りのファイルを戻す
-                                File.WriteAllBytes(ws.BukenFolderpath, sendfile2);
+                                File.WriteAllBytes(ws.BukenFolderpath, restBytes);
                             }
                             else
                             {
@@ -1159,30 +1159,29 @@ namespace K_FN_SERVER
                     {
                         if (!string.IsNullOrEmpty(item.KAI_KOSEI_CHIKA)) // 地下
                         {
-                            var circle = item.KAI_KOSEI_CHIKA;
-                            circle = circle.Remove(0, 1);
-                            var circle1 = int.Parse(circle);
-                            for (int i = circle1; i >= 1; i--)
+                            var chika = item.KAI_KOSEI_CHIKA;
+                            chika = chika.Remove(0, 1);
+                            var kaiSu = int.Parse(chika);
+                            for (int i = kaiSu; i >= 1; i--)
                             {
                                 fs.WriteLine("C\t" + "B" + i);
                             }
                         }
                         if (!string.IsNullOrEmpty(item.KAI_KOSEI_IPAN))
                         {
-                            var candle1 = item.KAI_KOSEI_IPAN;
-                            var circle1 = int.Parse(candle1);
-                            for (int i = 1; i <= circle1; i++)
+                            var ipan = item.KAI_KOSEI_IPAN;
+                            var kaiSu = int.Parse(ipan);
+                            for (int i = 1; i <= kaiSu; i++)
                             {
-                                var fff = i.ToString();
-                                fs.WriteLine("C\t" + fff.PadLeft(2));
+                                fs.WriteLine("C\t" + i.ToString().PadLeft(2));
                             }
                         }
                         if (!string.IsNullOrEmpty(item.KAI_KOSEI_PH))       // 塔屋
                         {
-                            var condle = item.KAI_KOSEI_PH;
-                            condle = condle.Remove(0, 1);
-                            var circle1 = int.Parse(condle);
-                            for (int i = 1; i <= circle1; i++)
+                            var ph = item.KAI_KOSEI_PH;
+                            ph = ph.Remove(0, 1);
+                            var kaiSu = int.Parse(ph);
+                            for (int i = 1; i <= kaiSu; i++)
                             {
                                 fs.WriteLine("C\t" + "P" + i);
                             }

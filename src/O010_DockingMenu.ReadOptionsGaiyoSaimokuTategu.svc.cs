@@ -38,7 +38,7 @@ namespace K_FN_SERVER
             {
                 // These three values are fixed by this method rather than taken from the request,
                 // so every caller gets the same selection from the calculation option list.
-                db.SetParam("SHORI_KBN", SqlDbType.Int, 1);        // 処理区分
+                db.SetParam("SHORI_KBN", SqlDbType.Int, FnCommonConstant.CAL_OPTION_SHORI_KBN.SHIAGE_KEISANSHO);        // 処理区分
                 db.SetParam("OPT_KBN", SqlDbType.Int, 0);          // オプション区分
                 db.SetParam("OPT_CD", SqlDbType.Int, 0);           // オプションコード
 

@@ -104,7 +104,7 @@ namespace K_FN_SERVER
             {
 
                 //【基本情報設定】
-                readAccess.SetParam("SHORI_KBN", SqlDbType.Int, 1);
+                readAccess.SetParam("SHORI_KBN", SqlDbType.Int, FnCommonConstant.CAL_OPTION_SHORI_KBN.SHIAGE_KEISANSHO);
                 // These filter values are passed to the read procedure as they stand. Changing
                 // them changes which calculation option rows are copied, not just how many.
                 readAccess.SetParam("OPT_KBN", SqlDbType.Int, 0);

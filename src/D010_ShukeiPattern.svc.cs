@@ -24,7 +24,6 @@ namespace K_FN_SERVER
 		/// <returns>レスポンス。</returns>
 		public IEnumerable<UdtGaiyo3KamokuInf> GetGaiyo3Kamoku(WsQueryBukenBase request)
 		{
-		    // Null is returned unchanged if the procedure throws before assignment.
 		    IEnumerable<UdtGaiyo3KamokuInf> udtGaiyo3KamokuInfs = null;
 			using (DataBaseAccess dba = this.getDataBaseAccess(typeof(ProcedureConstant.ReadGaiyo3Kamoku).Name, request.DBConnection.InstanceName, request.DBConnection.UserName, request.DBConnection.Password, request.BukenName, null, nameof(GetGaiyo3Kamoku)))
 			{
@@ -63,7 +62,7 @@ namespace K_FN_SERVER
 						// not show up in the created totals.
 						dba.ExecProcedure();
 						// 孤立した集計明細インスタンス削除
-						if ((int)dba.ReturnValue == 1)
+						if (dba.ReturnValue == 1)
 						{
 							// 孤立した集計明細明細存在
 							this.setStatus<ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU_SAKUSEI>(ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU_SAKUSEI.ERROR_SERVER);
@@ -91,8 +90,7 @@ namespace K_FN_SERVER
 				// A CALC_INIT_FLG of 0 and an empty subject table are always sent, so only the
 				// pattern division changes the result.
 				dba.SetParam("CALC_INIT_FLG", System.Data.SqlDbType.Bit, 0);
-				var list = new List<UdtShumokuKamoku>();
-				dba.SetParam($"{nameof(ProcedureConstant.ReadGaiyo3KamokuSakusei.UdtShumokuKamoku)}", System.Data.SqlDbType.Structured, list.List2DataTable());
+				dba.SetParam($"{nameof(ProcedureConstant.ReadGaiyo3KamokuSakusei.UdtShumokuKamoku)}", System.Data.SqlDbType.Structured, new List<UdtShumokuKamoku>().List2DataTable());
 				udtGaiyo3KamokuInfs = dba.ExecProcedure<UdtGaiyo3KamokuInf>();
 
 				if (dba.ReturnValue == 0)

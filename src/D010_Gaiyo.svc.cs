@@ -18,13 +18,12 @@ namespace K_FN_SERVER
 		#region メソッド
 
 		/// <summary>
-		/// 用紙マスタのデータ取得。
+		/// 用途マスタのデータ取得。
 		/// </summary>
 		/// <param name="request">リクエスト。</param>
 		/// <returns>レスポンス。</returns>
 		public IEnumerable<UdtMstYotoInf> GetYotoMaster(WsQueryBukenBase request)
 		{
-		    // Stays null if the procedure throws; returnResponse then receives null.
 		    IEnumerable<UdtMstYotoInf> udtMstYotoInfs = null;
 
 			using (DataBaseAccess dba = this.getDataBaseAccess(typeof(ProcedureConstant.ReadYotoMasterList).Name, request.DBConnection.InstanceName, request.DBConnection.UserName, request.DBConnection.Password, null, null, nameof(GetYotoMaster)))

@@ -71,11 +71,11 @@ namespace K_FN_SERVER
                     {
                         // The null check guards against the procedure returning no list at all. An
                         // empty list simply skips the loop.
-                        foreach (var Sc in response.HiroiList)
+                        foreach (var hiroi in response.HiroiList)
                         {
                             // Copies the finish code into the character-order field so the client
                             // can sort by it as text. Each element is changed in place.
-                            Sc.SHIAGE_CD_MOJIJUN = Sc.SHIAGE_CD;
+                            hiroi.SHIAGE_CD_MOJIJUN = hiroi.SHIAGE_CD;
                         }
                     }
                 }

@@ -176,7 +176,7 @@ namespace K_FN_SERVER
             {
 
                 // The floor structure read takes no parameters. It returns the floor structure of
-                // the whole book named in BukenName.
+                // the whole project named in BukenName.
                 ws.KaiKoseiInf = dba.ExecProcedure<UdtKaiKoseiInf>();
 
                 if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
@@ -488,7 +488,7 @@ namespace K_FN_SERVER
                         SHIAGE_HEYA_NO = sakiTate.SHIAGE_HEYA_NO,
                     }
                 });
-                IEnumerable<UdtShiageHeyaInf> diaHeyaInf = null;
+                IEnumerable<UdtShiageHeyaInf> sakiHeyaInf = null;
 
                 using (DataBaseAccess dba = base.getDataBaseAccess(
                                                                 procedureBase: typeof(ProcedureConstant.ReadShiageHeyaShuKeyList).Name,
@@ -498,7 +498,7 @@ namespace K_FN_SERVER
                                                                 bukenName: ws.BukenName))
                 {
                     dba.SetParam(strName: "UdtShiageHeyaKeyInf", type: SqlDbType.Structured, objValue: dtHeyaKey);
-                    diaHeyaInf = dba.ExecProcedure<UdtShiageHeyaInf>();
+                    sakiHeyaInf = dba.ExecProcedure<UdtShiageHeyaInf>();
                 }
                 #endregion
 
@@ -524,7 +524,7 @@ namespace K_FN_SERVER
                 #endregion
 
                 // This calls the per-room service class directly in the same process. It is not a
-                // remote call, so it uses the same connection details and the same book name as
+                // remote call, so it uses the same connection details and the same project name as
                 // this request.
                 var res = new G100_ShiageHiroi().GetShiageHiroiDataT(request: request);
                 // A null result from the per-room service is reported as FAILED_ROOM_INFO. That

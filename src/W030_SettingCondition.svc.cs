@@ -124,13 +124,13 @@ namespace K_FN_SERVER
             // This is the collection that is returned. It stays empty when the read fails.
             ObservableCollection<UdtMstMinusBuiInf> minusBuiList = new ObservableCollection<UdtMstMinusBuiInf>();
 
-            IEnumerable<UdtMstMinusBuiInf> mainusBuiList = new List<UdtMstMinusBuiInf>(minusBuiList);
+            IEnumerable<UdtMstMinusBuiInf> minusBuiResult = new List<UdtMstMinusBuiInf>(minusBuiList);
 
             try
             {
                 using (DataBaseAccess dataBaseAccess = this.getDataBaseAccess(typeof(ProcedureConstant.ReadMainusBuiSeteiList).Name, bukenBase.DBConnection.InstanceName, bukenBase.DBConnection.UserName, bukenBase.DBConnection.Password, bukenBase.BukenName))
                 {
-                    mainusBuiList = dataBaseAccess.ExecProcedure<UdtMstMinusBuiInf>();
+                    minusBuiResult = dataBaseAccess.ExecProcedure<UdtMstMinusBuiInf>();
 
                     if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
                     {
@@ -141,20 +141,20 @@ namespace K_FN_SERVER
                         this.setStatus(ServiceStatusConstant.W030_SETTING_CONDITION.SQL_ERROR);
                         // The result is dropped when the return value is not normal, so the client
                         // gets an empty list rather than partial data.
-                        mainusBuiList = null;
+                        minusBuiResult = null;
                     }
                 }
             }
             catch
             {
                 this.setStatus(ServiceStatusConstant.W030_SETTING_CONDITION.SQL_ERROR);
-                mainusBuiList = null;
+                minusBuiResult = null;
             }
 
             // The rows are copied into the collection that is returned to the client.
-            if (mainusBuiList != null)
+            if (minusBuiResult != null)
             {
-                foreach (UdtMstMinusBuiInf info in mainusBuiList)
+                foreach (UdtMstMinusBuiInf info in minusBuiResult)
                 {
                     minusBuiList.Add(info);
                 }

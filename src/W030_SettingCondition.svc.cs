@@ -19,10 +19,10 @@ namespace K_FN_SERVER
     public class W030_SettingCondition : KFnServiceBase, IW030_SettingCondition
     {
         /// <summary>
-        /// 自動消費税設定情報一覧の取得
+        /// 自動部位設定情報一覧の取得
         /// </summary>
         /// <param name="bukenBase">物件問い合せ情報</param>
-        /// <returns>自動消費設定情報一覧</returns>
+        /// <returns>自動部位設定情報一覧</returns>
         public ObservableCollection<UdtMstAutoBuiInf> ReadAutoBuiSeteiList(WsQueryBukenBase bukenBase)
         {
             // This is the collection that is returned. Failure leaves it empty, never null.
@@ -80,10 +80,10 @@ namespace K_FN_SERVER
         }
 
         /// <summary>
-        /// 消費税設定：省略消費税情報一覧の取得
+        /// 条件設定：省略部位情報一覧の取得
         /// </summary>
         /// <param name="bukenBase">物件問い合せ情報</param>
-        /// <returns>省略消費設定情報一覧</returns>
+        /// <returns>省略部位設定情報一覧</returns>
         public IEnumerable<UdtMstShotBuiInf> ReadShotBuiCodeSeteiList(WsQueryBukenBase bukenBase)
         {
             // Unlike the other reads, this one returns whatever the procedure gave, even when the
@@ -115,10 +115,10 @@ namespace K_FN_SERVER
         }
 
         /// <summary>
-        /// マイナス消費税設定情報一覧の取得
+        /// マイナス部位設定情報一覧の取得
         /// </summary>
         /// <param name="bukenBase">物件問い合せ情報</param>
-        /// <returns>マイナス消費設定情報一覧</returns>
+        /// <returns>マイナス部位設定情報一覧</returns>
         public ObservableCollection<UdtMstMinusBuiInf> ReadMainusBuiSeteiList(WsQueryBukenBase bukenBase)
         {
             // This is the collection that is returned. It stays empty when the read fails.
@@ -163,10 +163,10 @@ namespace K_FN_SERVER
         }
 
         /// <summary>
-        /// 内訳消費税定義情報一覧の取得
+        /// 大小部位定義情報一覧の取得
         /// </summary>
         /// <param name="bukenBase">物件問い合せ情報</param>
-        /// <returns>内訳消費定義情報一覧</returns>
+        /// <returns>大小部位定義情報一覧</returns>
         public ObservableCollection<UdtMstDaiShoBuiInf> ReadDaiShoBuiTeigiList(WsQueryBukenBase bukenBase)
         {
             // This is the collection that is returned. It stays empty when the read fails.
@@ -344,7 +344,7 @@ namespace K_FN_SERVER
                 }
             }
 
-            //条件設定 内訳消費税 保存処理
+            //条件設定 大小部位 保存処理
             if (calcOption.MstDaiShoBuiInf != null)
             {
                 try

@@ -38,8 +38,7 @@ namespace K_FN_SERVER
             // Starts empty so that the returned collection is never null, even if the procedure
             // yields no rows.
             ObservableCollection<UdtMstUserInf> result = new ObservableCollection<UdtMstUserInf>();
-            // This initial value is replaced by the procedure result; the copy of the empty
-            // collection only matters if that result is null.
+            // This initial value is always replaced by the procedure result before it is read.
             IEnumerable<UdtMstUserInf> data = new List<UdtMstUserInf>(result);
 
             using (DataBaseAccess db = this.getDataBaseAccess(typeof(ProcedureConstant.ReadUserList).Name
@@ -93,7 +92,7 @@ namespace K_FN_SERVER
                 return;
             }
 
-            // Unlike the read methods, no project name is passed, so this connects without a
+            // Like the read methods, no project name is passed, so this connects without a
             // project-specific database.
             using (DataBaseAccess db = this.getDataBaseAccess(typeof(ProcedureConstant.WriteLoginUser).Name
                                          , wsUserList.DBConnection.InstanceName

@@ -32,13 +32,13 @@ namespace K_FN_SERVER
             using (DataBaseAccess db = getDataBaseAccess(typeof(ProcedureConstant.ReadVersionInf).Name, ws.DBConnection.InstanceName, ws.DBConnection.UserName, ws.DBConnection.Password, ws.BukenName))
             {
                 // 戻り値取得
-                IEnumerable<UdtVersionInf> udtV01List = db.ExecProcedure<UdtVersionInf>();
+                IEnumerable<UdtVersionInf> udtVersionList = db.ExecProcedure<UdtVersionInf>();
 
                 // 戻り値がある場合
                 if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
                 {
                     // Only the first row is used; any further rows are ignored.
-                    udtVersionInf = udtV01List.FirstOrDefault();
+                    udtVersionInf = udtVersionList.FirstOrDefault();
                     setStatus(W400_FILE_INFO_READ_VERSION_INF.SUCCESS);
                 }
                 else

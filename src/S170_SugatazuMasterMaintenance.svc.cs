@@ -12,7 +12,7 @@ namespace K_FN_SERVER
 {
     /// <summary>
     /// Service for the outline-drawing master: four reads and one write that sends four tables
-    /// together. Unlike the other services, these methods have no catch, so exceptions from the
+    /// together. These methods have no catch, so exceptions from the
     /// connection or procedure leave the method.
     /// </summary>
     public class S170_SugatazuMasterMaintenance : KFnServiceBase, IS170_SugatazuMasterMaintenance

@@ -89,8 +89,8 @@ namespace K_FN_SERVER
                     // 戻り値がない場合
                     else
                     {
-                        // This status comes from the Z010 type-info set, not W380, so whichever
-                        // step runs last decides the final reported status.
+                        // This status comes from the Z010 type-info set, not W380, and it
+                        // replaces whatever status the error-list read left.
                         this.setStatus(Z010_GET_GAIYO3_TYPE_INF.FAILURE);
                     }
                 }

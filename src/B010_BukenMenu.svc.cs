@@ -31,8 +31,7 @@ namespace K_FN_SERVER
                 dba.SetParam("BUKEN_FOLDER", System.Data.SqlDbType.NVarChar, wsBukenListKey.BukenFolder);
                 dba.SetParam("USER_NM", System.Data.SqlDbType.NVarChar, wsBukenListKey.UserName);
 
-                var _lstBukenInfRes = dba.ExecProcedure<K_FN_COMMON_LIB.DataObject.UserDataType.UdtBukenInf>();
-                lstBukenInfRes = _lstBukenInfRes.ToList();
+                lstBukenInfRes = dba.ExecProcedure<K_FN_COMMON_LIB.DataObject.UserDataType.UdtBukenInf>().ToList();
 
                 if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {

@@ -376,10 +376,10 @@ namespace K_FN_SERVER
         }
 
 
-        private IEnumerable<Type> execProc<Type>(K_FN_COMMON_LIB.DataObject.WebService.WsBukenOperationInf prm, string proName, string OtherDb = null)
-         where Type : SYMETEC_COMMON_LIB.DataObject.Base.KUserDataTypeBase, new()
+        private IEnumerable<T> execProc<T>(K_FN_COMMON_LIB.DataObject.WebService.WsBukenOperationInf prm, string proName, string OtherDb = null)
+         where T : SYMETEC_COMMON_LIB.DataObject.Base.KUserDataTypeBase, new()
         {
-            IEnumerable<Type> ret = null;
+            IEnumerable<T> ret = null;
 
             try
             {
@@ -391,7 +391,7 @@ namespace K_FN_SERVER
                 {
                     dba.SetParam("KAISHA_ID",    System.Data.SqlDbType.VarChar, comId);
                     dba.SetParam("BUKEN_NO"  ,    System.Data.SqlDbType.Int,     prm.TaishoBukenInf.BUKEN_NO)      ;
-                    ret = dba.ExecProcedure<Type>();
+                    ret = dba.ExecProcedure<T>();
                 }
             }
             catch (Exception e) { throw; }   // 失敗は呼出し元の状態で返す

@@ -1162,7 +1162,7 @@ namespace K_FN_SERVER
 			IEnumerable<UdtMstComOptionInf> lst_UdtInfo = new List<UdtMstComOptionInf>();
 			// If no row is returned, the caller gets a default-constructed option object rather
 			// than null.
-			UdtMstComOptionInf udtMstSecurityInf = new UdtMstComOptionInf();
+			UdtMstComOptionInf comOptionInf = new UdtMstComOptionInf();
 
 			try
 			{
@@ -1194,10 +1194,10 @@ namespace K_FN_SERVER
 			// Only the first row is used. Any further rows from the procedure are dropped.
 			if (lst_UdtInfo.Count() > 0)
 			{
-				udtMstSecurityInf = lst_UdtInfo.First();
+				comOptionInf = lst_UdtInfo.First();
 			}
 
-			return this.returnResponse(udtMstSecurityInf);
+			return this.returnResponse(comOptionInf);
 		}
 
 		/// <summary>

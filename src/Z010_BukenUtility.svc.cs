@@ -446,12 +446,12 @@ namespace K_FN_SERVER
 						// ファイルパスをバイト列に変換
 						var result = global::System.Text.Encoding.UTF8.GetBytes(compressionTempFilePath);
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.STRIKE_ERR_1);
-						var encryptBytes = new byte[result.Length];
+						var pathBytes = new byte[result.Length];
 						for (int i = 0; i < result.Length; i++)
 						{
-							encryptBytes[i] = result[i];
+							pathBytes[i] = result[i];
 						}
-						return this.returnResponse(encryptBytes);
+						return this.returnResponse(pathBytes);
 					}
 					else
 					{
@@ -1485,13 +1485,13 @@ namespace K_FN_SERVER
 						// ファイルパスをバイト列に変換
 						var compressionTempFilePathBytes = global::System.Text.Encoding.UTF8.GetBytes(compressionTempFilePath);
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.STRIKE_ERR_1);
-						var encryptBytes = new byte[compressionTempFilePathBytes.Length];
+						var pathBytes = new byte[compressionTempFilePathBytes.Length];
 						for (int i = 0; i < compressionTempFilePathBytes.Length; i++)
 						{
-							encryptBytes[i] = compressionTempFilePathBytes[i];
+							pathBytes[i] = compressionTempFilePathBytes[i];
 						}
 						isExportCompleted = true;
-						return this.returnResponse(encryptBytes);
+						return this.returnResponse(pathBytes);
 					}
 					else
 					{

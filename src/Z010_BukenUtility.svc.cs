@@ -1098,13 +1098,13 @@ namespace K_FN_SERVER
 				}
 				// 予め作成しておいたひな型DBを複製して物件DBを作成する
 				string tempFilePath = Path.Combine(K_FN_SERVER.Utility.SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.H, ws.DBConnection.InstanceName), K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + K_FN_SERVER.Properties.Settings.Default.DB_NEW_BUKEN);
-				string downloadFolandFile = Path.Combine(ws.TaishoBukenInf.BUKEN_FOLDER, K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + ws.TaishoBukenInf.BUKEN_NM);
+				string bukenFilePath = Path.Combine(ws.TaishoBukenInf.BUKEN_FOLDER, K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + ws.TaishoBukenInf.BUKEN_NM);
 
 				// ファイルアタッチ
 				bool flg = K_FN_SERVER.Utility.DBOperationUtility.ProcAttach(
 					ws.DBConnection,
 					tempFilePath,
-					downloadFolandFile);
+					bukenFilePath);
 				if (!flg)
 				{
 					return false;

@@ -1673,10 +1673,10 @@ namespace K_FN_SERVER
 				//レジストリ値取得
 				//指定キーの値を取得する
 				Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64);
-				Microsoft.Win32.RegistryKey regMattiKey = regKey.OpenSubKey(strKey);
-				strRegValue = (string)regMattiKey.GetValue(strValue);
+				Microsoft.Win32.RegistryKey regSubKey = regKey.OpenSubKey(strKey);
+				strRegValue = (string)regSubKey.GetValue(strValue);
 				//レジストリをクローズ
-				regMattiKey.Close();
+				regSubKey.Close();
 			}
 			catch (NullReferenceException)
 			{

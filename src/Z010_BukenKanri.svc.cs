@@ -111,7 +111,7 @@ namespace K_FN_SERVER
                                              , ws.DBConnection.UserName
                                              , ws.DBConnection.Password))
                 {
-                    // The comment options are read first because the update procedure below needs
+                    // The common options are read first because the update procedure below needs
                     // their COM_KIHON_INF_DB value.
                     IEnumerable<UdtMstComOptionInf> comOptionInfs = db.ExecProcedure<UdtMstComOptionInf>();
 
@@ -134,7 +134,7 @@ namespace K_FN_SERVER
                 {
                     //パラメータ設定
                     db.SetParam("BUKEN_NO", SqlDbType.Int, ws.BUKEN_NO);
-                    // コメントのDBテーブルの取得用
+                    // 物件管理のある基本情報DBの名前
                     db.SetParam("COM_KIHON_INF_DB", SqlDbType.VarChar, ws.MstComOptionInf.COM_KIHON_INF_DB);
 
                     db.ExecProcedure();

@@ -78,7 +78,7 @@ namespace K_FN_SERVER
         {
             //データベースフォルダパス取得
             string dbPath = "";
-            dbPath = SystemFolder.GetSystemFolder((FnCommonConstant.FOLDER_TYPE)folderTypeInf.Type, folderTypeInf.InstanceName);
+            dbPath = SystemFolder.GetSystemFolder(folderTypeInf.Type, folderTypeInf.InstanceName);
 
             // A missing system folder is reported with the SQL_ERROR status and a null list, not
             // an exception.

@@ -220,149 +220,149 @@ namespace K_FN_SERVER
                 #region 物件情報
                 ret.AccessLog = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.UdtAccessLog>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.ReadAccessLog).Name, K_FN_SERVER.Properties.Settings.Default.DB_KIHON);
 
-                ret.BuiShukeiTateInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShukeiTateInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiBetsuShukeiTate).Name, null as string);
+                ret.BuiShukeiTateInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShukeiTateInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiBetsuShukeiTate).Name, null);
 
-                ret.BuiShukeiYokoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShukeiYokoInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiBetsuShukeiYoko).Name, null as string);
+                ret.BuiShukeiYokoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShukeiYokoInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiBetsuShukeiYoko).Name, null);
 
-                ret.BuiShiryoComInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShiryoComInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiShiryoCom).Name, null as string);
+                ret.BuiShiryoComInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShiryoComInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiShiryoCom).Name, null);
 
-                ret.BuiShiryoSuryoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShiryoSuryoInf>(      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiShiryoSuryo).Name, null as string);
+                ret.BuiShiryoSuryoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiShiryoSuryoInf>(      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiShiryoSuryo).Name, null);
 
-                ret.Gaiyo1Inf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtGaiyo1Inf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadGaiyo1).Name, null as string);
+                ret.Gaiyo1Inf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtGaiyo1Inf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadGaiyo1).Name, null);
 
-                ret.Gaiyo3KamokuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtGaiyo3KamokuInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadGaiyo3).Name, null as string);
+                ret.Gaiyo3KamokuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtGaiyo3KamokuInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadGaiyo3).Name, null);
 
-                ret.Gaiyo3TypeInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtGaiyo3TypeInf>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadGaiyo3Type).Name, null as string);
+                ret.Gaiyo3TypeInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtGaiyo3TypeInf>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadGaiyo3Type).Name, null);
 
-                ret.HashiraGataInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHashiraGataInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHashiraGata).Name, null as string);
+                ret.HashiraGataInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHashiraGataInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHashiraGata).Name, null);
 
-                ret.HeyaKeijoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHeyaKeijoInf>(             prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHeyaKeijo).Name, null as string);
+                ret.HeyaKeijoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHeyaKeijoInf>(             prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHeyaKeijo).Name, null);
 
-                ret.PrintJunSeteiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtPrintJunSeteiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadIshikiInsatsuJun).Name, null as string);
+                ret.PrintJunSeteiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtPrintJunSeteiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadIshikiInsatsuJun).Name, null);
 
-                ret.KaiKoseiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKaiKoseiInf>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKaiKosei).Name, null as string);
+                ret.KaiKoseiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKaiKoseiInf>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKaiKosei).Name, null);
 
-                ret.KamokuKagamiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKagamiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKagami).Name, null as string);
+                ret.KamokuKagamiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKagamiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKagami).Name, null);
 
-                ret.KamokuKaiKagamiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKaiKagamiInf>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKaiKagami).Name, null as string);
+                ret.KamokuKaiKagamiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKaiKagamiInf>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKaiKagami).Name, null);
 
-                ret.KamokuKaiShukeiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKaiShukeiInf>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKaiShukei).Name, null as string);
+                ret.KamokuKaiShukeiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKaiShukeiInf>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKaiShukei).Name, null);
 
-                ret.KamokuShukeiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuShukeiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuShukei).Name, null as string);
+                ret.KamokuShukeiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuShukeiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuShukei).Name, null);
 
-                ret.MemoryBukenInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMemoryBukenInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMemoryShikiBuken).Name, null as string);
+                ret.MemoryBukenInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMemoryBukenInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMemoryShikiBuken).Name, null);
 
-                ret.MokuzaiHeyaInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiHeyaInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiHeya).Name, null as string);
+                ret.MokuzaiHeyaInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiHeyaInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiHeya).Name, null);
 
-                ret.MokuzaiHontaiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiHontaiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiHiroi).Name, null as string);
+                ret.MokuzaiHontaiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiHontaiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiHiroi).Name, null);
 
-                ret.MokuzaiHontaiKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiHontaiKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiHontaiKikaku).Name, null as string);
+                ret.MokuzaiHontaiKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiHontaiKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiHontaiKikaku).Name, null);
 
-                ret.MokuzaiTosoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiTosoInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiToso).Name, null as string);
+                ret.MokuzaiTosoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiTosoInf>(          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiToso).Name, null);
 
-                ret.MokuzaiTosoKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiTosoKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiTosoKikaku).Name, null as string);
+                ret.MokuzaiTosoKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMokuzaiTosoKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMokuzaiTosoKikaku).Name, null);
 
-                ret.ProofErrorInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtProofErrorInf>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadProofError).Name, null as string);
+                ret.ProofErrorInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtProofErrorInf>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadProofError).Name, null);
 
-                ret.SaimokuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtSaimokuInf>(                prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadSaimoku).Name, null as string);
+                ret.SaimokuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtSaimokuInf>(                prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadSaimoku).Name, null);
 
-                ret.ShiageHeyaInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHeyaInf>(           prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageD1Heya).Name, null as string);
+                ret.ShiageHeyaInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHeyaInf>(           prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageD1Heya).Name, null);
 
-                ret.ShiageD9Meisai = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHiroiInf>(           prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageD9Meisai).Name, null as string);
+                ret.ShiageD9Meisai = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHiroiInf>(           prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageD9Meisai).Name, null);
 
-                ret.ShiageHaitaSeigyo = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHaitaSeigyo>(     prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageHaitaSeigyo).Name, null as string);
+                ret.ShiageHaitaSeigyo = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHaitaSeigyo>(     prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageHaitaSeigyo).Name, null);
 
-                ret.ShiageHeyaTeikeiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHeyaTeikeiInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageHeyaTeikei).Name, null as string);
+                ret.ShiageHeyaTeikeiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageHeyaTeikeiInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageHeyaTeikei).Name, null);
 
-                ret.ShiageKbnSeteiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageKbnSeteiInf>(      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageKbnSetei).Name, null as string);
+                ret.ShiageKbnSeteiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageKbnSeteiInf>(      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageKbnSetei).Name, null);
 
-                ret.ShiageTypeLinkInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageTypeLinkInf>(      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageTypeLink).Name, null as string);
+                ret.ShiageTypeLinkInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageTypeLinkInf>(      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageTypeLink).Name, null);
 
-                ret.ShotInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotInf>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShot).Name, null as string);
+                ret.ShotInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotInf>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShot).Name, null);
 
-                ret.ShotBimInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotBimInf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotBim).Name, null as string);
+                ret.ShotBimInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotBimInf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotBim).Name, null);
 
-                ret.ShotKonkyoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotKonkyoInf>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotKonkyo).Name, null as string);
+                ret.ShotKonkyoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotKonkyoInf>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotKonkyo).Name, null);
 
-                ret.ShotZahyoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotZahyoInf>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotZahyo).Name, null as string);
+                ret.ShotZahyoInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotZahyoInf>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotZahyo).Name, null);
 
-                ret.ShotZahyoBimInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotZahyoBimInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotZahyoBim).Name, null as string);
+                ret.ShotZahyoBimInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotZahyoBimInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotZahyoBim).Name, null);
 
-                ret.Shukeihyo = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShukeihyo>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShukeihyo).Name, null as string);
+                ret.Shukeihyo = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShukeihyo>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShukeihyo).Name, null);
 
-                ret.ShukeihyoKikaku = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShukeihyoKikaku>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShukeihyoKikaku).Name, null as string);
+                ret.ShukeihyoKikaku = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShukeihyoKikaku>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShukeihyoKikaku).Name, null);
 
-                ret.TateguHontaiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguHontaiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguHontai).Name, null as string);
+                ret.TateguHontaiInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguHontaiInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguHontai).Name, null);
 
-                ret.TateguHontaiKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguHontaiKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguHontaiKikaku).Name, null as string);
+                ret.TateguHontaiKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguHontaiKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguHontaiKikaku).Name, null);
 
-                ret.TateguKaikoBimInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguKaikoBimInf>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguKaikoBim).Name, null as string);
+                ret.TateguKaikoBimInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguKaikoBimInf>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguKaikoBim).Name, null);
 
-                ret.TateguMawariInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguMawariInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguMawari).Name, null as string);
+                ret.TateguMawariInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguMawariInf>(        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguMawari).Name, null);
 
-                ret.TateguMawariKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguMawariKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguMawariKikaku).Name, null as string);
+                ret.TateguMawariKikakuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguMawariKikakuInf>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguMawariKikaku).Name, null);
 
-                ret.RepCheck = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtRepCheck>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadUdtRepCheck).Name, null as string);
+                ret.RepCheck = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtRepCheck>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadUdtRepCheck).Name, null);
 
-                ret.VersionInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtVersionInf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadVersion).Name, null as string);
+                ret.VersionInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtVersionInf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadVersion).Name, null);
                 #endregion
 
                 #region マスター情報
-                ret.AutoBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtAutoBui>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadAutoBui).Name, null as string);
+                ret.AutoBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtAutoBui>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadAutoBui).Name, null);
 
-                ret.AutoEnzan = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtAutoEnzan>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadAutoEnzan).Name, null as string);
+                ret.AutoEnzan = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtAutoEnzan>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadAutoEnzan).Name, null);
 
-                ret.BashoNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBashoNm>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBashoNm).Name, null as string);
+                ret.BashoNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBashoNm>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBashoNm).Name, null);
 
-                ret.BuiNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiNm>(                            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiNm).Name, null as string);
+                ret.BuiNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtBuiNm>(                            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadBuiNm).Name, null);
 
-                ret.CalcOption = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtCalcOption>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadCalcOption).Name, null as string);
+                ret.CalcOption = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtCalcOption>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadCalcOption).Name, null);
 
-                ret.CmpstxtOption = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtCmpstxtOption>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadCmpstxtOption).Name, null as string);
+                ret.CmpstxtOption = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtCmpstxtOption>(            prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadCmpstxtOption).Name, null);
 
-                ret.ComOption = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtComOption>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadComOption).Name, null as string);
+                ret.ComOption = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtComOption>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadComOption).Name, null);
 
-                ret.DaishoBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtDaishoBui>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadDaishoBui).Name, null as string);
+                ret.DaishoBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtDaishoBui>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadDaishoBui).Name, null);
 
-                ret.HeyaNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHeyaNm>(                          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHeyaNm).Name, null as string);
+                ret.HeyaNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHeyaNm>(                          prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHeyaNm).Name, null);
 
-                ret.HeyaTypeNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHeyaTypeNm>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHeyaTypeNm).Name, null as string);
+                ret.HeyaTypeNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtHeyaTypeNm>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadHeyaTypeNm).Name, null);
 
-                ret.InsatsuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtInsatsuInf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadInsatsuInf).Name, null as string);
+                ret.InsatsuInf = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtInsatsuInf>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadInsatsuInf).Name, null);
 
-                ret.InsatsuJun = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtInsatsuJun>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadInsatsuJun).Name, null as string);
+                ret.InsatsuJun = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtInsatsuJun>(                  prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadInsatsuJun).Name, null);
 
-                ret.KamokuKaiShukeiBeshi = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKaiShukeiBeshi>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKaiShukeiBeshi).Name, null as string);
+                ret.KamokuKaiShukeiBeshi = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuKaiShukeiBeshi>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuKaiShukeiBeshi).Name, null);
 
-                ret.KamokuNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuNm).Name, null as string);
+                ret.KamokuNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuNm).Name, null);
 
-                ret.KamokuShukeiBeshi = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuShukeiBeshi>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuShukeiBeshi).Name, null as string);
+                ret.KamokuShukeiBeshi = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKamokuShukeiBeshi>(    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKamokuShukeiBeshi).Name, null);
 
-                ret.KikakuNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKikakuNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKikakuNm).Name, null as string);
+                ret.KikakuNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtKikakuNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadKikakuNm).Name, null);
 
-                ret.MemoryShiki = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMemoryShiki>(                prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMemoryShiki).Name, null as string);
+                ret.MemoryShiki = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMemoryShiki>(                prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMemoryShiki).Name, null);
 
-                ret.MainusBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMainusBui>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMinusBui).Name, null as string);
+                ret.MainusBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtMainusBui>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadMinusBui).Name, null);
 
-                ret.NaigaiNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtNaigaiNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadNaigaiNm).Name, null as string);
+                ret.NaigaiNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtNaigaiNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadNaigaiNm).Name, null);
 
-                ret.ShiageKbnNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageKbnNm>(                prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageKbnNm).Name, null as string);
+                ret.ShiageKbnNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageKbnNm>(                prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageKbnNm).Name, null);
 
-                ret.ShiageListB1 = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageListB1>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageListB1).Name, null as string);
+                ret.ShiageListB1 = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageListB1>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageListB1).Name, null);
 
-                ret.ShiageListB2Kikaku = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageListB2Kikaku>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageListB2Kikaku).Name, null as string);
+                ret.ShiageListB2Kikaku = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageListB2Kikaku>(prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageListB2Kikaku).Name, null);
 
-                ret.ShiageNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageNm).Name, null as string);
+                ret.ShiageNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShiageNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShiageNm).Name, null);
 
-                ret.ShotBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotBui>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotBui).Name, null as string);
+                ret.ShotBui = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShotBui>(                        prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShotBui).Name, null);
 
-                ret.ShukeiNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShukeiNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShukeiNm).Name, null as string);
+                ret.ShukeiNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShukeiNm>(                      prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShukeiNm).Name, null);
 
-                ret.ShumokuNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShumokuNm>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShumokuNm).Name, null as string);
+                ret.ShumokuNm = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtShumokuNm>(                    prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadShumokuNm).Name, null);
 
-                ret.Tani = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTani>(                              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTani).Name, null as string);
+                ret.Tani = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTani>(                              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTani).Name, null);
 
-                ret.TateguKanren = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguKanren>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguKanren).Name, null as string);
+                ret.TateguKanren = execProc<K_COLLECTION_COMMON_LIB.DataObject.UserDataType.FN.Revision2_0_1.UdtTateguKanren>(              prm,                    typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.CollectionReadTateguKanren).Name, null);
                 #endregion
 
                 setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.A001_CHECK_CONNECTION.OK);

@@ -446,12 +446,12 @@ namespace K_FN_SERVER
 						// ファイルパスをバイト列に変換
 						var result = global::System.Text.Encoding.UTF8.GetBytes(compressionTempFilePath);
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.STRIKE_ERR_1);
-						var encryptBytes = new byte[result.Length];
+						var pathBytes = new byte[result.Length];
 						for (int i = 0; i < result.Length; i++)
 						{
-							encryptBytes[i] = result[i];
+							pathBytes[i] = result[i];
 						}
-						return this.returnResponse(encryptBytes);
+						return this.returnResponse(pathBytes);
 					}
 					else
 					{
@@ -1098,13 +1098,13 @@ namespace K_FN_SERVER
 				}
 				// 予め作成しておいたひな型DBを複製して物件DBを作成する
 				string tempFilePath = Path.Combine(K_FN_SERVER.Utility.SystemFolder.GetSystemFolder(FnCommonConstant.FOLDER_TYPE.H, ws.DBConnection.InstanceName), K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + K_FN_SERVER.Properties.Settings.Default.DB_NEW_BUKEN);
-				string downloadFolandFile = Path.Combine(ws.TaishoBukenInf.BUKEN_FOLDER, K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + ws.TaishoBukenInf.BUKEN_NM);
+				string bukenFilePath = Path.Combine(ws.TaishoBukenInf.BUKEN_FOLDER, K_FN_SERVER.Properties.Settings.Default.DB_PREFIX + ws.TaishoBukenInf.BUKEN_NM);
 
 				// ファイルアタッチ
 				bool flg = K_FN_SERVER.Utility.DBOperationUtility.ProcAttach(
 					ws.DBConnection,
 					tempFilePath,
-					downloadFolandFile);
+					bukenFilePath);
 				if (!flg)
 				{
 					return false;
@@ -1485,13 +1485,13 @@ namespace K_FN_SERVER
 						// ファイルパスをバイト列に変換
 						var compressionTempFilePathBytes = global::System.Text.Encoding.UTF8.GetBytes(compressionTempFilePath);
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.STRIKE_ERR_1);
-						var encryptBytes = new byte[compressionTempFilePathBytes.Length];
+						var pathBytes = new byte[compressionTempFilePathBytes.Length];
 						for (int i = 0; i < compressionTempFilePathBytes.Length; i++)
 						{
-							encryptBytes[i] = compressionTempFilePathBytes[i];
+							pathBytes[i] = compressionTempFilePathBytes[i];
 						}
 						isExportCompleted = true;
-						return this.returnResponse(encryptBytes);
+						return this.returnResponse(pathBytes);
 					}
 					else
 					{
@@ -1673,10 +1673,10 @@ namespace K_FN_SERVER
 				//レジストリ値取得
 				//指定キーの値を取得する
 				Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64);
-				Microsoft.Win32.RegistryKey regMattiKey = regKey.OpenSubKey(strKey);
-				strRegValue = (string)regMattiKey.GetValue(strValue);
+				Microsoft.Win32.RegistryKey regSubKey = regKey.OpenSubKey(strKey);
+				strRegValue = (string)regSubKey.GetValue(strValue);
 				//レジストリをクローズ
-				regMattiKey.Close();
+				regSubKey.Close();
 			}
 			catch (NullReferenceException)
 			{

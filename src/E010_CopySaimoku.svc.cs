@@ -65,7 +65,7 @@ namespace K_FN_SERVER
 
                     // Success is judged only by the procedure's return value; any value other than
                     // NORMAL, whatever its cause, maps to the single ERROR status.
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         returnValue = true;
                         this.setStatus(ServiceStatusConstant.E010_SAIMOKU_COPY.NORMAL);
@@ -100,7 +100,7 @@ namespace K_FN_SERVER
 
                     dba.ExecProcedure();
 
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         returnValue = true;
                         this.setStatus(ServiceStatusConstant.E010_SAIMOKU_COPY.NORMAL);
@@ -134,7 +134,7 @@ namespace K_FN_SERVER
 
                     dba.ExecProcedure();
 
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         returnValue = true;
                         this.setStatus(ServiceStatusConstant.E010_SAIMOKU_COPY.NORMAL);

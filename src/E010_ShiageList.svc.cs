@@ -42,7 +42,7 @@ namespace K_FN_SERVER {
                 cmd.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
                 recordCount = cmd.ExecProcedure<UdtRecordCount>();
 
-                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
 
                     // 取得したレコードの件数を格納
                     this.setStatus(E010_GET_SHIAGE_LIST_COUNT.NORMAL);
@@ -81,7 +81,7 @@ namespace K_FN_SERVER {
                 result = cmd.ExecProcedure<UdtShiageListSaimokuInf>();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_READ_SAIMOKU_LIST.NORMAL);
 
                 } else {
@@ -123,7 +123,7 @@ namespace K_FN_SERVER {
                     cmd.ExecProcedure();
 
                     // ストアドプロシージャの戻り値を取得
-                    if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                    if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(E010_WRITE_SHIAGE_LIST.ERROR_WRITE_DB);
 
                     } else {
@@ -162,7 +162,7 @@ namespace K_FN_SERVER {
                     cmd.ExecProcedure();
 
                     // ストアドプロシージャの戻り値を取得
-                    if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                    if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(E010_WRITE_SHIAGE_LIST.ERROR_WRITE_DB);
 
                     } else {
@@ -194,7 +194,7 @@ namespace K_FN_SERVER {
                 result = cmd.ExecProcedure<UdtShiageListHiroiMishiyoRet>();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_GET_SHIAGE_HIROI_NOT_DATA.NORMAL);
 
                 } else {
@@ -233,7 +233,7 @@ namespace K_FN_SERVER {
                 result = cmd.ExecProcedure<UdtShiageListBuiRet>();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_READ_SHIAGE_LIST_BUI_LIST.NORMAL);
                 } else {
                     this.setStatus(E010_READ_SHIAGE_LIST_BUI_LIST.ERROR_READ_DB);
@@ -272,7 +272,7 @@ namespace K_FN_SERVER {
                 cmd.ExecProcedure();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_SHIAGE_CODE_FURIKAE.ERROR_WRITE_DB);
 
                 } else {
@@ -316,7 +316,7 @@ namespace K_FN_SERVER {
                 result = cmd.ExecProcedure<UdtHaitaStatus>();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_SHIAGE_LIST_BUI_REC_HAITA.ERROR_WRITE_DB);
 
                 } else {
@@ -371,7 +371,7 @@ namespace K_FN_SERVER {
                 cmd.ExecProcedure();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_WRITE_BUIBETSU_SHUKEI_SHIAGE_LIST.ERROR_WRITE_DB);
 
                 } else {
@@ -410,7 +410,7 @@ namespace K_FN_SERVER {
                 result = cmd.ExecProcedure<UdtBuiShukeiYokoInf>();
 
                 // ストアドプロシージャの戻り値を取得
-                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL_END) {
+                if (cmd.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(E010_READ_BUIBETSU_SHUKEI_YOKO_LIST.NORMAL);
 
                 } else {

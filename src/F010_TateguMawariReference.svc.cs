@@ -58,7 +58,7 @@ namespace K_FN_SERVER
                 //------------------------------------------------
                 // 情報取得状態判断
                 //------------------------------------------------
-                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // The flag is cleared but execution carries on, so the remaining two
                     // procedures still run after a failure.
@@ -84,7 +84,7 @@ namespace K_FN_SERVER
                 //------------------------------------------------
                 // 情報取得状態判断
                 //------------------------------------------------
-                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // A failure here does not stop the planning-list read below. It only affects
                     // the final status.
@@ -109,7 +109,7 @@ namespace K_FN_SERVER
                 //------------------------------------------------
                 // 情報取得状態判断
                 //------------------------------------------------
-                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // This is the last of the three checks. The flag now reflects all three
                     // procedures.

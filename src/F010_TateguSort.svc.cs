@@ -50,7 +50,7 @@ namespace K_FN_SERVER
                 //------------------------------------------------
                 // 実行状態判断 
                 //------------------------------------------------
-                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // Any return value other than normal end counts as an error.
                     this.setStatus(ServiceStatusConstant.EXECUTE_SORTING_TATEGU_LIST.ERROR);

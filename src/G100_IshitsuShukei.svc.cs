@@ -59,7 +59,7 @@ namespace K_FN_SERVER
                     response.HiroiList = dba.ExecProcedure<UdtShiageHiroiInf>();
 
                     // 情報取得状態判断
-                    if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         // The flag is cleared, but the returned list is still kept and still
                         // post-processed below.
@@ -98,7 +98,7 @@ namespace K_FN_SERVER
                     response.ShiageList = dba.ExecProcedure<UdtShiageListInf>();
 
                     // 情報取得状態判断
-                    if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         // Execution continues to the formula read even after this failure.
                         isNormalEnd = false;
@@ -123,7 +123,7 @@ namespace K_FN_SERVER
                     response.KikakuList = dba.ExecProcedure<UdtShiageListKikakuInf>();
 
                     // 情報取得状態判断
-                    if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         // After this check the flag covers all three procedures.
                         isNormalEnd = false;

@@ -58,7 +58,7 @@ namespace K_FN_SERVER
                     //------------------------------------------------
                     // 実行状態判断 
                     //------------------------------------------------
-                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         // Only NORMAL_END counts as success. Every other return value is an error.
                         this.setStatus(ServiceStatusConstant.G100_GET_MEMORY_FORMULA_COPY_LIST.NORMAL_END);
@@ -118,7 +118,7 @@ namespace K_FN_SERVER
                     //------------------------------------------------
                     // 実行状態判断 
                     //------------------------------------------------
-                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         // Only NORMAL_END counts as success.
                         this.setStatus(ServiceStatusConstant.G100_GET_MEMORY_FORMULA_COPY_DATA.NORMAL_END);

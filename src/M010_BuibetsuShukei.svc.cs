@@ -87,7 +87,7 @@ namespace K_FN_SERVER
 
                 ret = dba.ExecProcedure<UdtNaigaiShiageKbnInf>();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_GET_NAIGAI_SHIAGE_LIST.SUCCESS);
                 }
@@ -127,7 +127,7 @@ namespace K_FN_SERVER
                 // back to the caller as the response.
                 ws.YokoList = dba.ExecProcedureUdtBuiShukeiYokoInf();
 
-                if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_GET_BUIBETSU_DATA.FAILED);
                     return this.returnResponse(value: ws);
@@ -155,7 +155,7 @@ namespace K_FN_SERVER
 
                 // A failed vertical list returns at once, as the horizontal list does, so the floor
                 // structure read below cannot set SUCCESS over it.
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_GET_BUIBETSU_DATA.SUCCESS);
                 }
@@ -179,7 +179,7 @@ namespace K_FN_SERVER
                 // the whole project named in BukenName.
                 ws.KaiKoseiInf = dba.ExecProcedure<UdtKaiKoseiInf>();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_GET_BUIBETSU_DATA.SUCCESS);
                 }
@@ -225,7 +225,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_UPDATE_BUIBETSU_DATA.SUCCESS);
                 }
@@ -258,7 +258,7 @@ namespace K_FN_SERVER
                 // The check returns rows of UdtBoolInf. Only the first row is used.
                 var result = dba.ExecProcedure<UdtBoolInf>();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
 
                     // If the procedure returns no rows, ret stays null even though the status is
@@ -303,7 +303,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_UPDATE_HEYA_KASHO.SUCCESS);
                 }
@@ -353,7 +353,7 @@ namespace K_FN_SERVER
                     dba.ExecProcedure();
 
 
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(M010_DELETE_SHIAGE_LIST.SUCCESS);
                     }
@@ -405,7 +405,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_MARGE_SHIAGE_LIST.SUCCESS);
                 }
@@ -468,7 +468,7 @@ namespace K_FN_SERVER
                         // A failed move stops here with FAILED_PROCEDURE. The room reload never
                         // runs, so the caller does not get room data that could look as if the
                         // move succeeded.
-                        if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL)
+                        if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                         {
                             base.setStatus(M010_MOVE_SHUKEI_SURYO.FAILED_PROCEDURE);
                             return base.returnResponse<WsQueryShiageHiroiInfoResult>(value: null);
@@ -583,7 +583,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_REPLACEYOKOJIKU_NO.SUCCESS);
                 }
@@ -625,7 +625,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_SORT_BUI_SHIAGE_CODE.SUCCESS);
                 }
@@ -667,7 +667,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(M010_UPDATE_OUTPUT_ORDER.SUCCESS);
                 }
@@ -708,7 +708,7 @@ namespace K_FN_SERVER
 
                 dba.ExecProcedure();
 
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(value: M010_WRITE_BUIBETSU_SHIAGE_ROOM.SUCCESS);
                 }

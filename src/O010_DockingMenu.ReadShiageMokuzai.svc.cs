@@ -45,7 +45,7 @@ namespace K_FN_SERVER
                 dataBaseAccess.SetParam("SHIAGE_CD_SORT", System.Data.SqlDbType.Char, "1");
                 wsShiageDockingData.shiageListInf = dataBaseAccess.ExecProcedure<UdtShiageListInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -65,7 +65,7 @@ namespace K_FN_SERVER
 
                 wsShiageDockingData.shiageKikakuInf = dataBaseAccess.ExecProcedure<UdtShiageListKikakuInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
@@ -95,7 +95,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shiageHeyaInf = dataBaseAccess.ExecProcedure<UdtShiageHeyaInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -109,7 +109,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shiageHiroiInf = dataBaseAccess.ExecProcedure<UdtShiageHiroiInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -123,7 +123,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shotInf = dataBaseAccess.ExecProcedure<UdtShotInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -137,7 +137,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shotZahyoInf = dataBaseAccess.ExecProcedure<UdtShotZahyoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -151,7 +151,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.heyaKeijoInf = dataBaseAccess.ExecProcedure<UdtHeyaKeijoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -165,7 +165,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.typeLinkInf = dataBaseAccess.ExecProcedure<UdtShiageTypeLinkInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -179,7 +179,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.hashiraInf = dataBaseAccess.ExecProcedure<UdtHashiraGataInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -193,7 +193,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.shotKonkyoInf = dataBaseAccess.ExecProcedure<UdtShotKonkyoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -207,7 +207,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.memoryBukenInf = dataBaseAccess.ExecProcedure<UdtMemoryBukenInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -221,7 +221,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.enzanInf = dataBaseAccess.ExecProcedure<UdtMstAutoEnzanInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
@@ -249,7 +249,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.mokuzaiHontaiKikakuInf = dataBaseAccess.ExecProcedure<UdtMokuzaiHontaiKikakuInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -262,7 +262,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.tosoKikakuInf = dataBaseAccess.ExecProcedure<UdtMokuzaiTosoKikakuInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -276,7 +276,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.heyaInf = dataBaseAccess.ExecProcedure<UdtMokuzaiHeyaInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -290,7 +290,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.mokuzaiHontaiInf = dataBaseAccess.ExecProcedure<UdtMokuzaiHontaiInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
@@ -304,7 +304,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.tosoInf = dataBaseAccess.ExecProcedure<UdtMokuzaiTosoInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);
@@ -332,7 +332,7 @@ namespace K_FN_SERVER
             {
                 wsShiageDockingData.heyaTeikeiInf = dataBaseAccess.ExecProcedure<UdtShiageHeyaTeikeiInf>(); // プロシージャ実行
                 // プロシージャ実行の正否確認
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     //プロシージャ実行結果の設定
                     setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.NORMAL_END);

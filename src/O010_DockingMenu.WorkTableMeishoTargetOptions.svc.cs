@@ -56,7 +56,7 @@ namespace K_FN_SERVER
                 lstMstShumokuNmInf = dbaMoto.ExecProcedure<UdtMstShumokuNmInf>();
                 // On failure the error status is set and sent at once, and the method returns. The
                 // later lists are not read and the write never runs.
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     // The response is sent here, before returning. Every exit path must call
@@ -77,7 +77,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstKamokuNmInf = dbaMoto.ExecProcedure<UdtMstKamokuNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -96,7 +96,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstBuiNmInf = dbaMoto.ExecProcedure<UdtMstBuiNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -115,7 +115,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstShukeiNmInf = dbaMoto.ExecProcedure<UdtMstShukeiNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -134,7 +134,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstNaigaiNmInf = dbaMoto.ExecProcedure<UdtMstNaigaiNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -153,7 +153,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstShiageKbnNmInf = dbaMoto.ExecProcedure<UdtMstShiageKbnNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -172,7 +172,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstHeyaTypeNmInf = dbaMoto.ExecProcedure<UdtMstHeyaTypeNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -191,7 +191,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstHeyaNmInf = dbaMoto.ExecProcedure<UdtMstHeyaNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -210,7 +210,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstBashoNmInf = dbaMoto.ExecProcedure<UdtMstBashoNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -230,7 +230,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstShiageNmInf = dbaMoto.ExecProcedure<UdtMstShiageNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -249,7 +249,7 @@ namespace K_FN_SERVER
                 dbaMoto.SetParam("MEISHO_MST_DB", System.Data.SqlDbType.VarChar, null);
 
                 lstMstKikakuNmInf = dbaMoto.ExecProcedure<UdtMstKikakuNmInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -267,7 +267,7 @@ namespace K_FN_SERVER
                 wsDockingFromToDBInf.BaseMoto.BukenName))
             {
                 lstMstTaniInf = dbaMoto.ExecProcedure<UdtMstTaniInf>();
-                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dbaMoto.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -305,7 +305,7 @@ namespace K_FN_SERVER
                 // Unlike the reads, this step points at BaseSaki, not BaseMoto. A failure here is
                 // reported with the same status as a failed read, so the caller cannot tell from
                 // the status which step failed.
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -337,7 +337,7 @@ namespace K_FN_SERVER
                 // Only an NG return value counts as failure. Any other value falls through to the
                 // success status.
                 dba.ExecProcedure();
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -369,7 +369,7 @@ namespace K_FN_SERVER
                 // An NG return value sends the error status and returns before the success status
                 // is set.
                 dba.ExecProcedure();
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -399,7 +399,7 @@ namespace K_FN_SERVER
                 // An NG return value sends the error status and returns. Any other value is
                 // treated as success.
                 dba.ExecProcedure();
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();
@@ -429,7 +429,7 @@ namespace K_FN_SERVER
                 // An NG return value sends the error status and returns. Any other value is
                 // treated as success.
                 dba.ExecProcedure();
-                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.NG)
+                if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
                 {
                     setStatus(ServiceStatusConstant.O010_DOCKING_MENU.RUN_SQL_ERROR);
                     returnResponse();

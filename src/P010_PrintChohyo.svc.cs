@@ -30,7 +30,7 @@ namespace K_FN_SERVER
                 {
                     outMeisaiInf = da.ExecProcedure<UdtPrintInf>();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_READ_PRINT_INF.Success);
                     }
@@ -62,7 +62,7 @@ namespace K_FN_SERVER
                 {
                     outMeisaiInf = da.ExecProcedure<UdtPrintJunSeteiInf>();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_READ_PRINT_JUN_SETEI.Success);
                     }
@@ -94,7 +94,7 @@ namespace K_FN_SERVER
                 {
                     outMeisaiInf = da.ExecProcedure<UdtPrintJunSeteiInf>();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_READ_ISHIKI_PRINT_JUN_SETEI.Success);
                     }
@@ -126,7 +126,7 @@ namespace K_FN_SERVER
                 {
                     outMeisaiInf = da.ExecProcedure<UdtChoHyoOutputShijHeyaKaiInf>();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_READ_CHOHYO_OUTPUT_SHIJI_HEYA_KAI_LIST.Success);
                     }
@@ -159,7 +159,7 @@ namespace K_FN_SERVER
                 {
                     outMeisaiInf = da.ExecProcedure<UdtKamokuKagamiInf>();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_READ_KAMOKU_KAGAMI_LIST.Success);
                     }
@@ -192,7 +192,7 @@ namespace K_FN_SERVER
                 {
                     outMeisaiInf = da.ExecProcedure<UdtKamokuKaiKagamiInf>();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_READ_KAMOKU_KAI_KAGAMI_LIST.Success);
                     }
@@ -237,7 +237,7 @@ namespace K_FN_SERVER
                         updList.Add(printInf.PrinfInf);
                         da.SetParam("UdtPrintInf", SqlDbType.Structured, DataObjectUtility.List2DataTable<UdtPrintInf>(updList));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -265,7 +265,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtPrintJunSeteiInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.PrintJunSeteiInf));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -293,7 +293,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtPrintJunSeteiInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.IshikiPrintJunSeteiInf));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -321,7 +321,7 @@ namespace K_FN_SERVER
                     {
                         da.SetParam("UdtMstCalcOptionInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(printInf.CalcOptionInf));
                         da.ExecProcedure();
-                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                        if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                         {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_WRITE_PRINT_INF.Success);
                         }
@@ -361,7 +361,7 @@ namespace K_FN_SERVER
                     da.SetParam("DB_MEISHO", SqlDbType.VarChar, Properties.Settings.Default.DB_PREFIX + request.BukenName);
                     da.ExecProcedure();
 
-                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.Success)
+                    if (da.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CHOHYO_CHECK_EXISTS_BUKEN.Success);
                         this.returnResponse();

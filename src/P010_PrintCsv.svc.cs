@@ -40,7 +40,7 @@ namespace K_FN_SERVER {
                     // procedure's return code, and an exception leaves returnData null with
                     // DB_ERR.
                     returnData = accessA.ExecProcedure<UdtShiageListKikakuInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_KIKAKU_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_KIKAKU_LIST.DB_ERR);
@@ -84,7 +84,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("HIKAKU_MOTO_FLG", SqlDbType.Bit, true);
 
                     returnData = accessA.ExecProcedure<UdtBuiShukeiYokoPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         // 処理区分が「物件集計表」かつ「物件集計CMP」＝ＴＲＵＥの場合
                         if (buiShukeiHyoYoko.PrintInf.BUI_SHU_CMP_FLG == true) {
                             using (DataBaseAccess accessB = this.getDataBaseAccess(
@@ -102,7 +102,7 @@ namespace K_FN_SERVER {
 
                                 returnData = accessB.ExecProcedure<UdtBuiShukeiYokoPrintInf>();
 
-                                if (accessB.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                                if (accessB.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                                     // OUTPUT_JUN is renumbered 1, 2, 3… in the order the ordering
                                     // procedure returned the rows, replacing any sequence from
                                     // either input set. If the procedure gives back a lazily read
@@ -163,7 +163,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("HIKAKU_MOTO_FLG", SqlDbType.Bit, false);
 
                     returnData = accessA.ExecProcedure<UdtBuiShukeiYokoPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST_HIKAKU.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_YOKO_LIST_HIKAKU.DB_ERR);
@@ -202,7 +202,7 @@ namespace K_FN_SERVER {
 
                     accessA.SetParam("UdtPrintInf", SqlDbType.Structured, printInfList.List2DataTable());
                     returnData = accessA.ExecProcedure<UdtBuiShukeiTatePrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_TATE_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHUKEI_TATE_LIST.DB_ERR);
@@ -232,7 +232,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtBuiShiryoComInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHIRYO_COM_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHIRYO_COM_LIST.DB_ERR);
@@ -262,7 +262,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtBuiShiryoSuryoInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHIRYO_SURYO_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_BUI_SHIRYO_SURYO_LIST.DB_ERR);
@@ -294,7 +294,7 @@ namespace K_FN_SERVER {
                     // The name master database name is passed as VarChar, not NVarChar.
                     accessA.SetParam("MEISHO_MST_DB", SqlDbType.VarChar, ws.MeishoMasterName);
                     returnData = accessA.ExecProcedure<UdtMstShiageNmInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_NM_ALL_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_NM_ALL_LIST.DB_ERR);
@@ -322,7 +322,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("SHORI_KBN", SqlDbType.Int, ws.ShoriKbn);
                     accessA.SetParam("MEISHO_MST_DB", SqlDbType.VarChar, ws.MeishoMasterName);
                     returnData = accessA.ExecProcedure<UdtMstKikakuNmInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_KIKAKU_NM_ALL_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_KIKAKU_NM_ALL_LIST.DB_ERR);
@@ -350,7 +350,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtShiageHyoPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGEHYO_PRINT_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGEHYO_PRINT_LIST.DB_ERR);
@@ -381,7 +381,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtProofErrorInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {                         
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {                         
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_PROOF_ERROR_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_PROOF_ERROR_LIST.DB_ERR);
@@ -411,7 +411,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtMokuzaiShukeiYokoInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_SHUKEI_YOKO_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_SHUKEI_YOKO_LIST.DB_ERR);
@@ -442,7 +442,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtMokuzaiShukeiTateInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_SHUKEI_TATE_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_SHUKEI_TATE_LIST.DB_ERR);
@@ -474,7 +474,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtMokuzaiHontaiKikakuInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_HONTAI_KIKAKU_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_HONTAI_KIKAKU_LIST.DB_ERR);
@@ -505,7 +505,7 @@ namespace K_FN_SERVER {
                     typeBetsuFlgInf.BukenName)) {
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtShiageHikakuPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_HIKAKU_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_HIKAKU_LIST.DB_ERR);
@@ -541,7 +541,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("BUI_CD_S", SqlDbType.Int, shiageListInf.BUI_S);
                     accessA.SetParam("BUI_CD_E", SqlDbType.Int, shiageListInf.BUI_E);
                     returnData = accessA.ExecProcedure<UdtShiageListPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_LIST.DB_ERR);
@@ -575,7 +575,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("BUI_CD_S", SqlDbType.Int, shiageListInf.BUI_S);
                     accessA.SetParam("BUI_CD_E", SqlDbType.Int, shiageListInf.BUI_E);
                     returnData = accessA.ExecProcedure<UdtShiageListKikakuInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_LIST_KIKAKU.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_SHIAGE_LIST_KIKAKU.DB_ERR);
@@ -606,7 +606,7 @@ namespace K_FN_SERVER {
                     bukenBase.DBConnection.Password,
                     bukenBase.BukenName)) {
                     returnData = accessA.ExecProcedure<UdtMokuzaiKeisanInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_KEISAN_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_MOKUZAI_KEISAN_LIST.DB_ERR);
@@ -642,7 +642,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("KINO_NO", SqlDbType.Int, 5);
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtTateguHontaiPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_HONTAI_PRINT_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_HONTAI_PRINT_LIST.DB_ERR);
@@ -675,7 +675,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("KINO_NO", SqlDbType.Int, 5);
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtTateguMawariPrintInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_MAWARI_PRINT_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_MAWARI_PRINT_LIST.DB_ERR);
@@ -708,7 +708,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("KINO_NO", SqlDbType.Int, 5);
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtTateguHontaiKikakuInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_HONTAI_KIKAKU_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_HONTAI_KIKAKU_LIST.DB_ERR);
@@ -741,7 +741,7 @@ namespace K_FN_SERVER {
                     accessA.SetParam("KINO_NO", SqlDbType.Int, 5);
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtTateguMawariKikakuInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_MAWARI_KIKAKU_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_MAWARI_KIKAKU_LIST.DB_ERR);
@@ -773,7 +773,7 @@ namespace K_FN_SERVER {
                     typeBetsuFlgInf.BukenName)) {
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtTateguHontaiShukeiInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_HONTAI_SHUKEI_PRINT_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_HONTAI_SHUKEI_PRINT_LIST.DB_ERR);
@@ -806,7 +806,7 @@ namespace K_FN_SERVER {
                     typeBetsuFlgInf.BukenName)) {
                     accessA.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = accessA.ExecProcedure<UdtTateguHontaiInf>();
-                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (accessA.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_KAI_BETSU_SHUKEIHYO_LIST.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_READ_TATEGU_KAI_BETSU_SHUKEIHYO_LIST.DB_ERR);
@@ -839,7 +839,7 @@ namespace K_FN_SERVER {
                 , request.DBConnection.Password
                 , request.BukenName)) {
                 result = db.ExecProcedure<UdtKamokuKagamiInf>();
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAMOKU_KAGAMI.SUCCESS);
                 } else {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAMOKU_KAGAMI.DB_ERR);
@@ -865,7 +865,7 @@ namespace K_FN_SERVER {
                 // inline.
                 db.SetParam("UdtPrintInf", SqlDbType.Structured, new List<UdtPrintInf>() { request.PrintInf }.List2DataTable());
                 result = db.ExecProcedure<UdtKamokuBetsuShukeiPrintInf>();
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAMOKUBETSU_SHUKEI.SUCCESS);
                 } else {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAMOKUBETSU_SHUKEI.DB_ERR);
@@ -892,7 +892,7 @@ namespace K_FN_SERVER {
                 , request.DBConnection.Password
                 , request.BukenName)) {
                 result = db.ExecProcedure<UdtKamokuKaiKagamiInf>();
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAMOKU_KAI_KAGAMI.SUCCESS);
                 } else {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAMOKU_KAI_KAGAMI.DB_ERR);
@@ -916,7 +916,7 @@ namespace K_FN_SERVER {
                 , request.BukenName)) {
                 db.SetParam("UdtPrintInf", SqlDbType.Structured, new List<UdtPrintInf>() { request.PrintInf }.List2DataTable());
                 result = db.ExecProcedure<UdtKamokuBetsuShukeiPrintInf>();
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAI_KAMOKUBETSU_SHUKEI.SUCCESS);
                 } else {
                     this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_KAI_KAMOKUBETSU_SHUKEI.DB_ERR);
@@ -947,7 +947,7 @@ namespace K_FN_SERVER {
                 db.SetParam("OPT_KBN", SqlDbType.Int, null);
                 db.SetParam("OPT_CD", SqlDbType.Int, null);
                 IEnumerable<UdtMstCalcOptionInf> calcOption = db.ExecProcedure<UdtMstCalcOptionInf>();
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     // A missing or non-integer option gives null for int fields and false for bool
                     // fields, so an unset option never throws.
                     returnData = new WsKamokuBetsuOption() {
@@ -1032,7 +1032,7 @@ namespace K_FN_SERVER {
                     , prm.BukenName)) {
                     db.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, prm.TypeBetsuFlg);
                     result = db.ExecProcedure<UdtShiageKeisanHeyaInf>();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISAN_HEYA_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISAN_HEYA_INF.DB_ERR);
@@ -1080,7 +1080,7 @@ namespace K_FN_SERVER {
                         // name.
                         db.SetParam("USER_NM", SqlDbType.NVarChar, prm.UserNm);
                         meisaiData = db.ExecProcedure<UdtShiageKeisanMeisaiInf>();
-                        if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                        if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISAN_MEISAI_INF.SUCCESS);
 
                             // 明細の件数を指定件数で割った結果を返す(他のデータがいくつか表示されるとの話だったので最初に作成したデータをふりわける)
@@ -1132,7 +1132,7 @@ namespace K_FN_SERVER {
                         db.SetParam("OFFSET_ROWS", SqlDbType.Int, (prm.SplitCount * Settings.Default.SPLIT_READ_KEISANSHO_MEISAI_COUNT));
                         db.SetParam("NEXT_ROWS", SqlDbType.Int, Settings.Default.SPLIT_READ_KEISANSHO_MEISAI_COUNT);
                         meisaiData = db.ExecProcedure<UdtShiageKeisanMeisaiInf>();
-                        if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                        if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                             this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISAN_MEISAI_INF.SUCCESS);
                             returnData.MeisaiData = meisaiData;
                         } else {
@@ -1175,7 +1175,7 @@ namespace K_FN_SERVER {
                     , prm.BukenName)) {
                     db.SetParam("USER_NM", SqlDbType.NVarChar, prm.UserNm);
                     db.ExecProcedure();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISAN_MEISAI_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISAN_MEISAI_INF.DB_ERR);
@@ -1206,7 +1206,7 @@ namespace K_FN_SERVER {
                         , prm.BukenName)) {
                     db.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, prm.TypeBetsuFlg);
                     result = db.ExecProcedure<UdtShotZahyoInf>();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHOT_ZAHYO_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHOT_ZAHYO_INF.DB_ERR);
@@ -1234,7 +1234,7 @@ namespace K_FN_SERVER {
                     , prm.DBConnection.Password
                     , prm.BukenName)) {
                     result = db.ExecProcedure<UdtShotInf>();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHOT_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHOT_INF.DB_ERR);
@@ -1262,7 +1262,7 @@ namespace K_FN_SERVER {
                     , prm.DBConnection.Password
                     , prm.BukenName)) {
                     result = db.ExecProcedure<UdtShotKonkyoInf>();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHOT_KONKYO_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHOT_KONKYO_INF.DB_ERR);
@@ -1291,7 +1291,7 @@ namespace K_FN_SERVER {
                     , prm.BukenName)) {
                     db.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, prm.TypeBetsuFlg);
                     result = db.ExecProcedure<UdtHashiraGataInf>();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_HASHIRA_KATA_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_HASHIRA_KATA_INF.DB_ERR);
@@ -1320,7 +1320,7 @@ namespace K_FN_SERVER {
                     , prm.BukenName)) {
                     db.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, prm.TypeBetsuFlg);
                     result = db.ExecProcedure<UdtMemoryBukenInf>();
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_MEMORY_BUKEN_INF.SUCCESS);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_MEMORY_BUKEN_INF.DB_ERR);
@@ -1353,7 +1353,7 @@ namespace K_FN_SERVER {
                     db.SetParam("OPT_KBN", SqlDbType.Int, 22);
                     db.SetParam("OPT_CD", SqlDbType.Int, null);
                     IEnumerable<UdtMstCalcOptionInf> calcOption = db.ExecProcedure<UdtMstCalcOptionInf>();
-                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISANSHO_OPTION.DB_ERR);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_SHIAGE_KEISANSHO_OPTION.SUCCESS);
@@ -1422,7 +1422,7 @@ namespace K_FN_SERVER {
                     db.SetParam("OPT_KBN", SqlDbType.Int, 21);
                     db.SetParam("OPT_CD", SqlDbType.Int, null);
                     IEnumerable<UdtMstCalcOptionInf> calcOption = db.ExecProcedure<UdtMstCalcOptionInf>();
-                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_TATEGU_KEISANSHO_OPTION.DB_ERR);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_TATEGU_KEISANSHO_OPTION.SUCCESS);
@@ -1456,7 +1456,7 @@ namespace K_FN_SERVER {
                     , typeBetsuFlgInf.BukenName)) {
                     db.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = db.ExecProcedure<UdtTateguShukeiInf>();
-                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_TATEGU_SHUKEI_PRINT_LIST.DB_ERR);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_TATEGU_SHUKEI_PRINT_LIST.SUCCESS);
@@ -1487,7 +1487,7 @@ namespace K_FN_SERVER {
                     db.SetParam("KINO_NO", SqlDbType.Int, 7);
                     db.SetParam("TYPE_BETSU_FLG", SqlDbType.Bit, typeBetsuFlgInf.TypeBetsuFlg);
                     returnData = db.ExecProcedure<UdtTateguMawariKikakuInf>();
-                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCESS) {
+                    if (db.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_TATEGU_MAWARI_KIKAKU_LIST.DB_ERR);
                     } else {
                         this.setStatus(ServiceStatusConstant.P010_PRINT_CSV_GET_TATEGU_MAWARI_KIKAKU_LIST.SUCCESS);
@@ -1522,7 +1522,7 @@ namespace K_FN_SERVER {
                 db.SetParam("OPT_KBN", SqlDbType.Int, null);
                 db.SetParam("OPT_CD", SqlDbType.Int, null);
                 OptionData = db.ExecProcedure<UdtMstCalcOptionInf>();
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCESS) {
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     // The status constants here are the joinery-summary option ones, not a
                     // summary-table-specific set. Clients checking the status have to match
                     // against these.

@@ -36,7 +36,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL) {
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(ServiceStatusConstant.R510_CHECK_BUKEN_NAME.NORMAL);
 
                 } else if (DBOperationUtility.ExistsDbFile(
@@ -227,7 +227,7 @@ namespace K_FN_SERVER {
                     var row = checkResult.FirstOrDefault();
 
                     // データの判定
-                    if ((dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if ((dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                         && (row != null)) {
                         // 移動装飾、移動补强
                         if ((row.USE_MOTO_HEYA_SHIAGE > 0)
@@ -357,7 +357,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -395,7 +395,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -433,7 +433,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -506,7 +506,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -585,7 +585,7 @@ namespace K_FN_SERVER {
 
                 var result = dataBaseAccess.ExecProcedure<UdtMstBukenKanriInf>();
 
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL) {
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     return null;
                 }
 
@@ -622,7 +622,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 

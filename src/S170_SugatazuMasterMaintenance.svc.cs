@@ -36,7 +36,7 @@ namespace K_FN_SERVER
                 var rec = dbAccess.ExecProcedure<UdtMstSugatazuHontaiInf>();
 
                 // プロシージャ戻り値 == 0 : 正常
-                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(ServiceStatusConstant.S170_SUGATAZU_MASTER_MAINTENANCE.COMPLETE_READ_DATA);
                 }
@@ -66,7 +66,7 @@ namespace K_FN_SERVER
                 var rec = dbAccess.ExecProcedure<UdtMstSugatazuHontaiKikakuInf>();
 
                 // プロシージャ戻り値 == 0 : 正常
-                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(ServiceStatusConstant.S170_SUGATAZU_MASTER_MAINTENANCE.COMPLETE_READ_DATA);
                 }
@@ -95,7 +95,7 @@ namespace K_FN_SERVER
                 var rec = dbAccess.ExecProcedure<UdtMstSugatazuMawariInf>();
 
                 // プロシージャ戻り値 == 0 : 正常
-                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(ServiceStatusConstant.S170_SUGATAZU_MASTER_MAINTENANCE.COMPLETE_READ_DATA);
                 }
@@ -124,7 +124,7 @@ namespace K_FN_SERVER
                 var rec = dbAccess.ExecProcedure<UdtMstSugatazuMawariKikakuInf>();
 
                 // プロシージャ戻り値 == 0 : 正常
-                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(ServiceStatusConstant.S170_SUGATAZU_MASTER_MAINTENANCE.COMPLETE_READ_DATA);
                 }
@@ -174,7 +174,7 @@ namespace K_FN_SERVER
 
                 // Only the normal-end return value counts as success. Every other value returns
                 // false.
-                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                if (dbAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     return this.returnResponse(true);
                 }

@@ -66,7 +66,7 @@ namespace K_FN_SERVER
 
                 // Only the NO_ERROR return value counts as success; any other value sets ERROR, so
                 // the client must check the status before trusting the returned list.
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NO_ERROR)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // 正常終了
                     setStatus(ServiceStatusConstant.S180_GET_TATEGU_KANREN_INF.SUCCESS);
@@ -123,7 +123,7 @@ namespace K_FN_SERVER
                 dataBaseAccess.ExecProcedure();
 				
 				// プロシージャの戻り値が０の場合				
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NO_ERROR)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // 正常終了
                     setStatus(ServiceStatusConstant.S180_WRITE_TATEGU_KANREN_INF.SUCCESS);
@@ -168,7 +168,7 @@ namespace K_FN_SERVER
                 dataBaseAccess.SetParam("MEISHO_MST_DB", SqlDbType.VarChar, meishoMasterComInf.MeishoMasterName); //DB名→マスタテーブル名もつように修正
                 IEnumerable<UdtMstShiageNmInf> returnData = dataBaseAccess.ExecProcedure<UdtMstShiageNmInf>();
 
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NO_ERROR)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // 正常終了
                     setStatus(ServiceStatusConstant.S180_GET_SHIAGE_NM_LIST.SUCCESS);
@@ -211,7 +211,7 @@ namespace K_FN_SERVER
                 dataBaseAccess.SetParam("MEISHO_MST_DB", SqlDbType.VarChar, meishoMasterComInf.MeishoMasterName); //DB名→マスタテーブル名もつように修正
                 IEnumerable<UdtMstKikakuNmInf> returnData = dataBaseAccess.ExecProcedure<UdtMstKikakuNmInf>();
 
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NO_ERROR)
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // 正常終了
                     setStatus(ServiceStatusConstant.S180_GET_KIKAKU_NM_LIST.SUCCESS);

@@ -51,7 +51,7 @@ namespace K_FN_SERVER
 
                     dataBaseAccess.ExecProcedure();
 
-                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.W020_SETTING_OPTION.SUCCESS);
                     }

@@ -47,7 +47,7 @@ namespace K_FN_SERVER
 
                     autoBuiList = dataBaseAccess.ExecProcedure<UdtMstAutoBuiInf>();
 
-                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.W030_SETTING_CONDITION.SUCCESS);
                     }
@@ -96,7 +96,7 @@ namespace K_FN_SERVER
 
                     shotBuiInfList = dataBaseAccess.ExecProcedure<UdtMstShotBuiInf>();
 
-                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.W030_SETTING_CONDITION.SUCCESS);
                     }
@@ -132,7 +132,7 @@ namespace K_FN_SERVER
                 {
                     minusBuiResult = dataBaseAccess.ExecProcedure<UdtMstMinusBuiInf>();
 
-                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.W030_SETTING_CONDITION.SUCCESS);
                     }
@@ -180,7 +180,7 @@ namespace K_FN_SERVER
                 {
                     daiShoBuiResult = dataBaseAccess.ExecProcedure<UdtMstDaiShoBuiInf>();
 
-                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if (dataBaseAccess.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         this.setStatus(ServiceStatusConstant.W030_SETTING_CONDITION.SUCCESS);
                     }

@@ -49,7 +49,7 @@ namespace K_FN_SERVER
                 //戻り値取得
                 data = db.ExecProcedure<UdtMstUserInf>();
                 //戻り値がある場合
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // The status is set only from the procedure return value; the rows are still
                     // copied and returned on failure.
@@ -112,7 +112,7 @@ namespace K_FN_SERVER
                 db.ExecProcedure();
 
                 //戻り値がある場合
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     this.setStatus(W120_WRITE_USER_LIST.SUCCESS);
                 }
@@ -148,7 +148,7 @@ namespace K_FN_SERVER
                 //戻り値取得
                 data = db.ExecProcedure<UdtSystemLoginInf>();
                 //戻り値がある場合
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // This reuses the user-list status codes; the login list has no status values
                     // of its own.

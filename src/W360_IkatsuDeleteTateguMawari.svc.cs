@@ -60,7 +60,7 @@ namespace K_FN_SERVER
                     db.ExecProcedure();
 
                     //戻り値がある場合
-                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALY)
+                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         // Only the NORMALY return value counts as success here, unlike the options
                         // write, which fails only on ERROR.

@@ -47,7 +47,7 @@ namespace K_FN_SERVER
                     errorList = db.ExecProcedure<UdtProofErrorInf>();
 
                     // 戻り値がある場合
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         errorDisplay.ErrorList = errorList;
                     }
@@ -82,7 +82,7 @@ namespace K_FN_SERVER
                     gaiyo3List = db.ExecProcedure<UdtGaiyo3TypeInf>();
 
                     // 戻り値がある場合
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         errorDisplay.Gaiyo3TypeList = gaiyo3List;
                     }

@@ -35,7 +35,7 @@ namespace K_FN_SERVER
                 IEnumerable<UdtVersionInf> udtVersionList = db.ExecProcedure<UdtVersionInf>();
 
                 // 戻り値がある場合
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // Only the first row is used; any further rows are ignored.
                     udtVersionInf = udtVersionList.FirstOrDefault();

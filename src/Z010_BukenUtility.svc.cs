@@ -930,7 +930,7 @@ namespace K_FN_SERVER
 				using (DataBaseAccess dataAccess = this.getDataBaseAccess(typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.ReadBukenAllList).Name, con.InstanceName, con.UserName, con.Password))
 				{
 					getInf = dataAccess.ExecProcedure<UdtMstBukenKanriInf>();
-					if (dataAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+					if (dataAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_GET_HANYO_NM_INF.ERR);
 						return this.returnResponse(getInf);
@@ -1128,7 +1128,7 @@ namespace K_FN_SERVER
 					dbAccess.SetParam("CREATE_MINOR_NO", System.Data.SqlDbType.Int, verMinNum);
 					dbAccess.SetParam("CREATE_REVISION_NO", System.Data.SqlDbType.Int, verRevision);
 					dbAccess.ExecProcedure();
-					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						return false;
 					}
@@ -1173,7 +1173,7 @@ namespace K_FN_SERVER
 					dbAccess.SetParam("SHORI_KBN", System.Data.SqlDbType.Int, henshuType);
 					dbAccess.SetParam("UdtMstBukenKanriInf", System.Data.SqlDbType.Structured, paramEntitys.List2DataTable());
 					dbAccess.ExecProcedure();
-					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						return false;
 					}
@@ -1199,7 +1199,7 @@ namespace K_FN_SERVER
 			{
 				db.SetParam("DB_MEISHO", System.Data.SqlDbType.NVarChar, dbName);
 				db.ExecProcedure();
-				if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.RemedyOK)
+				if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					return true;
 				}
@@ -1369,7 +1369,7 @@ namespace K_FN_SERVER
 					dbAccess.SetParam("SHOT_ZAHYO_BIM", System.Data.SqlDbType.Structured, ifcRegist.ShotZahyoBimInf.List2DataTable());
 					dbAccess.SetParam("TATETGU_KAIKO_BIM", System.Data.SqlDbType.Structured, ifcRegist.TateguKaikoBimInf.List2DataTable());
 					dbAccess.ExecProcedure();
-					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						return false;
 					}
@@ -1409,7 +1409,7 @@ namespace K_FN_SERVER
 				{
 					dbAccess.SetParam("REPLACE_MOJI", System.Data.SqlDbType.VarChar, "{newLine}");
 					IEnumerable<UdtBcpExportQuery> udtBcpExportQuery = dbAccess.ExecProcedure<UdtBcpExportQuery>();
-					if (dbAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						// bcpコマンドで出力する
 						if (runBcpOutPut(ws, udtBcpExportQuery, strSystemFolder, folderDateTime) == 11)
@@ -1776,7 +1776,7 @@ namespace K_FN_SERVER
 				using (DataBaseAccess dbAccess = this.getDataBaseAccess(typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.ReadTableNames).Name, ws.DBConnection.InstanceName, ws.DBConnection.UserName, ws.DBConnection.Password, ws.TaishoBukenInf.BUKEN_NM))
 				{
 					IEnumerable<UdtStringInf> tableNames = dbAccess.ExecProcedure<UdtStringInf>();
-					if (dbAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						// テーブル一覧とCSVファイルを照合し、該当するものがない場合は失敗とみなす
 						tables = tableNames.Where(x => fileNames.Contains(x.MOJI));
@@ -1799,7 +1799,7 @@ namespace K_FN_SERVER
 				{
 					dbAccess.SetParam("UdtStringInf", SqlDbType.Structured, tables.List2DataTable());
 					dbAccess.ExecProcedure();
-					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
 						this.returnResponse();
@@ -1854,7 +1854,7 @@ namespace K_FN_SERVER
 				{
 					dbAccess.SetParam("SEARCH_STRING", System.Data.SqlDbType.NVarChar, "{newLine}");
 					dbAccess.ExecProcedure();
-					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_COMPRESSION_BUKEN_DB.ERR);
 						this.returnResponse();
@@ -1962,7 +1962,7 @@ namespace K_FN_SERVER
 			using (DataBaseAccess dbAccess = this.getDataBaseAccess(typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.ReadSequenceInf).Name, ws.DBConnection.InstanceName, ws.DBConnection.UserName, ws.DBConnection.Password, ws.TaishoBukenInf.BUKEN_NM))
 			{
 				sequenceInfs = dbAccess.ExecProcedure<UdtSequenceInf>();
-				if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+				if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					return false;
 				}
@@ -2011,7 +2011,7 @@ namespace K_FN_SERVER
 			{
 				dbAccess.SetParam("UdtSequenceInf", System.Data.SqlDbType.Structured, list.List2DataTable());
 				dbAccess.ExecProcedure();
-				if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.OK)
+				if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					return false;
 				}

@@ -54,7 +54,7 @@ namespace K_FN_SERVER
                     // Only the exact OK return value counts as success. Every other return code
                     // from the procedure is reported as FAILED, with no detail about which code it
                     // was.
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_SHUMOKU_INF.SUCCESSED);
@@ -108,7 +108,7 @@ namespace K_FN_SERVER
                     dba.ExecProcedure();
                     // A non-OK return value does not throw. It only takes the else branch, so the
                     // using block still disposes the connection normally.
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_KAMOKU_INF.SUCCESSED);
@@ -153,7 +153,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstBuiNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(buiNm.BuiNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_BUI_INF.SUCCESSED);
@@ -203,7 +203,7 @@ namespace K_FN_SERVER
                     // The return value is read only after ExecProcedure has finished inside the
                     // using block. Reading it after disposal is not relied on anywhere in this
                     // class.
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_SHUKEI_INF.SUCCESSED);
@@ -251,7 +251,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstHeyaTypeNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(typeNm.HeyaTypeNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_HEYA_TYPE_INF.SUCCESSED);
@@ -296,7 +296,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstHeyaNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(heyaNm.HeyaNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_HEYA_INF.SUCCESSED);
@@ -341,7 +341,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstBashoNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(bashoNm.BashoNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_BASHO_INF.SUCCESSED);
@@ -388,7 +388,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstShiageKbnNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(shiageKbnNm.ShiageKbnNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_SHIAGE_KBN_INF.SUCCESSED);
@@ -433,7 +433,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstNaigaiNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(naigaiNm.NaigaiNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.OK)
+                    if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         retResult = true;
                         this.setStatus(ServiceStatusConstant.Z040_WRITE_NAIGAI_INF.SUCCESSED);

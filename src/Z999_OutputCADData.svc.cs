@@ -190,7 +190,7 @@ namespace K_FN_SERVER
                 using (var db = getDataBaseAccess(typeof(ReadShiageListBuiCodeList).Name, data.DBConnection.InstanceName, data.DBConnection.UserName, data.DBConnection.Password, data.BukenName))
                 {
                     IEnumerable<UdtShiageListBuiRet> bui = db.ExecProcedure<UdtShiageListBuiRet>();
-                    if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
                         returnResponse(); // ステータスを返す
@@ -223,7 +223,7 @@ namespace K_FN_SERVER
                     db.SetParam("OPT_KBN", SqlDbType.Int, 22);
                     db.SetParam("OPT_CD", SqlDbType.Int, null);
                     var optList = db.ExecProcedure<UdtMstCalcOptionInf>();
-                    if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         setStatus(ServiceStatusConstant.Z999_CAD_MST_DATA.FAILED);
                         returnResponse(); // ステータスを返す
@@ -515,7 +515,7 @@ namespace K_FN_SERVER
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
                     haitaList = db.ExecProcedure<UdtHaitaStatus>();
-                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         if (haitaList.Count() > 0)
                         {
@@ -558,7 +558,7 @@ namespace K_FN_SERVER
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
                     haitaList = db.ExecProcedure<UdtHaitaStatus>();
-                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         if (haitaList.Count() > 0)
                         {
@@ -602,7 +602,7 @@ namespace K_FN_SERVER
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
                     haitaList = db.ExecProcedure<UdtHaitaStatus>();
-                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         if (haitaList.Count() > 0)
                         {
@@ -644,7 +644,7 @@ namespace K_FN_SERVER
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
                     haitaList = db.ExecProcedure<UdtHaitaStatus>();
-                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         if (haitaList.Count() > 0)
                         {
@@ -686,7 +686,7 @@ namespace K_FN_SERVER
                     db.SetParam("CHECK_KAIHO_KBN", SqlDbType.NVarChar, ws.CheckKaihoKbn);
 
                     haitaList = db.ExecProcedure<UdtHaitaStatus>();
-                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         if (haitaList.Count() > 0)
                         {

@@ -8,19 +8,9 @@ namespace SYMETEC_SERVER_LIB.Constant
         public static class RETURN_VALUE
         {
             // 正常終了
-            public const int NORMAL = 0;
-            public const int NORMAL_END = NORMAL;
-            public const int NORMALEND = NORMAL;
-            public const int NORMALY = NORMAL;
-            public const int NO_ERROR = NORMAL;
-            public const int OK = NORMAL;
-            public const int SUCCESS = NORMAL;
-            public const int SUCESS = NORMAL;
-            public const int Success = NORMAL;
-            public const int RemedyOK = NORMAL;
+            public const int SUCCESS = 0;
             // 異常終了・該当あり
             public const int ERROR = 1;
-            public const int NG = ERROR;
             public const int HAS = 1;
             // 該当データなし
             public const int ERROR_NOT_EXISTS = 2;

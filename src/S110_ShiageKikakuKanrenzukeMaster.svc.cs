@@ -7,6 +7,7 @@ using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_SERVER_LIB.Constant.Procedure;
 using K_FN_COMMON_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
+using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_FN_SERVER
@@ -43,11 +44,11 @@ namespace K_FN_SERVER
 
                     switch (dataBaseAccess.ReturnValue)
                     {
-                        case SQL_RETURN_SUCCESS:
+                        case SqlServerConstant.RETURN_VALUE.SUCCESS:
                             setStatus(ServiceStatusConstant.S110_GET_SHIAGE_LIST.SchRK1);
                             break;
 
-                        case SQL_RETURN_FAILURE:
+                        case SqlServerConstant.RETURN_VALUE.ERROR:
                             setStatus(ServiceStatusConstant.S110_GET_SHIAGE_LIST.None);
                             break;
                     }
@@ -89,11 +90,11 @@ namespace K_FN_SERVER
 
                     switch (dataBaseAccess.ReturnValue)
                     {
-                        case SQL_RETURN_SUCCESS:
+                        case SqlServerConstant.RETURN_VALUE.SUCCESS:
                             setStatus(ServiceStatusConstant.S110_GET_KIKAKU_LIST.SchRK1);
                             break;
 
-                        case SQL_RETURN_FAILURE:
+                        case SqlServerConstant.RETURN_VALUE.ERROR:
                             setStatus(ServiceStatusConstant.S110_GET_KIKAKU_LIST.None);
                             break;
                     }
@@ -135,11 +136,11 @@ namespace K_FN_SERVER
 
                     switch (dataBaseAccess.ReturnValue)
                     {
-                        case SQL_RETURN_SUCCESS:
+                        case SqlServerConstant.RETURN_VALUE.SUCCESS:
                             setStatus(ServiceStatusConstant.S110_GET_SHIAGE_KIKAKU_KANRENZUKE_LIST.SchRK1);
                             break;
 
-                        case SQL_RETURN_FAILURE:
+                        case SqlServerConstant.RETURN_VALUE.ERROR:
                             setStatus(ServiceStatusConstant.S110_GET_SHIAGE_KIKAKU_KANRENZUKE_LIST.None);
                             break;
                     }
@@ -189,12 +190,12 @@ namespace K_FN_SERVER
 
                     switch (dataBaseAccess.ReturnValue)
                     {
-                        case SQL_RETURN_SUCCESS:
+                        case SqlServerConstant.RETURN_VALUE.SUCCESS:
                             setStatus(ServiceStatusConstant.S110_WRITE_SHIAGE_KIKAKU_KANRENZUKE_LIST.SchRK1);
                             receiveData = false;
                             break;
 
-                        case SQL_RETURN_FAILURE:
+                        case SqlServerConstant.RETURN_VALUE.ERROR:
                             setStatus(ServiceStatusConstant.S110_WRITE_SHIAGE_KIKAKU_KANRENZUKE_LIST.None);
                             receiveData = true;
                             break;

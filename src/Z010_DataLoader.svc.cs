@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SYMETEC_SERVER_LIB.DataBase;
+using SYMETEC_SERVER_LIB.Constant;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.DObject;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
@@ -83,7 +84,7 @@ namespace K_FN_SERVER
 				// If ShoriKbn matches no case, dba stays null and this line throws. The catch then
 				// records FAILED, and a null list is returned. ReturnValue is read after the using
 				// block has disposed dba.
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_SHUMOKU_NM_INF.SUCCEED);
 				}
@@ -155,7 +156,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_KAMOKU_NM_INF.SUCCEED);
 				}
@@ -242,7 +243,7 @@ namespace K_FN_SERVER
 
 				// If ShoriKbn is unmatched, including SAIMOKU_COPY, dba is null. The status ends
 				// as FAILED through the catch.
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_BUI_NM_INF.SUCCEED);
 				}
@@ -312,7 +313,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_SHUKEI_NM_INF.SUCCEED);
 				}
@@ -381,7 +382,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_NAIGAI_NM_INF.SUCCEED);
 				}
@@ -467,7 +468,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_KUBUN_NM_INF.SUCCEED);
 				}
@@ -538,7 +539,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_HEYA_TYPE_NM_INF.SUCCEED);
 				}
@@ -608,7 +609,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_HEYA_NM_INF.SUCCEED);
 				}
@@ -678,7 +679,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_BASHO_NM_INF.SUCCEED);
 				}
@@ -791,7 +792,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_NM_INF.SUCCEED);
 				}
@@ -901,7 +902,7 @@ namespace K_FN_SERVER
 						break;
 				}
 
-				if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus(ServiceStatusConstant.Z010_GET_KIKAKU_NM_INF.SUCCEED);
 				}
@@ -943,7 +944,7 @@ namespace K_FN_SERVER
 
 					// Here the status check sits inside the using block, so dba is never null at
 					// this point.
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_GROUP_NM_INF.SUCCEED);
 					}
@@ -981,7 +982,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtGaiyo1Inf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_GAIYO1_INF.SUCCEED);
 					}
@@ -1019,7 +1020,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtGaiyo3TypeInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_GAIYO3_TYPE_INF.SUCCEED);
 					}
@@ -1057,7 +1058,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtMstAutoEnzanInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_AUTO_ENZAN_INF.SUCCEED);
 					}
@@ -1095,7 +1096,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtMstTaniInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_TANI_NM_INF.SUCCEED);
 					}
@@ -1133,7 +1134,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtMstUserInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_TANTOSHA_INF.SUCCEED);
 					}
@@ -1176,7 +1177,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtMstComOptionInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_COM_OPTION_INF.SUCCEED);
 					}
@@ -1226,7 +1227,7 @@ namespace K_FN_SERVER
 
 					lst_UdtInfo = dba.ExecProcedure<UdtMstCalcOptionInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_CALC_OPTION_INF.SUCCEED);
 					}
@@ -1264,7 +1265,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtMstGakushuInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_GAKUSHU_INF.SUCCEED);
 					}
@@ -1302,7 +1303,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtShiageKbnSeteiInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_KBN_SETEI_INF.SUCCEED);
 					}
@@ -1348,7 +1349,7 @@ namespace K_FN_SERVER
 						// The sort key is sent as Char, not as an integer like the other keys.
 						dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
 						lst_UdtInfo = dba.ExecProcedureUdtShiageListInf();
-						if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_LIST_INF.SUCCEED);
 						}
@@ -1372,7 +1373,7 @@ namespace K_FN_SERVER
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
 						lst_UdtInfo = dba.ExecProcedureUdtShiageListInf();
-						if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_LIST_INF.SUCCEED);
 						}
@@ -1417,7 +1418,7 @@ namespace K_FN_SERVER
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						lst_UdtInfo = dba.ExecProcedureUdtShiageListKikakuInf();
-						if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_KIKAKU_LIST_INF.SUCCEED);
 						}
@@ -1440,7 +1441,7 @@ namespace K_FN_SERVER
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						lst_UdtInfo = dba.ExecProcedureUdtShiageListKikakuInf();
-						if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_KIKAKU_LIST_INF.SUCCEED);
 						}
@@ -1479,7 +1480,7 @@ namespace K_FN_SERVER
 				{
 					lst_UdtInfo = dba.ExecProcedure<UdtKaiKoseiInf>();
 
-					if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						this.setStatus(ServiceStatusConstant.Z010_GET_KAI_KOSEI_INF.SUCCEED);
 					}
@@ -1536,7 +1537,7 @@ namespace K_FN_SERVER
 							dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
 							res.ShiageList = dba.ExecProcedureUdtShiageListInf();
 							// On a non-normal return the rows are kept, but the flag is cleared.
-							if (dba.ReturnValue != DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+							if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								blnQueryResult = false;
 							}
@@ -1556,7 +1557,7 @@ namespace K_FN_SERVER
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 							dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
 							res.ShiageList = dba.ExecProcedureUdtShiageListInf();
-							if (dba.ReturnValue != DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+							if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								blnQueryResult = false;
 							}
@@ -1577,7 +1578,7 @@ namespace K_FN_SERVER
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
 						res.ShiageList = dba.ExecProcedureUdtShiageListInf();
-						if (dba.ReturnValue != DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+						if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							blnQueryResult = false;
 						}
@@ -1611,7 +1612,7 @@ namespace K_FN_SERVER
 							dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 							res.KikakuList = dba.ExecProcedureUdtShiageListKikakuInf();
-							if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+							if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								// If the finish-list step failed and left null, an empty sequence
 								// is used here. The join would otherwise throw, and the plan list
@@ -1647,7 +1648,7 @@ namespace K_FN_SERVER
 							dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 							res.KikakuList = dba.ExecProcedureUdtShiageListKikakuInf();
-							if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+							if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								// This is the same null guard as above, for the reference-source
 								// database.
@@ -1681,7 +1682,7 @@ namespace K_FN_SERVER
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						res.KikakuList = dba.ExecProcedureUdtShiageListKikakuInf();
-						if (dba.ReturnValue != DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+						if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							blnQueryResult = false;
 						}
@@ -1710,7 +1711,7 @@ namespace K_FN_SERVER
 					dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 					dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 					res.SaimokuInf = dba.ExecProcedureUdtShiageListSaimokuInf();
-					if (dba.ReturnValue != DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						blnQueryResult = false;
 					}
@@ -1767,7 +1768,7 @@ namespace K_FN_SERVER
 							dba.SetParam("USER_NM", SqlDbType.NVarChar, ws.SystemUserName);
 							dba.SetParam("HAITA_KBN", SqlDbType.Int, ws.HaitaKbn);
 							lst_UdtHaitaInf = dba.ExecProcedure<UdtHaitaStatus>();
-							if (dba.ReturnValue == DataBaseAccess.SQL_RETURN_VALUE_SEIJO)
+							if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								// If the lock procedure returns no rows, HaitaStatus becomes null
 								// here and replaces the blank default.

@@ -14,11 +14,6 @@ namespace K_FN_SERVER.Base
     /// </summary>
     public class KFnServiceBase
     {
-        /// <summary>プロシージャ戻り値: 正常</summary>
-        protected const int SQL_RETURN_SUCCESS = SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS;
-        /// <summary>プロシージャ戻り値: 異常</summary>
-        protected const int SQL_RETURN_FAILURE = SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR;
-
         /// <summary>会社ID</summary>
         protected string comId = Settings.Default.KAISHA_ID;
 

@@ -13,9 +13,6 @@ namespace SYMETEC_SERVER_LIB.DataBase
 {
     public class DataBaseAccess : IDisposable
     {
-        /// <summary>正常終了の戻り値</summary>
-        public const int SQL_RETURN_VALUE_SEIJO = 0;
-
         private readonly MySqlConnection connection;
         private readonly MySqlConnectionStringBuilder builder;
         private readonly string procedureName;

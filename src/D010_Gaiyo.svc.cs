@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
+using SYMETEC_SERVER_LIB.Constant;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
@@ -32,7 +33,7 @@ namespace K_FN_SERVER
 
 				// A nonzero procedure return value reports ERROR_SERVER, but the rows already read
 				// are still returned to the caller.
-				if (dba.ReturnValue == 0)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus<ServiceStatusConstant.D010_GET_YOTO_MASTER>(ServiceStatusConstant.D010_GET_YOTO_MASTER.SUCCESS);
 				}
@@ -58,7 +59,7 @@ namespace K_FN_SERVER
 			{
 				udtMstKozoInfs = dba.ExecProcedure<UdtMstKozoInf>();
 
-				if (dba.ReturnValue == 0)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus<ServiceStatusConstant.D010_GET_KOZO_MASTER>(ServiceStatusConstant.D010_GET_KOZO_MASTER.SUCCESS);
 				}
@@ -104,7 +105,7 @@ namespace K_FN_SERVER
 					dba.SetParam($"{nameof(ProcedureConstant.WriteGaiyo1.UdtGaiyo1Inf)}", System.Data.SqlDbType.Structured, new List<UdtGaiyo1Inf> { request.Gaiyo1Inf }.List2DataTable());
 					dba.ExecProcedure();
 
-					if (dba.ReturnValue != 0)
+					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						success = false;
 						// Stops before the option update, so a failed overview write never writes
@@ -122,7 +123,7 @@ namespace K_FN_SERVER
 					dba.SetParam($"{nameof(ProcedureConstant.WriteComOption.UdtMstComOptionInf)}", System.Data.SqlDbType.Structured, new List<UdtMstComOptionInf>() { request.UdtMstComOptionInf }.List2DataTable());
 					dba.ExecProcedure();
 
-					if (dba.ReturnValue != 0)
+					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						success = false;
 						// The overview write has already run in its own connection, so a failure
@@ -175,7 +176,7 @@ namespace K_FN_SERVER
 					dba.SetParam($"{nameof(ProcedureConstant.WriteShiageKbnSetei.UdtShiageKbnSeteiInf)}", System.Data.SqlDbType.Structured, request.ShiageKbnSetei.List2DataTable());
 					dba.ExecProcedure();
 
-					if (dba.ReturnValue != 0)
+					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						success = false;
 						// Skips the option pattern update, so the pattern is never saved against a
@@ -207,7 +208,7 @@ namespace K_FN_SERVER
 						dba.SetParam($"{nameof(ProcedureConstant.WriteComOption.UdtMstComOptionInf)}", System.Data.SqlDbType.Structured, new List<UdtMstComOptionInf>() { udtMstComOptionInf }.List2DataTable());
 						dba.ExecProcedure();
 
-						if (dba.ReturnValue != 0)
+						if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							success = false;
 							return;
@@ -255,7 +256,7 @@ namespace K_FN_SERVER
 				dba.SetParam($"{nameof(ProcedureConstant.WriteGaiyo3Type.UdtGaiyo3TypeInf)}", System.Data.SqlDbType.Structured, request.Gaiyo3TypeInf.List2DataTable());
 				dba.ExecProcedure();
 
-				if (dba.ReturnValue == 0)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus<ServiceStatusConstant.D010_UPDATE_GAIYO3_TYPE_INF>(ServiceStatusConstant.D010_UPDATE_GAIYO3_TYPE_INF.SUCCESS);
 				}

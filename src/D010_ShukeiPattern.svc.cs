@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
+using SYMETEC_SERVER_LIB.Constant;
 using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_COMMON_LIB.DataObject.WebService;
@@ -29,7 +30,7 @@ namespace K_FN_SERVER
 			{
 				udtGaiyo3KamokuInfs = dba.ExecProcedure<UdtGaiyo3KamokuInf>();
 
-				if (dba.ReturnValue == 0)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus<ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU>(ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU.SUCCESS);
 				}
@@ -62,7 +63,7 @@ namespace K_FN_SERVER
 						// not show up in the created totals.
 						dba.ExecProcedure();
 						// 孤立した集計明細インスタンス削除
-						if (dba.ReturnValue == 1)
+						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
 						{
 							// 孤立した集計明細明細存在
 							this.setStatus<ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU_SAKUSEI>(ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU_SAKUSEI.ERROR_SERVER);
@@ -93,7 +94,7 @@ namespace K_FN_SERVER
 				dba.SetParam($"{nameof(ProcedureConstant.ReadGaiyo3KamokuSakusei.UdtShumokuKamoku)}", System.Data.SqlDbType.Structured, new List<UdtShumokuKamoku>().List2DataTable());
 				udtGaiyo3KamokuInfs = dba.ExecProcedure<UdtGaiyo3KamokuInf>();
 
-				if (dba.ReturnValue == 0)
+				if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 				{
 					this.setStatus<ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU_SAKUSEI>(ServiceStatusConstant.D010_GET_GAIYO3_KAMOKU_SAKUSEI.SUCCESS);
 				}
@@ -132,7 +133,7 @@ namespace K_FN_SERVER
 					dba.SetParam($"{nameof(ProcedureConstant.WriteGaiyo3Kamoku.UdtGaiyo3KamokuInf)}", System.Data.SqlDbType.Structured, request.Gaiyo3KamokuInf.List2DataTable());
 					dba.ExecProcedure();
 
-					if (dba.ReturnValue != 0)
+					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						success = false;
 						return;
@@ -145,7 +146,7 @@ namespace K_FN_SERVER
 					dba.SetParam($"{nameof(ProcedureConstant.WriteComOption.UdtMstComOptionInf)}", System.Data.SqlDbType.Structured, new List<UdtMstComOptionInf>() { request.UdtMstComOptionInf }.List2DataTable());
 					dba.ExecProcedure();
 
-					if (dba.ReturnValue != 0)
+					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						success = false;
 						// The subject write is already committed through its own connection, so a

@@ -836,7 +836,7 @@ namespace K_FN_SERVER
 				using (DataBaseAccess dbAccess = this.getDataBaseAccess(typeof(K_FN_SERVER_LIB.Constant.Procedure.ProcedureConstant.ReadComOptionList).Name, ws.DBConnection.InstanceName, ws.DBConnection.UserName, ws.DBConnection.Password))
 				{
 					IEnumerable<UdtMstComOptionInf> comOptionInfList = dbAccess.ExecProcedure<UdtMstComOptionInf>();
-					if (dbAccess.ReturnValue != 0 || comOptionInfList.Count() == 0)
+					if (dbAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS || comOptionInfList.Count() == 0)
 					{
 						this.setStatus(K_FN_COMMON_LIB.Constant.ServiceStatusConstant.Z010_GET_COM_OPTION_INF.ERR);
 						this.returnResponse();

@@ -7,6 +7,7 @@ using K_FN_COMMON_LIB.Constant;
 using K_FN_COMMON_LIB.DataObject.DObject;
 using K_FN_SERVER.Properties;
 using SYMETEC_SERVER_LIB.DataBase;
+using SYMETEC_SERVER_LIB.Constant;
 
 namespace K_FN_SERVER.Utility
 {
@@ -27,7 +28,7 @@ namespace K_FN_SERVER.Utility
                     dataBaseAccess.SetParam("filename1", SqlDbType.NVarChar, sourcePath + ".mdf");
                     dataBaseAccess.SetParam("filename2", SqlDbType.NVarChar, sourcePath + ".ldf");
                     dataBaseAccess.ExecProcedure();
-                    return dataBaseAccess.ReturnValue == 0;
+                    return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
                 }
             }
             catch (Exception)
@@ -74,7 +75,7 @@ namespace K_FN_SERVER.Utility
                 {
                     dataBaseAccess.SetParam("dbname", SqlDbType.NVarChar, dbName);
                     dataBaseAccess.ExecProcedure();
-                    return dataBaseAccess.ReturnValue == 0;
+                    return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
                 }
             }
             catch (Exception)

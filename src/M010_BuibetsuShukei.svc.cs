@@ -47,11 +47,11 @@ namespace K_FN_SERVER
                 if (ws.KamokuBetsuShukeiInf == null)
                 {
                     // 部位別集計画面からのデータアクセスでは条件指定なし
-                    dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: null);
-                    dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: null);
-                    dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: null);
-                    dba.SetParam(strName: "BUI_CD_KBN", type: SqlDbType.Int, objValue: null);
-                    dba.SetParam(strName: "SHIAGE_CD", type: SqlDbType.Char, objValue: null);
+                    dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: null);
+                    dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: null);
+                    dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: null);
+                    dba.SetParam(paramName: "BUI_CD_KBN", paramType: SqlDbType.Int, value: null);
+                    dba.SetParam(paramName: "SHIAGE_CD", paramType: SqlDbType.Char, value: null);
                 }
                 else
                 {
@@ -64,7 +64,7 @@ namespace K_FN_SERVER
                     if (ws.KamokuBetsuShukeiInf.SHIAGE_LIST_BUI_CD == null)
                     {
                         // 仕上コードが指定されていない場合
-                        dba.SetParam(strName: "BUI_CD_KBN", type: SqlDbType.Int, objValue: null);
+                        dba.SetParam(paramName: "BUI_CD_KBN", paramType: SqlDbType.Int, value: null);
                     }
                     else if (!int.TryParse(ws.KamokuBetsuShukeiInf.SHIAGE_LIST_BUI_CD, out buiCd))
                     {
@@ -78,11 +78,11 @@ namespace K_FN_SERVER
                     // BUI_CD_KBN is set again below with the parsed value. Whatever was set for it
                     // earlier in this branch, the value given by this later call is the one that
                     // applies.
-                    dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.KamokuBetsuShukeiInf.TYPE_BETSU_FLG);
-                    dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.KamokuBetsuShukeiInf.NAIGAI_KBN);
-                    dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.KamokuBetsuShukeiInf.SHIAGE_KBN);
-                    dba.SetParam(strName: "BUI_CD_KBN", type: SqlDbType.Int, objValue: buiCd);
-                    dba.SetParam(strName: "SHIAGE_CD", type: SqlDbType.Char, objValue: ws.KamokuBetsuShukeiInf.SHIAGE_LIST_SHIAGE_CD);
+                    dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.KamokuBetsuShukeiInf.TYPE_BETSU_FLG);
+                    dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.KamokuBetsuShukeiInf.NAIGAI_KBN);
+                    dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.KamokuBetsuShukeiInf.SHIAGE_KBN);
+                    dba.SetParam(paramName: "BUI_CD_KBN", paramType: SqlDbType.Int, value: buiCd);
+                    dba.SetParam(paramName: "SHIAGE_CD", paramType: SqlDbType.Char, value: ws.KamokuBetsuShukeiInf.SHIAGE_LIST_SHIAGE_CD);
                 }
 
                 ret = dba.ExecProcedure<UdtNaigaiShiageKbnInf>();
@@ -117,15 +117,15 @@ namespace K_FN_SERVER
                                                             bukenName: ws.BukenName))
             {
                 // 横軸リストの取得
-                dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.TYPE_BETSU_FLG);
-                dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.NAIGAI_KBN);
-                dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.SHIAGE_KBN);
-                dba.SetParam(strName: "BUI_CD_KBN", type: SqlDbType.Int, objValue: ws.BUI_CD_KBN);
-                dba.SetParam(strName: "SHIAGE_CD", type: SqlDbType.Int, objValue: ws.SHIAGE_LIST_SHIAGE_CD);
+                dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.TYPE_BETSU_FLG);
+                dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.NAIGAI_KBN);
+                dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.SHIAGE_KBN);
+                dba.SetParam(paramName: "BUI_CD_KBN", paramType: SqlDbType.Int, value: ws.BUI_CD_KBN);
+                dba.SetParam(paramName: "SHIAGE_CD", paramType: SqlDbType.Int, value: ws.SHIAGE_LIST_SHIAGE_CD);
 
                 // The result goes straight into the request object, and that same object is sent
                 // back to the caller as the response.
-                ws.YokoList = dba.ExecProcedureUdtBuiShukeiYokoInf();
+                ws.YokoList = dba.ExecProcedure<UdtBuiShukeiYokoInf>();
 
                 if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
@@ -145,13 +145,13 @@ namespace K_FN_SERVER
                                                             bukenName: ws.BukenName))
             {
                 // 縦軸リストの取得
-                dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.TYPE_BETSU_FLG);
-                dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.NAIGAI_KBN);
-                dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.SHIAGE_KBN);
-                dba.SetParam(strName: "BUI_CD_KBN", type: SqlDbType.Int, objValue: ws.BUI_CD_KBN);
-                dba.SetParam(strName: "SHIAGE_CD", type: SqlDbType.Int, objValue: ws.SHIAGE_LIST_SHIAGE_CD);
+                dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.TYPE_BETSU_FLG);
+                dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.NAIGAI_KBN);
+                dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.SHIAGE_KBN);
+                dba.SetParam(paramName: "BUI_CD_KBN", paramType: SqlDbType.Int, value: ws.BUI_CD_KBN);
+                dba.SetParam(paramName: "SHIAGE_CD", paramType: SqlDbType.Int, value: ws.SHIAGE_LIST_SHIAGE_CD);
 
-                ws.TateList = dba.ExecProcedureUdtBuiShukeiTateInf();
+                ws.TateList = dba.ExecProcedure<UdtBuiShukeiTateInf>();
 
                 // A failed vertical list returns at once, as the horizontal list does, so the floor
                 // structure read below cannot set SUCCESS over it.
@@ -220,8 +220,8 @@ namespace K_FN_SERVER
             {
                 // Both lists go to one procedure call as table-valued parameters. Horizontal and
                 // vertical data are therefore saved together in one execution.
-                dba.SetParam(strName: "UdtBuiShukeiYokoInf", type: SqlDbType.Structured, objValue: DataObjectUtility.List2DataTable<UdtBuiShukeiYokoInf>(ws.YokoList));
-                dba.SetParam(strName: "UdtBuiShukeiTateInf", type: SqlDbType.Structured, objValue: DataObjectUtility.List2DataTable<UdtBuiShukeiTateInf>(ws.TateList));
+                dba.SetParam(paramName: "UdtBuiShukeiYokoInf", paramType: SqlDbType.Structured, value: DataObjectUtility.List2DataTable<UdtBuiShukeiYokoInf>(ws.YokoList));
+                dba.SetParam(paramName: "UdtBuiShukeiTateInf", paramType: SqlDbType.Structured, value: DataObjectUtility.List2DataTable<UdtBuiShukeiTateInf>(ws.TateList));
 
                 dba.ExecProcedure();
 
@@ -299,7 +299,7 @@ namespace K_FN_SERVER
             {
                 // Only MoveTateList is sent. The other vertical rows in the request do not take
                 // part in this update.
-                dba.SetParam(strName: "UdtBuiShukeiTateInf", type: SqlDbType.Structured, objValue: DataObjectUtility.List2DataTable<UdtBuiShukeiTateInf>(ws.MoveTateList));
+                dba.SetParam(paramName: "UdtBuiShukeiTateInf", paramType: SqlDbType.Structured, value: DataObjectUtility.List2DataTable<UdtBuiShukeiTateInf>(ws.MoveTateList));
 
                 dba.ExecProcedure();
 
@@ -343,12 +343,12 @@ namespace K_FN_SERVER
                                                                 passWord: ws.DBConnection.Password,
                                                                 bukenName: ws.BukenName))
                 {
-                    dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.TYPE_BETSU_FLG);
-                    dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.NAIGAI_KBN);
-                    dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.SHIAGE_KBN);
+                    dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.TYPE_BETSU_FLG);
+                    dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.NAIGAI_KBN);
+                    dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.SHIAGE_KBN);
                     // The horizontal axis numbers to delete are sent as one table of numbers, so
                     // several finish columns can be deleted in a single call.
-                    dba.SetParam(strName: "UdtNumericInf", type: SqlDbType.Structured, objValue: DataObjectUtility.List2DataTable<UdtNumericInf>(ws.YokojikuNoInf));
+                    dba.SetParam(paramName: "UdtNumericInf", paramType: SqlDbType.Structured, value: DataObjectUtility.List2DataTable<UdtNumericInf>(ws.YokojikuNoInf));
 
                     dba.ExecProcedure();
 
@@ -394,14 +394,14 @@ namespace K_FN_SERVER
                                                             passWord: ws.DBConnection.Password,
                                                             bukenName: ws.BukenName))
             {
-                dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.TYPE_BETSU_FLG);
-                dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.NAIGAI_KBN);
-                dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.SHIAGE_KBN);
+                dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.TYPE_BETSU_FLG);
+                dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.NAIGAI_KBN);
+                dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.SHIAGE_KBN);
                 // The first YokojikuNoInf entry is the source column and the second is the target
                 // it is merged into. At least two entries are needed, because FirstOrDefault or
                 // ElementAtOrDefault on a shorter list yields null and then reading SUCHI throws.
-                dba.SetParam(strName: "MOTO_YOKOJIKU_NO", type: SqlDbType.Int, objValue: ws.YokojikuNoInf.FirstOrDefault().SUCHI);
-                dba.SetParam(strName: "SAKI_YOKOJIKU_NO", type: SqlDbType.Int, objValue: ws.YokojikuNoInf.ElementAtOrDefault(1).SUCHI);
+                dba.SetParam(paramName: "MOTO_YOKOJIKU_NO", paramType: SqlDbType.Int, value: ws.YokojikuNoInf.FirstOrDefault().SUCHI);
+                dba.SetParam(paramName: "SAKI_YOKOJIKU_NO", paramType: SqlDbType.Int, value: ws.YokojikuNoInf.ElementAtOrDefault(1).SUCHI);
 
                 dba.ExecProcedure();
 
@@ -448,20 +448,20 @@ namespace K_FN_SERVER
                         // The type, inside/outside and finish keys come only from the destination
                         // row. The procedure is therefore given one finish column context, which
                         // the source row is expected to share.
-                        dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: sakiTate.TYPE_BETSU_FLG);
-                        dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: sakiTate.NAIGAI_KBN);
-                        dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: sakiTate.SHIAGE_KBN);
-                        dba.SetParam(strName: "MOTO_HEYA_NO", type: SqlDbType.Int, objValue: motoTate.HEYA_NO);
-                        dba.SetParam(strName: "MOTO_BUI_CD_KBN", type: SqlDbType.Int, objValue: motoTate.BUI_CD_KBN);
-                        dba.SetParam(strName: "MOTO_SHIAGE_CD", type: SqlDbType.Char, objValue: motoTate.SHIAGE_CD);
-                        dba.SetParam(strName: "MOTO_KAI_CD", type: SqlDbType.Char, objValue: motoTate.KAI_CD);
-                        dba.SetParam(strName: "MOTO_SHIAGE_HEYA_NO", type: SqlDbType.Int, objValue: motoTate.SHIAGE_HEYA_NO);
-                        dba.SetParam(strName: "SAKI_HEYA_NO", type: SqlDbType.Int, objValue: sakiTate.HEYA_NO);
-                        dba.SetParam(strName: "SAKI_BUI_CD_KBN", type: SqlDbType.Int, objValue: sakiTate.BUI_CD_KBN);
-                        dba.SetParam(strName: "SAKI_SHIAGE_CD", type: SqlDbType.Char, objValue: sakiTate.SHIAGE_CD);
-                        dba.SetParam(strName: "SAKI_YOKOJIKU_NO", type: SqlDbType.Int, objValue: sakiTate.YOKOJIKU_NO);
-                        dba.SetParam(strName: "SAKI_KAI_CD", type: SqlDbType.Char, objValue: sakiTate.KAI_CD);
-                        dba.SetParam(strName: "SAKI_SHIAGE_HEYA_NO", type: SqlDbType.Int, objValue: sakiTate.SHIAGE_HEYA_NO);
+                        dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: sakiTate.TYPE_BETSU_FLG);
+                        dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: sakiTate.NAIGAI_KBN);
+                        dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: sakiTate.SHIAGE_KBN);
+                        dba.SetParam(paramName: "MOTO_HEYA_NO", paramType: SqlDbType.Int, value: motoTate.HEYA_NO);
+                        dba.SetParam(paramName: "MOTO_BUI_CD_KBN", paramType: SqlDbType.Int, value: motoTate.BUI_CD_KBN);
+                        dba.SetParam(paramName: "MOTO_SHIAGE_CD", paramType: SqlDbType.Char, value: motoTate.SHIAGE_CD);
+                        dba.SetParam(paramName: "MOTO_KAI_CD", paramType: SqlDbType.Char, value: motoTate.KAI_CD);
+                        dba.SetParam(paramName: "MOTO_SHIAGE_HEYA_NO", paramType: SqlDbType.Int, value: motoTate.SHIAGE_HEYA_NO);
+                        dba.SetParam(paramName: "SAKI_HEYA_NO", paramType: SqlDbType.Int, value: sakiTate.HEYA_NO);
+                        dba.SetParam(paramName: "SAKI_BUI_CD_KBN", paramType: SqlDbType.Int, value: sakiTate.BUI_CD_KBN);
+                        dba.SetParam(paramName: "SAKI_SHIAGE_CD", paramType: SqlDbType.Char, value: sakiTate.SHIAGE_CD);
+                        dba.SetParam(paramName: "SAKI_YOKOJIKU_NO", paramType: SqlDbType.Int, value: sakiTate.YOKOJIKU_NO);
+                        dba.SetParam(paramName: "SAKI_KAI_CD", paramType: SqlDbType.Char, value: sakiTate.KAI_CD);
+                        dba.SetParam(paramName: "SAKI_SHIAGE_HEYA_NO", paramType: SqlDbType.Int, value: sakiTate.SHIAGE_HEYA_NO);
 
                         dba.ExecProcedure();
 
@@ -497,7 +497,7 @@ namespace K_FN_SERVER
                                                                 passWord: ws.DBConnection.Password,
                                                                 bukenName: ws.BukenName))
                 {
-                    dba.SetParam(strName: "UdtShiageHeyaKeyInf", type: SqlDbType.Structured, objValue: dtHeyaKey);
+                    dba.SetParam(paramName: "UdtShiageHeyaKeyInf", paramType: SqlDbType.Structured, value: dtHeyaKey);
                     sakiHeyaInf = dba.ExecProcedure<UdtShiageHeyaInf>();
                 }
                 #endregion
@@ -573,13 +573,13 @@ namespace K_FN_SERVER
                                                             passWord: ws.DBConnection.Password,
                                                             bukenName: ws.BukenName))
             {
-                dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.TYPE_BETSU_FLG);
-                dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.NAIGAI_KBN);
-                dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.SHIAGE_KBN);
+                dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.TYPE_BETSU_FLG);
+                dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.NAIGAI_KBN);
+                dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.SHIAGE_KBN);
                 // Only the first axis number is used. IDO_HOKO_KBN gives the direction in which
                 // that column is swapped with its neighbour.
-                dba.SetParam(strName: "YOKOJIKU_NO", type: SqlDbType.Int, objValue: ws.YokojikuNoInf.FirstOrDefault().SUCHI);
-                dba.SetParam(strName: "IDO_HOKO_KBN", type: SqlDbType.Char, objValue: ws.IDO_HOKO_KBN);
+                dba.SetParam(paramName: "YOKOJIKU_NO", paramType: SqlDbType.Int, value: ws.YokojikuNoInf.FirstOrDefault().SUCHI);
+                dba.SetParam(paramName: "IDO_HOKO_KBN", paramType: SqlDbType.Char, value: ws.IDO_HOKO_KBN);
 
                 dba.ExecProcedure();
 
@@ -619,9 +619,9 @@ namespace K_FN_SERVER
                                                             passWord: ws.DBConnection.Password,
                                                             bukenName: ws.BukenName))
             {
-                dba.SetParam(strName: "TYPE_BETSU_FLG", type: SqlDbType.Bit, objValue: ws.TYPE_BETSU_FLG);
-                dba.SetParam(strName: "NAIGAI_KBN", type: SqlDbType.Int, objValue: ws.NAIGAI_KBN);
-                dba.SetParam(strName: "SHIAGE_KBN", type: SqlDbType.Int, objValue: ws.SHIAGE_KBN);
+                dba.SetParam(paramName: "TYPE_BETSU_FLG", paramType: SqlDbType.Bit, value: ws.TYPE_BETSU_FLG);
+                dba.SetParam(paramName: "NAIGAI_KBN", paramType: SqlDbType.Int, value: ws.NAIGAI_KBN);
+                dba.SetParam(paramName: "SHIAGE_KBN", paramType: SqlDbType.Int, value: ws.SHIAGE_KBN);
 
                 dba.ExecProcedure();
 
@@ -660,10 +660,10 @@ namespace K_FN_SERVER
                                                             passWord: ws.DBConnection.Password,
                                                             bukenName: ws.BukenName))
             {
-                dba.SetParam(strName: "UdtBuiShukeiYokoInf", type: SqlDbType.Structured, objValue: DataObjectUtility.List2DataTable<UdtBuiShukeiYokoInf>(ws.YokoList));
+                dba.SetParam(paramName: "UdtBuiShukeiYokoInf", paramType: SqlDbType.Structured, value: DataObjectUtility.List2DataTable<UdtBuiShukeiYokoInf>(ws.YokoList));
                 // UpdateUpdateOrderFlg is passed as IKATSU_HENKO_FLG. It tells the procedure
                 // whether this is a change applied all at once.
-                dba.SetParam(strName: "IKATSU_HENKO_FLG", type: SqlDbType.Bit, objValue: ws.UpdateUpdateOrderFlg);
+                dba.SetParam(paramName: "IKATSU_HENKO_FLG", paramType: SqlDbType.Bit, value: ws.UpdateUpdateOrderFlg);
 
                 dba.ExecProcedure();
 
@@ -704,7 +704,7 @@ namespace K_FN_SERVER
                                                             bukenName: ws.BukenName))
             {
                 // The whole RoomList is written in one procedure call as a table-valued parameter.
-                dba.SetParam(strName: "UdtShiageHeyaInf", type: SqlDbType.Structured, objValue: DataObjectUtility.List2DataTable<UdtShiageHeyaInf>(ws.RoomList));
+                dba.SetParam(paramName: "UdtShiageHeyaInf", paramType: SqlDbType.Structured, value: DataObjectUtility.List2DataTable<UdtShiageHeyaInf>(ws.RoomList));
 
                 dba.ExecProcedure();
 

@@ -24,7 +24,7 @@ namespace K_FN_SERVER {
         public void CheckBukenName(WsQueryBukenEditState request) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.CheckBukenName).Name,
+                    procedureBase: typeof(ProcedureConstant.CheckBukenName).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password)) {
@@ -212,7 +212,7 @@ namespace K_FN_SERVER {
 
                 // 物件の内容をチェック
                 using (var dataBaseAccess = this.getDataBaseAccess(
-                        methodName: typeof(ProcedureConstant.WriteV8To9BukenCheck).Name,
+                        procedureBase: typeof(ProcedureConstant.WriteV8To9BukenCheck).Name,
                         request.DBConnection.InstanceName,
                         request.DBConnection.UserName,
                         request.DBConnection.Password)) {
@@ -319,11 +319,11 @@ namespace K_FN_SERVER {
             int revision) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9Buken).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9Buken).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "BUKEN_DB_V8",
@@ -367,11 +367,11 @@ namespace K_FN_SERVER {
         private bool transferV8ToV9MeishoMaster(WsQueryBukenBase request, string bukenName, string v8BukenDBName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9MeishoMaster).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9MeishoMaster).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "SHORI_KBN",
@@ -405,11 +405,11 @@ namespace K_FN_SERVER {
         private bool transferV8ToV9ShiageList(WsQueryBukenBase request, string bukenName, string v8BukenDBName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9ShiageList).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9ShiageList).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "SHORI_KBN",
@@ -443,11 +443,11 @@ namespace K_FN_SERVER {
         private bool transferV8ToV9SystemMaster(WsQueryBukenBase request, string bukenName, string v8BukenDBName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9SystemMaster).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9SystemMaster).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "SHORI_KBN",
@@ -578,7 +578,7 @@ namespace K_FN_SERVER {
         private UdtMstBukenKanriInf queryBukenKanriInf(WsQueryBukenBase request, string bukenName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.ReadBukenAllList).Name,
+                    procedureBase: typeof(ProcedureConstant.ReadBukenAllList).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password)) {
@@ -605,7 +605,7 @@ namespace K_FN_SERVER {
             }
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteBukenHenshu).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteBukenHenshu).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password)) {

@@ -1348,7 +1348,7 @@ namespace K_FN_SERVER
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						// The sort key is sent as Char, not as an integer like the other keys.
 						dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
-						lst_UdtInfo = dba.ExecProcedureUdtShiageListInf();
+						lst_UdtInfo = dba.ExecProcedure<UdtShiageListInf>();
 						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_LIST_INF.SUCCEED);
@@ -1372,7 +1372,7 @@ namespace K_FN_SERVER
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
-						lst_UdtInfo = dba.ExecProcedureUdtShiageListInf();
+						lst_UdtInfo = dba.ExecProcedure<UdtShiageListInf>();
 						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_LIST_INF.SUCCEED);
@@ -1417,7 +1417,7 @@ namespace K_FN_SERVER
 					{
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-						lst_UdtInfo = dba.ExecProcedureUdtShiageListKikakuInf();
+						lst_UdtInfo = dba.ExecProcedure<UdtShiageListKikakuInf>();
 						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_KIKAKU_LIST_INF.SUCCEED);
@@ -1440,7 +1440,7 @@ namespace K_FN_SERVER
 					{
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-						lst_UdtInfo = dba.ExecProcedureUdtShiageListKikakuInf();
+						lst_UdtInfo = dba.ExecProcedure<UdtShiageListKikakuInf>();
 						if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							this.setStatus(ServiceStatusConstant.Z010_GET_SHIAGE_KIKAKU_LIST_INF.SUCCEED);
@@ -1535,7 +1535,7 @@ namespace K_FN_SERVER
 							dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 							dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
-							res.ShiageList = dba.ExecProcedureUdtShiageListInf();
+							res.ShiageList = dba.ExecProcedure<UdtShiageListInf>();
 							// On a non-normal return the rows are kept, but the flag is cleared.
 							if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
@@ -1556,7 +1556,7 @@ namespace K_FN_SERVER
 							dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 							dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
-							res.ShiageList = dba.ExecProcedureUdtShiageListInf();
+							res.ShiageList = dba.ExecProcedure<UdtShiageListInf>();
 							if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								blnQueryResult = false;
@@ -1577,7 +1577,7 @@ namespace K_FN_SERVER
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
 						dba.SetParam("SHIAGE_CD_SORT", SqlDbType.Char, ws.SHIAGE_CD_SORT);
-						res.ShiageList = dba.ExecProcedureUdtShiageListInf();
+						res.ShiageList = dba.ExecProcedure<UdtShiageListInf>();
 						if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							blnQueryResult = false;
@@ -1611,7 +1611,7 @@ namespace K_FN_SERVER
 						{
 							dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-							res.KikakuList = dba.ExecProcedureUdtShiageListKikakuInf();
+							res.KikakuList = dba.ExecProcedure<UdtShiageListKikakuInf>();
 							if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								// If the finish-list step failed and left null, an empty sequence
@@ -1647,7 +1647,7 @@ namespace K_FN_SERVER
 						{
 							dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 							dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-							res.KikakuList = dba.ExecProcedureUdtShiageListKikakuInf();
+							res.KikakuList = dba.ExecProcedure<UdtShiageListKikakuInf>();
 							if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
 							{
 								// This is the same null guard as above, for the reference-source
@@ -1681,7 +1681,7 @@ namespace K_FN_SERVER
 						// against the finish list.
 						dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 						dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-						res.KikakuList = dba.ExecProcedureUdtShiageListKikakuInf();
+						res.KikakuList = dba.ExecProcedure<UdtShiageListKikakuInf>();
 						if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 						{
 							blnQueryResult = false;
@@ -1710,7 +1710,7 @@ namespace K_FN_SERVER
 				{
 					dba.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
 					dba.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-					res.SaimokuInf = dba.ExecProcedureUdtShiageListSaimokuInf();
+					res.SaimokuInf = dba.ExecProcedure<UdtShiageListSaimokuInf>();
 					if (dba.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS)
 					{
 						blnQueryResult = false;

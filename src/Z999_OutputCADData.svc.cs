@@ -88,7 +88,7 @@ namespace K_FN_SERVER
                     db.SetParam("BUI_CD_KBN", SqlDbType.Int, null);
                     // 仕上番号順(SHIAGE_CD_SORT)でソート
                     db.SetParam("SHIAGE_CD_SORT", SqlDbType.Int, 1);
-                    shiageList = db.ExecProcedureUdtShiageListInf();
+                    shiageList = db.ExecProcedure<UdtShiageListInf>();
                     foreach (var item in shiageList)
                     {
                         item.SHIAGE_CD = item.SHIAGE_CD.Trim().PadLeft(10, '0');
@@ -100,7 +100,7 @@ namespace K_FN_SERVER
                 {
                     db.SetParam("SHORI_KBN", SqlDbType.Int, 1);
                     db.SetParam("BUI_CD_KBN", SqlDbType.Int, null);
-                    shiageListKikaku = db.ExecProcedureUdtShiageListKikakuInf();
+                    shiageListKikaku = db.ExecProcedure<UdtShiageListKikakuInf>();
                 }
 
                 // 単位マスタ情報
@@ -112,7 +112,7 @@ namespace K_FN_SERVER
                 // 建具本体情報
                 using (var db = getDataBaseAccess(typeof(ReadTateguHontaiList).Name, data.DBConnection.InstanceName, data.DBConnection.UserName, data.DBConnection.Password, data.BukenName))
                 {
-                    tateguHontai = db.ExecProcedureUdtTateguHontaiInf();
+                    tateguHontai = db.ExecProcedure<UdtTateguHontaiInf>();
 
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {

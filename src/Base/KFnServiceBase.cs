@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.ServiceModel.Web;
-using K_FN_COMMON_LIB.DataObject.UserDataType;
 using K_FN_SERVER.Properties;
 using SYMETEC_SERVER_LIB.DataBase;
 
@@ -24,8 +21,8 @@ namespace K_FN_SERVER.Base
         /// プロシージャの実行準備: the basic database when no project is named (or DB_KIHON is), else the project's
         /// database (DB_PREFIX + name); dataBaseName, when given, names the database itself.
         /// </summary>
-        protected internal DataBaseAccess getDataBaseAccess(string procedureBase, string instanceName, string userName, string passWord,
-                                                            string bukenName = null, string dataBaseName = null, string callerName = null)
+        protected DataBaseAccess getDataBaseAccess(string procedureBase, string instanceName, string userName, string passWord,
+                                                   string bukenName = null, string dataBaseName = null, string callerName = null)
         {
             try
             {
@@ -58,35 +55,5 @@ namespace K_FN_SERVER.Base
             if (context != null && status != null)
                 context.OutgoingResponse.Headers["ServiceStatus"] = $"{status.GetType().Name}.{status}";
         }
-    }
-
-    /// <summary>
-    /// The other forms in which the services call the database access: getDataBaseAccess and
-    /// SetParam with other parameter names, and the typed result readers.
-    /// </summary>
-    public static class KFnServiceBaseExtension
-    {
-        public static DataBaseAccess getDataBaseAccess(this KFnServiceBase service, string methodName, string instanceName, string userName, string password,
-                                                       string procBukenName = null)
-        {
-            return service.getDataBaseAccess(methodName, instanceName, userName, password, procBukenName);
-        }
-
-        public static void SetParam(this DataBaseAccess dataBaseAccess, string paramName, SqlDbType paramType, object value)
-        {
-            dataBaseAccess.SetParam(paramName, paramType, value);
-        }
-
-        public static IEnumerable<UdtShiageListInf> ExecProcedureUdtShiageListInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtShiageListInf>();
-
-        public static IEnumerable<UdtShiageListKikakuInf> ExecProcedureUdtShiageListKikakuInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtShiageListKikakuInf>();
-
-        public static IEnumerable<UdtShiageListSaimokuInf> ExecProcedureUdtShiageListSaimokuInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtShiageListSaimokuInf>();
-
-        public static IEnumerable<UdtTateguHontaiInf> ExecProcedureUdtTateguHontaiInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtTateguHontaiInf>();
-
-        public static IEnumerable<UdtBuiShukeiTateInf> ExecProcedureUdtBuiShukeiTateInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtBuiShukeiTateInf>();
-
-        public static IEnumerable<UdtBuiShukeiYokoInf> ExecProcedureUdtBuiShukeiYokoInf(this DataBaseAccess dataBaseAccess) => dataBaseAccess.ExecProcedure<UdtBuiShukeiYokoInf>();
     }
 }

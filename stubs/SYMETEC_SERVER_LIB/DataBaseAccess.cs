@@ -42,12 +42,12 @@ namespace SYMETEC_SERVER_LIB.DataBase
             connection.Open();
         }
 
-        public void SetParam(string strName, SqlDbType type, object objValue = null)
+        public void SetParam(string paramName, SqlDbType paramType, object value = null)
         {
-            if (type == SqlDbType.Structured)
-                tables.Add(new KeyValuePair<string, DataTable>(strName, (DataTable)objValue));
+            if (paramType == SqlDbType.Structured)
+                tables.Add(new KeyValuePair<string, DataTable>(paramName, (DataTable)value));
             else
-                parameters.Add(new KeyValuePair<string, object>(strName, objValue is Enum ? Convert.ToInt32(objValue) : objValue));
+                parameters.Add(new KeyValuePair<string, object>(paramName, value is Enum ? Convert.ToInt32(value) : value));
         }
 
         /// <summary>Runs the procedure, discarding its rows.</summary>

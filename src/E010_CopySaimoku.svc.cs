@@ -28,7 +28,7 @@ namespace K_FN_SERVER
 
                 return this.returnResponse(true);
             }
-            // Stays false unless a procedure returns NORMAL; a FuncType other than 1, 2 or 3 runs
+            // Stays false unless a procedure returns SUCCESS; a FuncType other than 1, 2 or 3 runs
             // nothing and falls through to a false response without setting any status here.
             bool returnValue = false;
 

@@ -76,7 +76,7 @@ namespace K_FN_SERVER {
                                                           ws.BukenName)) {
                 cmd.SetParam("SHORI_KBN", SqlDbType.Int, ws.SHORI_KBN);
                 cmd.SetParam("BUI_CD_KBN", SqlDbType.Int, ws.BUI_CD_KBN);
-                // The rows are returned even when the return value is not NORMAL_END. Only the
+                // The rows are returned even when the return value is not SUCCESS. Only the
                 // status tells the caller that the read failed.
                 result = cmd.ExecProcedure<UdtShiageListSaimokuInf>();
 

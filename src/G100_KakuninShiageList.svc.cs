@@ -64,7 +64,7 @@ namespace K_FN_SERVER
                     #region 戻り値の判定
                     // Only the ERROR return value counts as failure here. Any other non-normal
                     // value is reported as normal end, unlike the other services, which require
-                    // NORMAL_END.
+                    // SUCCESS.
                     if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.ERROR)
                     {
                         // エラーフラグの代入

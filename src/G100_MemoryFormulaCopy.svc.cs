@@ -60,7 +60,7 @@ namespace K_FN_SERVER
                     //------------------------------------------------
                     if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
-                        // Only NORMAL_END counts as success. Every other return value is an error.
+                        // Only the SUCCESS return value counts as success. Every other return value is an error.
                         this.setStatus(ServiceStatusConstant.G100_GET_MEMORY_FORMULA_COPY_LIST.NORMAL_END);
                     }
                     else
@@ -120,7 +120,7 @@ namespace K_FN_SERVER
                     //------------------------------------------------
                     if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
-                        // Only NORMAL_END counts as success.
+                        // Only the SUCCESS return value counts as success.
                         this.setStatus(ServiceStatusConstant.G100_GET_MEMORY_FORMULA_COPY_DATA.NORMAL_END);
                     }
                     else

@@ -27,8 +27,8 @@ namespace K_FN_SERVER
             // Callers should not take a WARNING_END response to mean every field is filled.
             WsShiageDockingData wsShiageDockingData = new WsShiageDockingData();
 
-            // The first procedure that does not return OK ends the call with WARNING_END. The kikaku
-            // list below is read only when this one returns OK, so on failure shiageKikakuInf stays
+            // The first procedure that does not return SUCCESS ends the call with WARNING_END. The kikaku
+            // list below is read only when this one returns SUCCESS, so on failure shiageKikakuInf stays
             // as the new object left it.
             using (DataBaseAccess dataBaseAccess = getDataBaseAccess(typeof(ProcedureConstant.ReadShiageList).Name,
                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName, wsDockingFromToDBInf.BaseMoto.DBConnection.UserName, wsDockingFromToDBInf.BaseMoto.DBConnection.Password, wsDockingFromToDBInf.BaseMoto.BukenName))
@@ -55,7 +55,7 @@ namespace K_FN_SERVER
                 }
             }
 
-            // This block is reached only when the list procedure above returned OK. Its own OK
+            // This block is reached only when the list procedure above returned SUCCESS. Its own SUCCESS
             // result then counts as NORMAL_END, with both lists filled.
             using (DataBaseAccess dataBaseAccess = getDataBaseAccess(typeof(ProcedureConstant.ReadShiageListKikakuList).Name,
                 wsDockingFromToDBInf.BaseMoto.DBConnection.InstanceName, wsDockingFromToDBInf.BaseMoto.DBConnection.UserName, wsDockingFromToDBInf.BaseMoto.DBConnection.Password, wsDockingFromToDBInf.BaseMoto.BukenName))
@@ -75,7 +75,7 @@ namespace K_FN_SERVER
 
             //プロシージャ実行結果の設定
             setStatus<ServiceStatusConstant.O010_DOCKING_MENU>(ServiceStatusConstant.O010_DOCKING_MENU.WARNING_END);
-            // WARNING_END is set here only when the kikaku procedure did not return OK. Whatever either
+            // WARNING_END is set here only when the kikaku procedure did not return SUCCESS. Whatever either
             // call assigned is still returned in the response.
             return returnResponse(wsShiageDockingData);
         }

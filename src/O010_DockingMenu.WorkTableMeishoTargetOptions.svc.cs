@@ -334,7 +334,7 @@ namespace K_FN_SERVER
                 wsQueryBukenBase.DBConnection.Password,
                 wsQueryBukenBase.BukenName))
             {
-                // Only an NG return value counts as failure. Any other value falls through to the
+                // Only an ERROR return value counts as failure. Any other value falls through to the
                 // success status.
                 dba.ExecProcedure();
                 if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
@@ -345,7 +345,7 @@ namespace K_FN_SERVER
                 }
             }
 
-            // Reached only when the procedure did not return NG. The response is sent exactly once
+            // Reached only when the procedure did not return ERROR. The response is sent exactly once
             // per call, either here or in the error branch.
             setStatus(ServiceStatusConstant.O010_DOCKING_MENU.NOMAL);
             returnResponse();
@@ -366,7 +366,7 @@ namespace K_FN_SERVER
                 wsQueryBukenBase.DBConnection.Password,
                 wsQueryBukenBase.BukenName))
             {
-                // An NG return value sends the error status and returns before the success status
+                // An ERROR return value sends the error status and returns before the success status
                 // is set.
                 dba.ExecProcedure();
                 if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
@@ -396,7 +396,7 @@ namespace K_FN_SERVER
                 wsQueryBukenBase.DBConnection.Password,
                 wsQueryBukenBase.BukenName))
             {
-                // An NG return value sends the error status and returns. Any other value is
+                // An ERROR return value sends the error status and returns. Any other value is
                 // treated as success.
                 dba.ExecProcedure();
                 if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)
@@ -426,7 +426,7 @@ namespace K_FN_SERVER
                 wsQueryBukenBase.DBConnection.Password,
                 wsQueryBukenBase.BukenName))
             {
-                // An NG return value sends the error status and returns. Any other value is
+                // An ERROR return value sends the error status and returns. Any other value is
                 // treated as success.
                 dba.ExecProcedure();
                 if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.ERROR)

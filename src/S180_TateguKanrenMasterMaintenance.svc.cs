@@ -64,7 +64,7 @@ namespace K_FN_SERVER
                 // are returned whether or not the status is ERROR.
                 IEnumerable<UdtMstTateguKanrenInf> returnData = dataBaseAccess.ExecProcedure<UdtMstTateguKanrenInf>();
 
-                // Only the NO_ERROR return value counts as success; any other value sets ERROR, so
+                // Only the SUCCESS return value counts as success; any other value sets ERROR, so
                 // the client must check the status before trusting the returned list.
                 if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {

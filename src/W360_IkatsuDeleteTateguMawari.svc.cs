@@ -62,7 +62,7 @@ namespace K_FN_SERVER
                     //戻り値がある場合
                     if (db.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
-                        // Only the NORMALY return value counts as success here, unlike the options
+                        // Only the SUCCESS return value counts as success here, unlike the options
                         // write, which fails only on ERROR.
                         this.setStatus(W360_WRITE_TATEGU_MAWARI_IKATSU.SUCCESS);
                     }

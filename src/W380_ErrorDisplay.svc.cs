@@ -32,7 +32,7 @@ namespace K_FN_SERVER
 
             setStatus(W380_ERROR_DISPLAY.SUCCESS);
 
-            // Assigned to the response only when the procedure returns NORMALY.
+            // Assigned to the response only when the procedure returns SUCCESS.
             IEnumerable<UdtProofErrorInf> errorList = null;
 
             try

@@ -22,7 +22,7 @@ namespace K_FN_SERVER
 
         /// <summary>
         /// Returns the first version row, or null if there are no rows or the procedure does not
-        /// return NORMALY.
+        /// return SUCCESS.
         /// </summary>
         public UdtVersionInf ReadVersionInf(WsQueryBukenBase ws)
         {

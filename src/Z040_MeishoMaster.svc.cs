@@ -32,7 +32,7 @@ namespace K_FN_SERVER
                 this.setStatus(ServiceStatusConstant.Z040_WRITE_SHUMOKU_INF.SUCCESSED);
                 return this.returnResponse<bool>(true);
             }
-            // This starts as false and is set to true only after the procedure returns OK. Any
+            // This starts as false and is set to true only after the procedure returns SUCCESS. Any
             // exception thrown before that point leaves the result false.
             bool retResult = false;
             // The reference-mode check above sits outside this try. A null argument or a null
@@ -51,7 +51,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstShumokuNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(shumokuNm.ShumokuNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    // Only the exact OK return value counts as success. Every other return code
+                    // Only the exact SUCCESS return value counts as success. Every other return code
                     // from the procedure is reported as FAILED, with no detail about which code it
                     // was.
                     if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
@@ -106,7 +106,7 @@ namespace K_FN_SERVER
                     dba.SetParam("UdtMstKamokuNmInf", SqlDbType.Structured, DataObjectUtility.List2DataTable(kamokuNm.KamokuNmInf));
                     // プロシージャ実行
                     dba.ExecProcedure();
-                    // A non-OK return value does not throw. It only takes the else branch, so the
+                    // A non-SUCCESS return value does not throw. It only takes the else branch, so the
                     // using block still disposes the connection normally.
                     if (dba.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
@@ -448,7 +448,7 @@ namespace K_FN_SERVER
             {
                 this.setStatus(ServiceStatusConstant.Z040_WRITE_NAIGAI_INF.FAILED);
             }
-            // The result is true only when the procedure returned OK or the server is in reference
+            // The result is true only when the procedure returned SUCCESS or the server is in reference
             // mode.
             return this.returnResponse<bool>(retResult);
         }

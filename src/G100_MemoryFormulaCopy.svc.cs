@@ -58,9 +58,9 @@ namespace K_FN_SERVER
                     //------------------------------------------------
                     // 実行状態判断 
                     //------------------------------------------------
-                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
-                        // Only NORMAL_END counts as success. Every other return value is an error.
+                        // Only the SUCCESS return value counts as success. Every other return value is an error.
                         this.setStatus(ServiceStatusConstant.G100_GET_MEMORY_FORMULA_COPY_LIST.NORMAL_END);
                     }
                     else
@@ -118,9 +118,9 @@ namespace K_FN_SERVER
                     //------------------------------------------------
                     // 実行状態判断 
                     //------------------------------------------------
-                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL_END)
+                    if (dba.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
-                        // Only NORMAL_END counts as success.
+                        // Only the SUCCESS return value counts as success.
                         this.setStatus(ServiceStatusConstant.G100_GET_MEMORY_FORMULA_COPY_DATA.NORMAL_END);
                     }
                     else

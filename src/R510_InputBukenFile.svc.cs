@@ -24,7 +24,7 @@ namespace K_FN_SERVER {
         public void CheckBukenName(WsQueryBukenEditState request) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.CheckBukenName).Name,
+                    procedureBase: typeof(ProcedureConstant.CheckBukenName).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password)) {
@@ -36,7 +36,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL) {
+                if (dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     this.setStatus(ServiceStatusConstant.R510_CHECK_BUKEN_NAME.NORMAL);
 
                 } else if (DBOperationUtility.ExistsDbFile(
@@ -212,7 +212,7 @@ namespace K_FN_SERVER {
 
                 // 物件の内容をチェック
                 using (var dataBaseAccess = this.getDataBaseAccess(
-                        methodName: typeof(ProcedureConstant.WriteV8To9BukenCheck).Name,
+                        procedureBase: typeof(ProcedureConstant.WriteV8To9BukenCheck).Name,
                         request.DBConnection.InstanceName,
                         request.DBConnection.UserName,
                         request.DBConnection.Password)) {
@@ -227,7 +227,7 @@ namespace K_FN_SERVER {
                     var row = checkResult.FirstOrDefault();
 
                     // データの判定
-                    if ((dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                    if ((dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                         && (row != null)) {
                         // 移動装飾、移動补强
                         if ((row.USE_MOTO_HEYA_SHIAGE > 0)
@@ -319,11 +319,11 @@ namespace K_FN_SERVER {
             int revision) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9Buken).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9Buken).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "BUKEN_DB_V8",
@@ -357,7 +357,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -367,11 +367,11 @@ namespace K_FN_SERVER {
         private bool transferV8ToV9MeishoMaster(WsQueryBukenBase request, string bukenName, string v8BukenDBName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9MeishoMaster).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9MeishoMaster).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "SHORI_KBN",
@@ -395,7 +395,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -405,11 +405,11 @@ namespace K_FN_SERVER {
         private bool transferV8ToV9ShiageList(WsQueryBukenBase request, string bukenName, string v8BukenDBName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9ShiageList).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9ShiageList).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "SHORI_KBN",
@@ -433,7 +433,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -443,11 +443,11 @@ namespace K_FN_SERVER {
         private bool transferV8ToV9SystemMaster(WsQueryBukenBase request, string bukenName, string v8BukenDBName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteV8To9SystemMaster).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteV8To9SystemMaster).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password,
-                    procBukenName: bukenName)) {
+                    bukenName: bukenName)) {
 
                 dataBaseAccess.SetParam(
                     paramName: "SHORI_KBN",
@@ -506,7 +506,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 
@@ -578,14 +578,14 @@ namespace K_FN_SERVER {
         private UdtMstBukenKanriInf queryBukenKanriInf(WsQueryBukenBase request, string bukenName) {
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.ReadBukenAllList).Name,
+                    procedureBase: typeof(ProcedureConstant.ReadBukenAllList).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password)) {
 
                 var result = dataBaseAccess.ExecProcedure<UdtMstBukenKanriInf>();
 
-                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.NORMAL) {
+                if (dataBaseAccess.ReturnValue != SqlServerConstant.RETURN_VALUE.SUCCESS) {
                     return null;
                 }
 
@@ -605,7 +605,7 @@ namespace K_FN_SERVER {
             }
 
             using (var dataBaseAccess = this.getDataBaseAccess(
-                    methodName: typeof(ProcedureConstant.WriteBukenHenshu).Name,
+                    procedureBase: typeof(ProcedureConstant.WriteBukenHenshu).Name,
                     request.DBConnection.InstanceName,
                     request.DBConnection.UserName,
                     request.DBConnection.Password)) {
@@ -622,7 +622,7 @@ namespace K_FN_SERVER {
 
                 dataBaseAccess.ExecProcedure();
 
-                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL;
+                return dataBaseAccess.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS;
             }
         }
 

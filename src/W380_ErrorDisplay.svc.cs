@@ -32,7 +32,7 @@ namespace K_FN_SERVER
 
             setStatus(W380_ERROR_DISPLAY.SUCCESS);
 
-            // Assigned to the response only when the procedure returns NORMALY.
+            // Assigned to the response only when the procedure returns SUCCESS.
             IEnumerable<UdtProofErrorInf> errorList = null;
 
             try
@@ -47,7 +47,7 @@ namespace K_FN_SERVER
                     errorList = db.ExecProcedure<UdtProofErrorInf>();
 
                     // 戻り値がある場合
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         errorDisplay.ErrorList = errorList;
                     }
@@ -82,7 +82,7 @@ namespace K_FN_SERVER
                     gaiyo3List = db.ExecProcedure<UdtGaiyo3TypeInf>();
 
                     // 戻り値がある場合
-                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                     {
                         errorDisplay.Gaiyo3TypeList = gaiyo3List;
                     }

@@ -22,7 +22,7 @@ namespace K_FN_SERVER
 
         /// <summary>
         /// Returns the first version row, or null if there are no rows or the procedure does not
-        /// return NORMALY.
+        /// return SUCCESS.
         /// </summary>
         public UdtVersionInf ReadVersionInf(WsQueryBukenBase ws)
         {
@@ -35,7 +35,7 @@ namespace K_FN_SERVER
                 IEnumerable<UdtVersionInf> udtVersionList = db.ExecProcedure<UdtVersionInf>();
 
                 // 戻り値がある場合
-                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALY)
+                if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.SUCCESS)
                 {
                     // Only the first row is used; any further rows are ignored.
                     udtVersionInf = udtVersionList.FirstOrDefault();

@@ -905,15 +905,14 @@ namespace K_FN_SERVER
                                 if (file.Length > maxSendBytes)
                                 {
                                     #region ファイルを分割して送る
-                                    var wholeFile = file;
-                                    var restLength = (long)wholeFile.Length;
+                                    var restLength = (long)file.Length;
                                     var sendBytes = new byte[maxSendBytes];
-                                    sendBytes = wholeFile.Take(sendBytes.Length).ToArray();
+                                    sendBytes = file.Take(sendBytes.Length).ToArray();
 
                                     restLength = restLength - maxSendBytes;
 
                                     var restBytes = new byte[restLength];
-                                    restBytes = wholeFile.Skip(sendBytes.Length).ToArray();
+                                    restBytes = file.Skip(sendBytes.Length).ToArray();
 
                                     file = sendBytes;
                                     //completeFlg = 未完フラグ
@@ -967,15 +966,14 @@ namespace K_FN_SERVER
                             //ファイルのサイズが、分割するかを判定
                             if (file.Length > maxSendBytes)
                             {
-                                var wholeFile = file;
-                                var restLength = (long)wholeFile.Length;
+                                var restLength = (long)file.Length;
                                 var sendBytes = new byte[maxSendBytes];
-                                sendBytes = wholeFile.Take(sendBytes.Length).ToArray();
+                                sendBytes = file.Take(sendBytes.Length).ToArray();
 
                                 restLength = restLength - maxSendBytes;
 
                                 var restBytes = new byte[restLength];
-                                restBytes = wholeFile.Skip(sendBytes.Length).ToArray();
+                                restBytes = file.Skip(sendBytes.Length).ToArray();
 
                                 file = sendBytes;
 
